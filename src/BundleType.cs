@@ -1,0 +1,9 @@
+/// <summary>
+/// Bundle kinds; the values are used as they stand.
+/// </summary>
+public enum BundleType
+{
+    iBundle,
+    eBundle,
+    bBundle
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Which Facebook panel to show.
+/// </summary>
+public enum FBView
+{
+	leaderboardView,
+	inviteView
+}

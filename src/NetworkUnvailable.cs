@@ -1,0 +1,4 @@
+/// <summary>
+/// Raised when the network is unavailable.
+/// </summary>
+public delegate void NetworkUnvailable();

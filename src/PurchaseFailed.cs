@@ -1,0 +1,4 @@
+/// <summary>
+/// Raised on failure, with the product and error code.
+/// </summary>
+public delegate void PurchaseFailed(MSShopTranResult result);

@@ -1,0 +1,4 @@
+/// <summary>
+/// Raised when purchases are disabled.
+/// </summary>
+public delegate void PurchasesDisabled();

@@ -1,0 +1,8 @@
+/// <summary>
+/// The two horizontal scroll directions.
+/// </summary>
+public enum ScrollDirectiion
+{
+	Left,
+	Right
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// Currencies other than coins.
+/// </summary>
+public enum SoftCurrencyType
+{
+	Bucks,
+	GoldBars,
+	InstantKarma,
+	SpinTokens
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+
+public class TestRigid : MonoBehaviour
+{
+
+	void FixedUpdate () 
+	{	
+	}
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Add is 1 and remove is 2.
+/// </summary>
+public enum UpdationType
+{
+	tAdd = 1,
+	tRemove
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Upgrade categories.
+/// </summary>
+public enum UpgradeType
+{
+	Chip,
+	Karma,
+	Special
+}

@@ -1,0 +1,108 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows the reward of one tier or the consolation tier, with one icon per reward type.
+/// </summary>
+public class cTierView : MonoBehaviour {
+    public enum TierView {
+        Tier1,
+        Tier2,
+        Tier3,
+        Consolation
+    }
+    public TierView tierView;
+    public GameObject CoinsGO;
+    public GameObject TokensGO;
+    public GameObject BucksGO;
+    public GameObject PotionsGO;
+    public GameObject DiamondsGO;
+    public GameObject GoldbarsGO;
+    public UILabel tierLimits;
+    public UILabel coin_count;
+    public UILabel token_count;
+    public UILabel bucks_count;
+    public UILabel potion_count;
+    public UILabel diamond_count;
+    public UILabel goldbars_count;
+    public UIGrid grid;        
+
+    private mTournamentTierInfo tierInfo;  
+
+    void OnEnable() {
+        UpdateTierInfo();
+        UpdateUI();
+    }
+
+    void UpdateUI() {
+        // Consolation has no rank range, so it shows a fixed label.
+        if(tierView == TierView.Consolation) {
+            tierLimits.text = "Participation";
+        }
+        else {
+            tierLimits.text = "Rank: " + tierInfo.startPosition.ToString() + "-" + tierInfo.endPosition.ToString();
+        }
+
+        // Reward types with zero count are hidden, and the grid is repositioned below to close the
+        // gaps. Nothing here turns an icon back on.
+        if(tierInfo.coins > 0) {
+            coin_count.text = "X" + tierInfo.coins.ToString();
+        }
+        else {
+            CoinsGO.SetActive(false);
+        }
+
+        if(tierInfo.spinTokens > 0) {
+            token_count.text = "X" + tierInfo.spinTokens.ToString();
+        }
+        else {
+            TokensGO.SetActive(false);
+        }
+
+        if(tierInfo.bucks > 0) {
+            bucks_count.text = "X" + tierInfo.bucks.ToString();
+        }
+        else {
+            BucksGO.SetActive(false);
+        }
+
+        if(tierInfo.potions > 0) {
+            potion_count.text = "X" + tierInfo.potions.ToString();
+        }
+        else {
+            PotionsGO.SetActive(false);
+        }
+
+        if (tierInfo.diamonds > 0) {
+            diamond_count.text = "X" + tierInfo.diamonds.ToString();
+        }
+        else {
+            DiamondsGO.SetActive(false);
+        }
+
+        if(tierInfo.goldBars > 0) {
+            goldbars_count.text = "X" + tierInfo.goldBars.ToString();
+        }
+        else {
+            GoldbarsGO.SetActive(false);
+        }
+
+        grid.repositionNow = true;
+    }
+
+    void UpdateTierInfo() {
+        // Tier1 to Tier3 map to tiersInfo indexes 0 to 2; this needs at least three configured
+        // tiers.
+        if(tierView == TierView.Tier1) {
+            tierInfo = Singleton<cTournamentSettings>.Instance.Settings.tiersInfo[0];
+        }
+        else if (tierView == TierView.Tier2) {
+            tierInfo = Singleton<cTournamentSettings>.Instance.Settings.tiersInfo[1];
+        }
+        else if (tierView == TierView.Tier3) {
+            tierInfo = Singleton<cTournamentSettings>.Instance.Settings.tiersInfo[2];
+        }
+        else if (tierView == TierView.Consolation) {
+            tierInfo = Singleton<cTournamentSettings>.Instance.Settings.consolationTierInfo;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Video ad kinds: rewarded or not.
+/// </summary>
+public enum eAdType
+{
+	eIncentivizedVideo,
+	eNonIncentivizedVideo
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class eCancelCrash : MonoBehaviour {
+	
+	void OnClick()
+	{
+    cCrashController.HandleCancelClick();
+	}
+}

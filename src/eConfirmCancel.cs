@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class eConfirmCancel : MonoBehaviour {
+
+    private void OnClick()
+    {
+        // Closes the dialog without selling anything.
+        cPrizeCabinet.HideDialog();
+    }
+}

@@ -1,0 +1,120 @@
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// Drives the flying box along a fixed chain of iTween moves, each starting the next on completion.
+/// </summary>
+public class eFlyingBoxAnimation : MonoBehaviour {
+    private void Start() {
+
+	}
+
+    private void OnEnable()
+	{
+	    // Starts from the same spot each time it is enabled, so the path of relative moves ends in
+	    // the same place.
+	    transform.localPosition = new Vector2(-300.0f, 510);
+        StartCoroutine(AnimateFlyingBox());
+
+
+    }
+
+   private IEnumerator AnimateFlyingBox()
+	{
+        iTween.MoveBy(gameObject,
+            iTween.Hash("y", -0.4f,
+                "time", 4,
+                "easetype", "EaseInOutSine",
+                "oncomplete", "AnimateRight"));
+        yield return null;
+    }
+
+    private void AnimateRight()
+	{
+	    // Each step stops the chain once the object has been hidden, so a hidden box does not keep
+	    // moving.
+	    if (!gameObject.activeSelf)
+            return;
+
+        cHud.EnableTweenPosition();
+
+	    // The x moves add up to 0.4 - 0.55 + 0.55 - 0.6 + 0.35 = 0.15, so the box ends slightly
+	    // right of where it started.
+	    iTween.MoveBy(gameObject,
+            iTween.Hash("x", 0.4f,
+                "time", 4,
+                "easetype", "EaseInOutSine",
+                "oncomplete", "AnimateLeft"));
+    }
+
+    private void AnimateLeft()
+	{
+	    if (!gameObject.activeSelf)
+            return;
+
+        iTween.MoveBy(gameObject,
+            iTween.Hash("x", -0.55f,
+                "time", 4,
+                "easetype", "EaseInOutSine",
+                "oncomplete", "AnimateRightSecondTime"));
+    }
+
+    private void AnimateRightSecondTime()
+	{
+	    if (!gameObject.activeSelf)
+            return;
+
+        iTween.MoveBy(gameObject,
+            iTween.Hash("x", 0.55f,
+                "time", 4,
+                "easetype", "EaseInOutSine",
+                "oncomplete", "AnimateLeftSecondTime"));
+    }
+
+    private void AnimateLeftSecondTime()
+	{
+	    if (!gameObject.activeSelf)
+            return;
+
+        iTween.MoveBy(gameObject,
+            iTween.Hash("x", -0.6f,
+                "time", 4,
+                "easetype", "EaseInOutSine",
+                "oncomplete", "AnimateRightThirdTime"));
+    }
+
+    private void AnimateRightThirdTime()
+	{
+	    if (!gameObject.activeSelf)
+            return;
+
+        iTween.MoveBy(gameObject,
+            iTween.Hash("x", 0.35f,
+                "time", 4,
+                "easetype", "EaseInOutSine",
+                "oncomplete", "AnimateUp"));
+    }
+
+    private void AnimateUp()
+	{
+	    if (!gameObject.activeSelf)
+	    {
+	        return;
+	    }
+
+	    // Turns the HUD tween off before the box flies up and out.
+	    cHud.DisableTweenPosition();
+
+	    iTween.MoveBy(gameObject,
+            iTween.Hash("y", 0.5f,
+                "time", 4,
+                "easetype", "EaseInOutSine",
+                "oncomplete", "ResetPosition"));
+    }
+
+    private void ResetPosition()
+	{
+        // Back at the start spot, ready for the next enable.
+        transform.localPosition = new Vector2(-300.0f, 510);
+    }
+}

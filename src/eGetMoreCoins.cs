@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class eGetMoreCoins : MonoBehaviour
+{
+
+    void OnClick()
+    {
+        // Opens the need-coins dialog.
+        cHudDialogs.ShowNeedCoinsDialog();
+    }
+}

@@ -1,0 +1,35 @@
+using UnityEngine;
+
+public class eInstantKarmaClick : MonoBehaviour 
+{
+    public int karmaType = 0;
+    
+	void OnClick() 
+    { gSimulation.isMenuRedirected = false;
+        cInstantKarma.GetInstantKarma(karmaType);
+        // Marks the free try of these power-up types as used, so it is not offered again.
+        if(karmaType == 7)//7 gumball
+        {
+            cMasterPrefs.Instance.InstantKarmaFreeTryGumBall = true;
+        }
+        if (karmaType == 9)//9candy
+        {
+            cMasterPrefs.Instance.InstantKarmaFreeTryCandyWalls = true;
+        }
+        if (karmaType == 8)//8Mega
+        {
+            cMasterPrefs.Instance.InstantKarmaFreeTryMegaDozer = true;
+        }
+        if (karmaType == 10)//10 coca wind
+        {
+            cMasterPrefs.Instance.InstantKarmaFreeTryCocaWind = true;
+        }
+
+        cAnalyticsInterface.PowerUpUsed(karmaType);
+
+        // May show the invite prompt after each power-up use.
+        Singleton<cFBInviteFriends>.Instance.WaitAndShowInviteDlg(); 
+    }
+
+   
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+/// <summary>
+/// Turns music on.
+/// </summary>
+public class eMusicOn : MonoBehaviour
+{
+    void OnClick ()
+    {
+        cOptions.MusicOn();
+    }
+}

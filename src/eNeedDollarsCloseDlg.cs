@@ -1,0 +1,11 @@
+using UnityEngine;
+
+
+public class eNeedDollarsCloseDlg : MonoBehaviour
+{
+	public void OnClick()
+	{
+		// Closes the dialog shown when the player lacks dollars.
+		cCoinLab.CloseNeedDollarsDialog();
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+/// <summary>
+/// Turns notifications on.
+/// </summary>
+public class eNotificationsOn : MonoBehaviour
+{
+    void OnClick()
+    {
+        cOptions.NotificationsOn();
+    }
+}

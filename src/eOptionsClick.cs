@@ -1,0 +1,17 @@
+using UnityEngine;
+/// <summary>
+/// Opens the options screen unless a power-up is running.
+/// </summary>
+public class eOptionsClick : MonoBehaviour
+{
+    public void OnClick()
+    {
+        if (cHud.isPowerUpActive())
+        {
+            cAudio.PlaySound(cAudio.Sound.tutorialProgress);
+            return;
+        }
+        cAnalyticsInterface.MenuSelected("Options");
+        cUI.SetUI(cUI.UI.options);
+    }
+}

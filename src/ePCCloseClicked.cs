@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ePCCloseClicked : MonoBehaviour {
+	
+    public void OnClick()
+    {
+        cUI.SetUI(cUI.UI.mainMenu);
+    }
+
+}

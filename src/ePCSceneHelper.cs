@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ePCSceneHelper : MonoBehaviour {
+	
+
+    void Awake()
+    {
+        cPrizeCabinet.OnOpen(this.gameObject);
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ePCSceneLoad : MonoBehaviour {
+	
+    void Awake()
+    {
+        cPrizeCabinet.OnOpen(this.gameObject);
+    }
+
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ePlusLevelCage : MonoBehaviour {
+
+    void OnClick()
+    {
+        // Karma upgrade slot 1, raised by one level per click.
+        cUpgradesData.IncrementUpgradeLevel(UpgradeType.Karma, 1);
+        cPlayerEditor.Refresh();
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class ePlusLevelCannon : MonoBehaviour {
+
+	private void OnClick()
+	{
+		// Karma upgrade slot 4, the same slot the tornado button raises.
+		cUpgradesData.IncrementUpgradeLevel(UpgradeType.Karma, 4);
+		cPlayerEditor.Refresh();
+	}
+
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+/// <summary>
+/// Opens the prize cabinet unless a power-up is running.
+/// </summary>
+public class ePrizeCabinetClick : MonoBehaviour
+{
+    public void OnClick()
+    {
+        if (cHud.isPowerUpActive())
+        {
+            cAudio.PlaySound(cAudio.Sound.tutorialProgress);
+            return;
+        }
+        cAnalyticsInterface.MenuSelected("Prizes");
+        cUI.SetUI(cUI.UI.prizeCabinet);
+    }
+}

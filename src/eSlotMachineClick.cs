@@ -1,0 +1,17 @@
+using UnityEngine;
+/// <summary>
+/// Opens the slot machine unless a power-up is running.
+/// </summary>
+public class eSlotMachineClick : MonoBehaviour
+{
+    void OnClick()
+    {
+        if(cHud.isPowerUpActive())
+        {
+            cAudio.PlaySound(cAudio.Sound.tutorialProgress);
+            return;
+        }
+        cAnalyticsInterface.MenuSelected("Slot");
+        cUI.SetUI(cUI.UI.slotMachine);
+    }
+}

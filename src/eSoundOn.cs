@@ -1,0 +1,11 @@
+using UnityEngine;
+/// <summary>
+/// Turns sound on.
+/// </summary>
+public class eSoundOn : MonoBehaviour
+{
+    void OnClick()
+    {
+        cOptions.SoundOn();
+    }
+}

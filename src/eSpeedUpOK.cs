@@ -1,0 +1,10 @@
+using UnityEngine;
+
+
+public class eSpeedUpOK : MonoBehaviour
+{
+	void OnClick()
+	{
+	}
+	
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+/// <summary>
+/// Toggles vibration on tap.
+/// </summary>
+public class eVibration : MonoBehaviour
+{
+    void OnClick()
+    {
+        cOptions.ToggleVibration();
+    }
+}

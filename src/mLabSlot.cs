@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// Token: 0x02000A9C RID: 2716
+public class mLabSlot
+{
+}
