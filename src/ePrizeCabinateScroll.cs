@@ -2,12 +2,6 @@ using System;
 using UnityEngine;
 
 
-public enum ScrollDirectiion
-{
-    Left,
-    Right
-}
-
 public class ePrizeCabinateScroll : MonoBehaviour
 {
     public GameObject horizontalScroll;
