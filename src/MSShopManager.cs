@@ -7,13 +7,165 @@ using System.Collections.Generic;
 using Prime31;
 #endregion
 
-#region Prime31 Providers
-public interface MSShopProcInterface {
-	void QueryProducts(string[] productIds);
-	void StartPurchase(string productId);
-	bool ArePurchasesEnabled();
+/// <summary>
+/// Store front for real-money purchases: picks the platform back-end, starts purchases, and turns
+/// the store's callbacks into the shop's purchase delegates.
+/// </summary>
+public static class MSShopManager {
+	public enum Mode {
+		iOS,
+		Google,
+		Amazon,
+		WP8,
+		Windows
+	}
+
+	static Mode mode;
+
+	public static NetworkUnvailable networkUnavailableListeners;
+	public static PurchasesDisabled purchasesDisabledListeners;
+	public static PurchaseSuccess purchaseSuccessListeners;
+	public static PurchaseFailed purchaseFailedListeners;
+	public static PurchaseCanceled purchaseCanceledListeners;
+
+	static MSShopProcInterface proc;
+	static string currentProductId = string.Empty;
+	// Set false when Google reports billing unsupported; purchases then fail as a billing error.
+	static bool googleBillingSupported = true;
+
+	public static void InitializeIOS(string[] productIds) {
+		mode = Mode.iOS;
+		proc = new MSShopIOSProc();
+		MSRVS.Initialize(mode);
+		proc.QueryProducts(productIds);
+	}
+
+	public static void InitializeGoogle(string publicKey) {
+		mode = Mode.Google;
+		googleBillingSupported = true;
+		MSRVS.Initialize(mode);
+		proc = new MSShopGoogleProc(publicKey);
+	}
+
+	public static void InitializeAmazon(string[] productIds) {
+		mode = Mode.Amazon;
+		MSShopAmazonProc amazonProc = new MSShopAmazonProc();
+		proc = amazonProc;
+		MSRVS.Initialize(mode);
+		amazonProc.GetUserId();
+		proc.QueryProducts(productIds);
+	}
+
+	public static void InitializeWP8() {
+		mode = Mode.WP8;
+		proc = new MSShopWindowsProc();
+	}
+
+	public static void InitializeWindows(string[] productIds) {
+		mode = Mode.Windows;
+		MSShopWindowsProc windowsProc = new MSShopWindowsProc();
+		proc = windowsProc;
+		windowsProc.GetPendingWindowsPurchases();
+		proc.QueryProducts(productIds);
+	}
+
+	public static void StartPurchase(string productId) {
+		if (Application.internetReachability == NetworkReachability.NotReachable) {
+			if (networkUnavailableListeners != null) networkUnavailableListeners();
+			return;
+		}
+		if (!proc.ArePurchasesEnabled()) {
+			if (purchasesDisabledListeners != null) purchasesDisabledListeners();
+			return;
+		}
+		currentProductId = productId;
+		if (mode == Mode.Google && !googleBillingSupported) {
+			RaiseFailed(MSShopTranResult.ERROR_GOOGLE_BILLING, "Google billing is not supported");
+			return;
+		}
+		proc.StartPurchase(productId);
+	}
+
+	#region Store callbacks
+	public static void GoogleBillingSupportedCB() {
+		googleBillingSupported = true;
+	}
+
+	public static void GoogleBillingFailedCB() {
+		googleBillingSupported = false;
+	}
+
+	/// <summary>
+	/// Purchases the store still holds unconsumed are consumed, so they can be bought again.
+	/// </summary>
+	public static void GoogleQueryProductsSuccessCB(List<GooglePurchase> purchases, Dictionary<string, string> priceDict) {
+		foreach (GooglePurchase purchase in purchases) {
+			((MSShopGoogleProc)proc).ConsumePurchase(purchase.productId);
+		}
+	}
+
+	public static void QueryProductsFailedCB() {
+		DebugUtility.Debug.Log("Store product query failed");
+	}
+
+	public static void GoogleConsumeSuccessCB() {
+		DebugUtility.Debug.Log("Purchase consumed");
+	}
+
+	public static void GoogleConsumeFailedCB() {
+		DebugUtility.Debug.Log("Purchase consumption failed");
+	}
+
+	/// <summary>
+	/// A store error that tells of the user's cancel goes to the cancel listeners; any other to the
+	/// failure listeners.
+	/// </summary>
+	public static void PurchaseFailedCB(string error) {
+		if (error != null && error.ToLower().Contains("cancel")) {
+			currentProductId = string.Empty;
+			if (purchaseCanceledListeners != null) purchaseCanceledListeners();
+			return;
+		}
+		RaiseFailed(MSShopTranResult.ERROR_PURCHASE_FAILED, error);
+	}
+
+	/// <summary>
+	/// Google writes the purchase signature into transID. The receipt goes to the verification
+	/// server, the shop awards the product, and a Google purchase is then consumed.
+	/// </summary>
+	public static void PurchaseSuccessCB(MSIAPDetail detail) {
+		if (mode == Mode.Google) {
+			MSRVS.VerifyGoogleReceipt(detail.receipt, detail.transID);
+		}
+		else if (mode == Mode.iOS) {
+			MSRVS.VerifyAppleReceipt(detail.receipt, detail.transID, detail.productID);
+		}
+		else if (mode == Mode.Amazon) {
+			MSRVS.VerifyAmazonReceipt(detail.receipt, detail.productID);
+		}
+
+		MSShopTranResult result = new MSShopTranResult();
+		result.productId = detail.productID;
+		currentProductId = string.Empty;
+		if (purchaseSuccessListeners != null) purchaseSuccessListeners(result, detail.receipt, detail.transID);
+
+		if (mode == Mode.Google) {
+			((MSShopGoogleProc)proc).ConsumePurchase(detail.productID);
+		}
+	}
+	#endregion
+
+	static void RaiseFailed(int errorCode, string errorMessage) {
+		MSShopTranResult result = new MSShopTranResult();
+		result.productId = currentProductId;
+		result.errorCode = errorCode;
+		result.errorMessage = errorMessage;
+		currentProductId = string.Empty;
+		if (purchaseFailedListeners != null) purchaseFailedListeners(result);
+	}
 }
 
+#region Prime31 Providers
 public class MSShopAmazonProc : MSShopProcInterface {
 	public void StartPurchase(string productId) {
 		AmazonIAP.Purchase(productId);

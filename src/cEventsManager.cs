@@ -649,7 +649,9 @@ public static class cEventsManager
 		Science = 8,
 		Halloween = 9,
 		ThanksGiving = 10,
-		Christmas = 11
+		Christmas = 11,
+		// cBreakEggsDlg has art for it; GetCurrentEventType never returns it.
+		Egypt = 12
 	}
 
 	/// <summary>

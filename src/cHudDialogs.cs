@@ -1381,7 +1381,7 @@ public static class cHudDialogs
     /// </summary>
     public static void ShowEventRewardsCollectDialog()
     {
-        if (cEventsManager.GetEventRewardType() == cEventsManager.EventRewardType.GrantAWishRewards)
+        if (cEventsManager.GetEventRewardType() == cEventsManager.EventRewardType.GrantAWish)
         {
             ShowGrantAWishEventRewardsCollectDialog();
         }

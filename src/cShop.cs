@@ -43,7 +43,7 @@ public static class cShop
 
     public static void Initialize()
     {
-        if (gSimulation.platform == gSimulation.Platform.iOS)
+        if (gSimulation.platform == gSimulation.Platform.IOS)
         {
             MSShopManager.InitializeIOS(productIds);
         }
@@ -446,7 +446,7 @@ public static class cShop
 
     public static void PurchasesDisabled()
     {
-        if (gSimulation.platform == gSimulation.Platform.iOS)
+        if (gSimulation.platform == gSimulation.Platform.IOS)
         {
             cHudDialogs.ShowEnableIOSPaymentsDialog();
         }

@@ -44,7 +44,7 @@ public class eHudDialogOk : MonoBehaviour
             {
                 url = gSimulation.googleStoreURL;
             }
-            else if (gSimulation.platform == gSimulation.Platform.Apple)
+            else if (gSimulation.platform == gSimulation.Platform.IOS)
             {
                 url = gSimulation.appStoreURL;
             }

@@ -39,7 +39,7 @@ public class eRateUs : MonoBehaviour
 			url = gSimulation.amazonURL;
 		else if( gSimulation.platform == gSimulation.Platform.Google )
 			url = gSimulation.googleStoreURL;
-		else if( gSimulation.platform == gSimulation.Platform.Apple )
+		else if( gSimulation.platform == gSimulation.Platform.IOS )
 			url = gSimulation.appStoreURL;
 		else if( gSimulation.platform == gSimulation.Platform.WP8 )
 			url = gSimulation.Wp8StoreURL;

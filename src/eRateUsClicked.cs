@@ -17,7 +17,7 @@ public class eRateUsClicked : MonoBehaviour
         if (gSimulation.platform == gSimulation.Platform.Google)
             url = gSimulation.googleStoreURL;
 
-        if (gSimulation.platform == gSimulation.Platform.Apple)
+        if (gSimulation.platform == gSimulation.Platform.IOS)
             url = gSimulation.appStoreURL;
 
         if( gSimulation.platform == gSimulation.Platform.WP8 )

@@ -54,7 +54,8 @@ namespace UnityEngine {
 				var (scene, additive) = sceneLoads[0];
 				sceneLoads.RemoveAt(0);
 				if (!additive) {
-					foreach (GameObject g in LiveObjects().Where(g => g.transform.parent == null && !g.dontDestroyOnLoad).ToList()) DestroyNow(g);
+					// Objects kept across loads: DontDestroyOnLoad, and those flagged not to be saved with the scene.
+					foreach (GameObject g in LiveObjects().Where(g => g.transform.parent == null && !g.dontDestroyOnLoad && (g.hideFlags & HideFlags.DontSave) == 0).ToList()) DestroyNow(g);
 					Application.loadedLevelName = scene;
 					Application.loadedLevel = Array.IndexOf(SceneNames, scene);
 					Time.levelLoadTime = Time.time;

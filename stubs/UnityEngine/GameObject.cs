@@ -61,7 +61,7 @@ namespace UnityEngine {
 		}
 		internal Component AddComponentQuiet(Type t) {
 			if (t.IsAbstract) t = Engine.ConcreteTypeFor(t);
-			var c = (Component)Activator.CreateInstance(t);
+			var c = (Component)Activator.CreateInstance(t, true);
 			c.go = this;
 			components.Add(c);
 			if (c is MonoBehaviour mb) Engine.behaviours.Add(mb);

@@ -1,0 +1,89 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+using UnityEngine;
+
+namespace ProductManagementSDK.ServerConnector
+{
+    /// <summary>
+    /// What the product-management server sets: the offered products, which tagged button buys
+    /// which product, the sale and the debug mode.
+    /// </summary>
+    public class PMSServerConfig
+    {
+        public List<PMSProductData>         products    = new List<PMSProductData>();
+        public Dictionary<string, string>   offers      = new Dictionary<string, string>();
+        public bool                         saleEnabled;
+        public bool                         debugMode;
+    }
+
+    /// <summary>
+    /// Talks to the product-management server. No address of that server is known to this game,
+    /// so it finds no server: the config comes back null and reports are not sent.
+    /// </summary>
+    public static class PMSServerConnector
+    {
+        public static string serverUrl = string.Empty;
+
+        public static bool IsServerAvailable()
+        {
+            return !string.IsNullOrEmpty(serverUrl) && Application.internetReachability != NetworkReachability.NotReachable;
+        }
+
+        public static void FetchConfig(Action<PMSServerConfig> done)
+        {
+            if (!IsServerAvailable())
+            {
+                done(null);
+                return;
+            }
+            GameObject go = new GameObject("PMSServerConnector");
+            UnityEngine.Object.DontDestroyOnLoad(go);
+            go.AddComponent<PMSRequestRunner>().StartCoroutine(Fetch(new WWW(serverUrl + "config"), done, go));
+        }
+
+        static IEnumerator Fetch(WWW www, Action<PMSServerConfig> done, GameObject runner)
+        {
+            yield return www;
+            PMSServerConfig config = null;
+            if (string.IsNullOrEmpty(www.error))
+            {
+                try
+                {
+                    config = JsonConvert.DeserializeObject<PMSServerConfig>(www.text);
+                }
+                catch (JsonException e)
+                {
+                    Debug.Log("PMS config unreadable: " + e.Message);
+                }
+            }
+            UnityEngine.Object.Destroy(runner);
+            done(config);
+        }
+
+        /// <summary>
+        /// Posts a report; the fields come as name, value pairs.
+        /// </summary>
+        public static void Send(string path, params string[] fields)
+        {
+            if (!IsServerAvailable())
+            {
+                return;
+            }
+            WWWForm form = new WWWForm();
+            for (int i = 0; i + 1 < fields.Length; i += 2)
+            {
+                form.AddField(fields[i], fields[i + 1] ?? string.Empty);
+            }
+            new WWW(serverUrl + path, form);
+        }
+    }
+
+    /// <summary>
+    /// Runs the connector's requests.
+    /// </summary>
+    public class PMSRequestRunner : MonoBehaviour
+    {
+    }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Spin wheel tuning.
+/// </summary>
+public struct mWheelSettings
+{
+	public float spinTokenSpawnProb;
+}
