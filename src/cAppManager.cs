@@ -73,9 +73,9 @@ public static class cAppManager {
 	}
 
 	public static void GameQuit() {
-		// On quit the data is copied but nothing here writes it to disk; the save to disk happens
-		// in GamePaused.
+		// On quit the table is copied into the prefs data and saved, as on pause.
 		cMasterPrefs.Instance.CopyTableItemsToPrefsData();
+		cMasterPrefs.Instance.WriteToDisk();
 	}
 	//-------------------------------------------------------------------------------------------------------------------------------
 	

@@ -84,7 +84,9 @@ namespace UnityEngine {
 			return g;
 		}
 		static bool Serialized(FieldInfo f) => !f.IsStatic && !f.IsInitOnly && (f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && !f.IsDefined(typeof(NonSerializedAttribute), true);
-		internal static void FillPlaceholders(Component c) {
+		/// <summary>Gives a scene component's unset serialized references their placeholders now, so a
+		/// builder can set their inspector values (the engine does it anyway after the builder).</summary>
+		public static void FillPlaceholders(Component c) {
 			if (c is Transform) return;
 			for (Type t = c.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Component); t = t.BaseType) {
 				if (t.Assembly == typeof(Engine).Assembly && t.Namespace == "UnityEngine") continue;

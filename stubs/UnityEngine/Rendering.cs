@@ -14,7 +14,7 @@ namespace UnityEngine {
 		public Color backgroundColor;
 		public Rect rect = new Rect(0, 0, 1, 1);
 		// A plain top-down camera: screen (x, y) looks straight down at world (x, z).
-		public Ray ScreenPointToRay(Vector3 p) => new Ray(new Vector3(p.x, 1000f, p.y), Vector3.down);
+		public Ray ScreenPointToRay(Vector3 p) => new Ray(new Vector3(p.x, 20f, p.y), Vector3.down);
 		public Vector3 WorldToScreenPoint(Vector3 w) => new Vector3(w.x, w.z, 0);
 		public Vector3 ScreenToWorldPoint(Vector3 p) => new Vector3(p.x, 0, p.y);
 		public Vector3 WorldToViewportPoint(Vector3 w) => new Vector3(w.x / Screen.width, w.z / Screen.height, 0);

@@ -1,0 +1,139 @@
+// Stand-in for the Unity player: starts the game server stand-in, loads SceneLoading, runs the
+// frames, and reads one command a line from standard input (see README): the taps that NGUI
+// delivers, physics contacts at the collector, time passing, the app's pause and quit.
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+public static class Player {
+	static readonly CultureInfo inv = CultureInfo.InvariantCulture;
+
+	public static int Main(string[] args) {
+		int i = Array.IndexOf(args, "--data");
+		string data = i >= 0 && i + 1 < args.Length ? args[i + 1] : Path.Combine(Environment.CurrentDirectory, "save");
+		Boot(data);
+		string line;
+		while ((line = Console.ReadLine()) != null) {
+			string output = Execute(line);
+			Console.Write(output);
+			if (line.Trim() == "quit") break;
+		}
+		GameServerStandIn.GameServer.Stop();
+		return 0;
+	}
+
+	/// <summary>Starts the game as the host does: the save folder, the server stand-in, the scenes,
+	/// then frames until the table scene is up.</summary>
+	public static void Boot(string dataFolder) {
+		Engine.Reset();
+		Directory.CreateDirectory(dataFolder);
+		Application.persistentDataPath = Path.GetFullPath(dataFolder);
+		int port = FreePort();
+		GameServerStandIn.GameServer.Start(port);
+		cServerController.serverURL = "http://127.0.0.1:" + port + "/";
+		SceneBuilder.Register();
+		Application.LoadLevel(Scenes.SceneLoading.ToString());
+		for (int f = 0; f < 300 && Application.loadedLevelName != Scenes.SceneJungle.ToString(); f++) Engine.Step();
+		Engine.Run(0.5f);
+	}
+
+	static int FreePort() {
+		var l = new TcpListener(IPAddress.Loopback, 0);
+		l.Start();
+		int port = ((IPEndPoint)l.LocalEndpoint).Port;
+		l.Stop();
+		return port;
+	}
+
+	/// <summary>Runs one command line and returns what it prints.</summary>
+	public static string Execute(string line) {
+		string[] w = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+		if (w.Length == 0) return "";
+		var output = new StringBuilder();
+		switch (w[0]) {
+		case "click": Click(w[1], w.Skip(2).ToArray(), output); break;
+		case "tap":
+			Input.mousePosition = new Vector3(float.Parse(w[1], inv), float.Parse(w[2], inv), 0);
+			if (UICamera.fallThrough != null) UICamera.fallThrough.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			break;
+		case "fall": Fall(w[1], output); break;
+		case "wait": Engine.Run(float.Parse(w[1], inv)); break;
+		case "screen": Screen(output); break;
+		case "pause": Engine.Broadcast("OnApplicationPause", true); break;
+		case "resume": Engine.Broadcast("OnApplicationPause", false); break;
+		case "quit": Engine.Broadcast("OnApplicationQuit"); break;
+		default: output.AppendLine("unknown command: " + w[0]); break;
+		}
+		if (w[0] != "wait" && w[0] != "quit") Engine.Run(0.2f);
+		return output.ToString();
+	}
+
+	// The tap that NGUI delivers to a button: OnClick on the active object that carries TYPE,
+	// with the given inspector values set first. A button that the scene would hold but no scene
+	// file gives us is made then, on the open screen.
+	static void Click(string typeName, string[] values, StringBuilder output) {
+		Type type = typeof(cAppManager).Assembly.GetType(typeName);
+		if (type == null) { output.AppendLine("no such component: " + typeName); return; }
+		var target = Object.FindObjectsOfType(type).Cast<Component>().FirstOrDefault();
+		if (target == null) {
+			Transform parent = OpenScreenRoot();
+			Engine.Build(() => {
+				var go = new GameObject(typeName);
+				if (parent != null) go.transform.SetParent(parent, false);
+				target = go.AddComponent(type);
+				Set(target, values);
+			});
+		} else Set(target, values);
+		target.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+	}
+
+	static Transform OpenScreenRoot() {
+		string[] screens = Enum.GetNames(typeof(Scenes));
+		GameObject root = Object.FindObjectsOfType<GameObject>().LastOrDefault(g => g.transform.parent == null && screens.Contains(g.name));
+		return root?.transform;
+	}
+
+	static void Set(Component target, string[] values) {
+		foreach (string pair in values) {
+			string[] kv = pair.Split(new[] { '=' }, 2);
+			FieldInfo f = target.GetType().GetField(kv[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			if (f == null) continue;
+			object v = f.FieldType.IsEnum ? Enum.Parse(f.FieldType, kv[1]) : Convert.ChangeType(kv[1], f.FieldType, inv);
+			f.SetValue(target, v);
+		}
+	}
+
+	// Physics reports that a table object fell into the collector.
+	static void Fall(string name, StringBuilder output) {
+		GameObject item = Object.FindObjectsOfType<GameObject>().FirstOrDefault(g => g.name == name)
+			?? Object.FindObjectsOfType<GameObject>().FirstOrDefault(g => g.tag == name && g.GetComponent<Rigidbody>() != null)
+			?? GameObject.FindWithTag(name);
+		var collector = Object.FindObjectOfType<eObjectCollected>();
+		if (item == null || collector == null) { output.AppendLine("nothing named " + name + " on the table"); return; }
+		collector.SendMessage("OnTriggerEnter", item.GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
+	}
+
+	// The open screens: the scene, then every active root that shows text, with its labels.
+	static void Screen(StringBuilder output) {
+		output.AppendLine("scene " + Application.loadedLevelName);
+		foreach (GameObject root in Object.FindObjectsOfType<GameObject>().Where(g => g.transform.parent == null)) {
+			var labels = root.GetComponentsInChildren<UILabel>().Where(l => l.enabled && !string.IsNullOrEmpty(l.text)).ToList();
+			if (labels.Count == 0) continue;
+			output.AppendLine(root.name);
+			foreach (UILabel l in labels) output.AppendLine("  " + LabelPath(l.transform, root.transform) + ": " + l.text);
+		}
+	}
+
+	static string LabelPath(Transform t, Transform root) {
+		string p = t.name;
+		for (Transform k = t.parent; k != null && k != root; k = k.parent) p = k.name + "/" + p;
+		return p;
+	}
+}

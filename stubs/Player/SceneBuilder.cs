@@ -1,0 +1,101 @@
+// Stand-in for the game's Unity scenes, which no scene file gives us: for each Scenes value, the
+// root objects that the code finds by name, with the project's components on them, the lengths
+// of the arrays that the code indexes, and the inspector values it cannot run without.
+// Everything else is a blank placeholder that the engine makes.
+using System;
+using UnityEngine;
+
+public static class SceneBuilder {
+	// Tags of the templates that the spawner clones, as the scene has them.
+	static readonly string[,] templateTags = {
+		{ "coinSmall", "smallCoin" }, { "coin25", "coin25" }, { "coinTypeBonus", "bonusCoin" }, { "coinTypeXP", "xpCoin" },
+		{ "coinTypeMagnet", "magnetCoin" }, { "coinTypeKarma", "karmaCoin" }, { "coinTypeBlitz", "blitzCoin" },
+		{ "coinTypeComet", "cometCoin" }, { "coinTypeSidePortal", "portalCoin" }, { "coinTypePrize", "prizeCoin" },
+		{ "coinTypePremium", "premiumCoin" }, { "coinTypeJoker", "jokerCoin" }, { "coinTypeBurnt", "burntCoin" },
+		{ "spinToken", "spinToken" }, { "potion", "potion" }, { "PrizeBox", "prize" }, { "prizeTrophy", "trophy" },
+	};
+	static readonly string[] prizeArrays = { "prizeOne", "prizeTwo", "prizeThree", "prizeFour", "prizeFive", "prizeSix", "prizeSeven", "prizeEight", "prizeNine", "prizeTen" };
+
+	public static void Register() {
+		Engine.SceneNames = Enum.GetNames(typeof(Scenes));
+		foreach (string p in prizeArrays) Engine.PlaceholderCounts["pInactiveReferences." + p] = 3;
+		Engine.PlaceholderCounts["eventsRefs.eventTablePrizes"] = 12;
+		Engine.PlaceholderCounts["eventsRefs.referanceAtleses"] = 4;
+		Engine.PlaceholderCounts["pSlotMachineReferences.reels"] = 3;
+		Engine.SceneBuilder = Build;
+	}
+
+	static GameObject Obj(string name, Transform parent, params Type[] components) {
+		var go = new GameObject(name);
+		if (parent != null) go.transform.SetParent(parent, false);
+		foreach (Type t in components) go.AddComponent(t);
+		return go;
+	}
+
+	static void Build(string scene) {
+		switch (scene) {
+		case "SceneLoading": {
+			// The permanent UI and what hangs under it stay for the whole run.
+			Transform perm = Obj("permanentUI", null, typeof(AppstateHelper)).transform;
+			perm.GetComponent<AppstateHelper>().economyData = Resources.Load<TextAsset>("economy");
+			Obj("AudioReferences", null, typeof(pAudioReferences));
+			Obj("GameServices", perm, typeof(cGameServiceGoogle));
+			Obj("EventsRefs", perm, typeof(eventsRefs));
+			Transform ads = Obj("AdsManager", perm, typeof(cAdsManager)).transform;
+			Obj("Ads", ads, typeof(cChartboost), typeof(cAdColony), typeof(cAppLovin), typeof(cUnityAds), typeof(cMicrosoftAds));
+			break;
+		}
+		case "SceneJungle": {
+			Obj("UICommonReferences", null, typeof(pUICommonReferences));
+			var inactive = Obj("InactiveReferences", null, typeof(pInactiveReferences)).GetComponent<pInactiveReferences>();
+			Engine.FillPlaceholders(inactive);
+			for (int i = 0; i < templateTags.GetLength(0); i++) Template((GameObject)typeof(pInactiveReferences).GetField(templateTags[i, 0]).GetValue(inactive), templateTags[i, 1]);
+			foreach (string p in prizeArrays)
+				foreach (GameObject prize in (GameObject[])typeof(pInactiveReferences).GetField(p).GetValue(inactive)) Template(prize, "prize");
+			Obj("UIHudDialogReferences", null, typeof(pUIHudDialogReferences));
+			Obj("FireworksReferences", null, typeof(pFireworksReferences));
+			// The camera the taps come through: straight down on the table; NGUI's tap target.
+			var camera = Obj("MainGameCamera", null, typeof(Camera)).GetComponent<Camera>();
+			camera.tag = "MainCamera";
+			Obj("UICamera", null, typeof(UICamera), typeof(cInput)).GetComponent<cInput>().inputCamera = camera;
+			// The drop zone above the back of the table, on the layer that the tap ray looks for.
+			var zone = Obj("DropZone", null, typeof(BoxCollider));
+			zone.tag = "dropZone"; zone.layer = 10;
+			var box = zone.GetComponent<BoxCollider>();
+			box.center = new Vector3((gSimulation.dropMinX + gSimulation.dropMaxX) / 2, 0, (gSimulation.dropMinZ + gSimulation.dropMaxZ + gSimulation.dropZAllowedOffset + 1f) / 2);
+			box.size = new Vector3(gSimulation.dropMaxX - gSimulation.dropMinX, 0.1f, gSimulation.dropMaxZ + gSimulation.dropZAllowedOffset + 1f - gSimulation.dropMinZ);
+			// The collector at the front edge, where what falls off is banked.
+			var collector = Obj("Collector", null, typeof(BoxCollider), typeof(eObjectCollected)).GetComponent<BoxCollider>();
+			collector.isTrigger = true;
+			collector.center = new Vector3(-2.85f, -1f, -6f); collector.size = new Vector3(6f, 1f, 1f);
+			Obj("Table", null, typeof(eTableUpdate), typeof(eMainSceneHelper));
+			break;
+		}
+		case "SceneShop": Screen(scene, typeof(eShopSceneLoad), ("UIShopReferences", typeof(pUIShopReferences))); break;
+		case "SceneCoinLab": Screen(scene, typeof(eCoinLabSceneLoaded), ("UICoinLabReferences", typeof(pUICoinLabReferences))); break;
+		case "ScenePrizes": Screen(scene, typeof(ePCSceneLoad), ("UIPrizeCabinetReferences", typeof(pUIPrizeCabinetReferences))); break;
+		case "SceneQuest": Screen(scene, typeof(eQuestSceneLoad), ("quest_references", typeof(pQuestReferences)), ("quest_dialogs_references", typeof(pQuestDialogReferences))); break;
+		case "ScenePlayerEditor": Screen(scene, typeof(eEditorSceneLoaded), ("UIPlayerEditorReferences", typeof(pUIPlayerEditorReferences))); break;
+		case "SceneOptions": Screen(scene, typeof(eOptionSceneLoad), ("UIOptionReferences", typeof(pUIOptionReferences))); break;
+		case "SceneSlot": Screen(scene, null, ("UISlotReferences", typeof(pSlotMachineReferences))); break;
+		case "SceneWheel": Screen(scene, null, ("UIGrandWheelReferences", typeof(pUIGrandWheelReferences)), ("UIGrandWheelReferences", typeof(pWheelSettings))); break;
+		default: Obj(scene, null); break;
+		}
+	}
+
+	static void Template(GameObject template, string tag) {
+		template.tag = tag;
+		template.SetActive(false);
+	}
+
+	// A screen's scene: one root named after the scene, with the component that opens the screen
+	// and the screen's reference holders beneath it.
+	static void Screen(string scene, Type opener, params (string name, Type type)[] refs) {
+		Transform root = Obj(scene, null).transform;
+		foreach (var r in refs) {
+			Transform holder = root.Find(r.name);
+			if (holder == null) Obj(r.name, root, r.type); else holder.gameObject.AddComponent(r.type);
+		}
+		if (opener != null) root.gameObject.AddComponent(opener);
+	}
+}

@@ -1,0 +1,86 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+
+/// <summary>
+/// Starts the game the way the player does, on a fresh engine, fresh game statics and a
+/// temporary save folder. The game keeps its state in statics: their first values are taken once,
+/// before any test runs, and put back for each session.
+/// </summary>
+public sealed class GameSession : IDisposable {
+	static readonly List<(FieldInfo field, object value)> firstValues = TakeFirstValues();
+	public readonly string DataFolder;
+
+	public GameSession(string dataFolder = null) {
+		DataFolder = dataFolder ?? Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+		ResetStatics();
+		SdkStandIns.SdkCallbacks.Reset();
+		Player.Boot(DataFolder);
+	}
+
+	/// <summary>Runs player commands, one a line, and returns what they print.</summary>
+	public string Run(params string[] commands) => string.Concat(commands.Select(Player.Execute));
+
+	/// <summary>Stops this run (keeping its save folder) and starts the game again on it.</summary>
+	public GameSession Restart() {
+		GameServerStandIn.GameServer.Stop();
+		return new GameSession(DataFolder);
+	}
+
+	public void Dispose() {
+		GameServerStandIn.GameServer.Stop();
+	}
+
+	static IEnumerable<Type> GameTypes() {
+		Assembly game = typeof(cAppManager).Assembly;
+		foreach (Type t in game.GetTypes()) {
+			if (!t.ContainsGenericParameters) yield return t;
+			if (t.BaseType != null && t.BaseType.IsGenericType && t.BaseType.Assembly == game && !t.BaseType.ContainsGenericParameters) yield return t.BaseType;
+		}
+	}
+
+	static List<(FieldInfo, object)> TakeFirstValues() {
+		var list = new List<(FieldInfo, object)>();
+		foreach (Type t in GameTypes().Distinct()) {
+			RuntimeHelpers.RunClassConstructor(t.TypeHandle);
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				if (!f.IsLiteral) list.Add((f, Copy(f.GetValue(null), new Dictionary<object, object>(ReferenceEqualityComparer.Instance))));
+		}
+		return list;
+	}
+
+	static void ResetStatics() {
+		foreach (var (f, first) in firstValues) {
+			object value = Copy(first, new Dictionary<object, object>(ReferenceEqualityComparer.Instance));
+			if (!f.IsInitOnly) f.SetValue(null, value);
+			else if (f.GetValue(null) is Array arr) Array.Copy((Array)value, arr, arr.Length);
+			else if (f.GetValue(null) is IList list && value is IList items) { list.Clear(); foreach (object o in items) list.Add(o); }
+			else if (f.GetValue(null) is IDictionary dict && value is IDictionary entries) { dict.Clear(); foreach (DictionaryEntry e in entries) dict[e.Key] = e.Value; }
+		}
+	}
+
+	// A deep copy of plain data; engine objects, types and delegates are shared.
+	static object Copy(object o, Dictionary<object, object> seen) {
+		if (o == null) return null;
+		Type t = o.GetType();
+		if (t.IsPrimitive || t.IsEnum || o is string || o is decimal || o is DateTime || o is TimeSpan || o is UnityEngine.Object || o is Type || o is Delegate || o is MemberInfo || t.IsPointer) return o;
+		if (seen.TryGetValue(o, out object done)) return done;
+		if (o is Array a) {
+			Array c = (Array)a.Clone();
+			seen[o] = c;
+			if (a.Rank == 1 && !t.GetElementType().IsPrimitive) for (int i = 0; i < a.Length; i++) c.SetValue(Copy(a.GetValue(i), seen), i);
+			return c;
+		}
+		object copy = RuntimeHelpers.GetUninitializedObject(t);
+		if (!t.IsValueType) seen[o] = copy;
+		for (Type k = t; k != null; k = k.BaseType)
+			foreach (FieldInfo f in k.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				f.SetValue(copy, Copy(f.GetValue(o), seen));
+		return copy;
+	}
+}
