@@ -7,7 +7,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using SdkStandIns;
@@ -18,7 +17,7 @@ namespace Facebook.Unity
 	{
 		const string TokenPrefsKey = "FacebookStandIn.grantedPermissions";
 
-		/// <summary>The test-user file; by default testusers.json beside this source file.</summary>
+		/// <summary>The test-user file; by default testusers.json, copied beside the program.</summary>
 		public static string TestUsersPath = DefaultTestUsersPath();
 
 		/// <summary>Every score posted through /me/scores, by user id (the friends' scores come from the file).</summary>
@@ -46,10 +45,9 @@ namespace Facebook.Unity
 			});
 		}
 
-		static string DefaultTestUsersPath([CallerFilePath] string sourcePath = "")
+		static string DefaultTestUsersPath()
 		{
-			string besideSource = Path.Combine(Path.GetDirectoryName(sourcePath) ?? string.Empty, "testusers.json");
-			return File.Exists(besideSource) ? besideSource : Path.Combine(AppContext.BaseDirectory, "testusers.json");
+			return Path.Combine(AppContext.BaseDirectory, "testusers.json");
 		}
 
 		public static bool IsLoggedIn
