@@ -6,7 +6,7 @@ using System;
 using UnityEngine;
 
 public static class SceneBuilder {
-	// Tags of the templates that the spawner clones, as the scene has them.
+	// The prefabs that the spawner clones, with their tags.
 	static readonly string[,] templateTags = {
 		{ "coinSmall", "smallCoin" }, { "coin25", "coin25" }, { "coinTypeBonus", "bonusCoin" }, { "coinTypeXP", "xpCoin" },
 		{ "coinTypeMagnet", "magnetCoin" }, { "coinTypeKarma", "karmaCoin" }, { "coinTypeBlitz", "blitzCoin" },
@@ -85,7 +85,7 @@ public static class SceneBuilder {
 
 	static void Template(GameObject template, string tag) {
 		template.tag = tag;
-		template.SetActive(false);
+		Engine.MakePrefab(template);
 	}
 
 	// A screen's scene: one root named after the scene, with the component that opens the screen

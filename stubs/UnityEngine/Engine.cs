@@ -127,6 +127,12 @@ namespace UnityEngine {
 			asset.name = name;
 			return asset;
 		}
+		/// <summary>Makes a scene object a prefab asset, as an inspector field that points at a prefab
+		/// holds: out of the scene, never awake, and cloned live by Instantiate.</summary>
+		public static void MakePrefab(GameObject go) {
+			go.transform.SetParent(null, false);
+			go.isAsset = true;
+		}
 		internal static Type ConcreteTypeFor(Type t) =>
 			t.Assembly.GetTypes().Concat(typeof(Engine).Assembly.GetTypes()).First(k => t.IsAssignableFrom(k) && !k.IsAbstract);
 
