@@ -198,6 +198,9 @@ public class cMasterPrefs
 		InstantKarmaCount = gPlayer.dataExt.instantKarmaCount;
 		Diamonds = gPlayer.dataExt2.diamonds;
 		CoinScore = gPlayer.dataExt2.coinScore;
+		// The old save kept one karma meter, the ocean table's.
+		cTableCurrentKarmas.SetKarmaTypeForTable(gConstants.cOceanTableId, data.karmaType);
+		cTableCurrentKarmas.SetKarmaFillForTable(gConstants.cOceanTableId, data.karma);
 
 		int[] chipLevels = { data.levelBonusCoin, data.levelXPCoin, data.levelMagnetCoin, data.levelKarmaCoin, data.levelCoinBlitz,
 			data.levelCometCoin, data.levelSidePortalCoin, data.levelPrizeCoin, data.levelPremiumCoin, data.levelJokerCoin };
@@ -252,12 +255,15 @@ public class cMasterPrefs
 	#endregion
 
 	/// <summary>
-	/// Copies the objects now on both tables into the save.
+	/// Copies the objects now on the tables into the save. Only the table in play is loaded: a
+	/// table with no items listed in this run keeps its saved items.
 	/// </summary>
 	public void CopyTableItemsToPrefsData()
 	{
-		OceanTableItems = ToItemStates(gSimulation.tableItems_Ocean);
-		JungleTableItems = ToItemStates(gSimulation.tableItems_Jungle);
+		if (gSimulation.tableItems_Ocean.Count > 0)
+			OceanTableItems = ToItemStates(gSimulation.tableItems_Ocean);
+		if (gSimulation.tableItems_Jungle.Count > 0)
+			JungleTableItems = ToItemStates(gSimulation.tableItems_Jungle);
 	}
 
 	private static List<mTableItemState> ToItemStates(List<mTableInstance> items)

@@ -33,6 +33,11 @@ public static class cTableCurrentKarmas
 		return PlayerPrefs.GetFloat(kKarmaFill + cMasterPrefs.Instance.TableId, 0f);
 	}
 
+	public static void SetKarmaFillForTable(int table, float fill)
+	{
+		PlayerPrefs.SetFloat(kKarmaFill + table, fill);
+	}
+
 	/// <summary>
 	/// Adds delta to the current table's fill, kept between 0 and the economy's maxKarma.
 	/// </summary>
