@@ -194,6 +194,7 @@ public static class cBanker
 	private static void AddXP(int xp)
 	{
 		cMasterPrefs.Instance.XP += xp;
+		cHud.refs.xpFill.fillAmount = cData.GetXPProgress();
 
 		if (xpMuted)
 		{
@@ -208,6 +209,8 @@ public static class cBanker
 		if (gEconomy.levels.TryGetValue(cMasterPrefs.Instance.Level + 1, out next) && cMasterPrefs.Instance.XP >= next.exp)
 		{
 			cMasterPrefs.Instance.Level++;
+			cHud.refs.levelText.text = cMasterPrefs.Instance.Level.ToString();
+			cHud.refs.xpFill.fillAmount = cData.GetXPProgress();
 			cHudDialogs.ShowLevelUpDialog(cMasterPrefs.Instance.Level);
 			cLeaderboards.ValidateLevelUpAchievement();
 		}
