@@ -49,9 +49,19 @@ public static class SceneBuilder {
 			Obj("UICommonReferences", null, typeof(pUICommonReferences));
 			var inactive = Obj("InactiveReferences", null, typeof(pInactiveReferences)).GetComponent<pInactiveReferences>();
 			Engine.FillPlaceholders(inactive);
-			for (int i = 0; i < templateTags.GetLength(0); i++) Template((GameObject)typeof(pInactiveReferences).GetField(templateTags[i, 0]).GetValue(inactive), templateTags[i, 1]);
-			foreach (string p in prizeArrays)
-				foreach (GameObject prize in (GameObject[])typeof(pInactiveReferences).GetField(p).GetValue(inactive)) Template(prize, "prize");
+			// The templates wait off the table under an inactive holder; their clones come out active.
+			Transform held = Obj("templates", inactive.transform).transform;
+			held.gameObject.SetActive(false);
+			for (int i = 0; i < templateTags.GetLength(0); i++) Template((GameObject)typeof(pInactiveReferences).GetField(templateTags[i, 0]).GetValue(inactive), templateTags[i, 1], held);
+			// Each prize template knows its prize (1 to 10) and colour, as the prefab does.
+			for (int id = 1; id <= prizeArrays.Length; id++) {
+				var prizes = (GameObject[])typeof(pInactiveReferences).GetField(prizeArrays[id - 1]).GetValue(inactive);
+				for (int c = 0; c < prizes.Length; c++) {
+					Template(prizes[c], "prize", held);
+					var state = prizes[c].GetComponent<pOriginalPrizeState>();
+					state.id = id; state.color = c;
+				}
+			}
 			Obj("UIHudDialogReferences", null, typeof(pUIHudDialogReferences));
 			Obj("FireworksReferences", null, typeof(pFireworksReferences));
 			// The camera the taps come through: straight down on the table; NGUI's tap target.
@@ -83,9 +93,9 @@ public static class SceneBuilder {
 		}
 	}
 
-	static void Template(GameObject template, string tag) {
+	static void Template(GameObject template, string tag, Transform holder) {
 		template.tag = tag;
-		template.SetActive(false);
+		template.transform.SetParent(holder, false);
 	}
 
 	// A screen's scene: one root named after the scene, with the component that opens the screen
