@@ -5,7 +5,7 @@ public class cFlyingBox
 {
     private float probability;
 
-    public static Action<RewardType> OnFlyingBoxRewardReceived;
+    public static Action<RewardType> OnFlyingBoxRewardReceived = delegate { };
     private float probabilityFreeReward = 0.3f;
     
     /// <summary>
@@ -17,7 +17,6 @@ public class cFlyingBox
         if (cMasterPrefs.Instance.IsFairyClickedFirstTime)
         {
             cMasterPrefs.Instance.IsFairyClickedFirstTime = false;
-            // Throws if no handler is subscribed to OnFlyingBoxRewardReceived.
             OnFlyingBoxRewardReceived(RewardType.Coins);
             return;
         }
