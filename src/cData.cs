@@ -130,12 +130,12 @@ public static class cData
 	/// <summary>
 	/// Grants the coins regenerated since the last save (up to the regen max) and one spin token
 	/// on the first start of a new day, and shows them in the welcome back dialog. A first start
-	/// has no last save and shows nothing.
+	/// (whose save was just written by the old prefs' conversion) shows nothing.
 	/// </summary>
 	public static void SetWelcomeBackDialogInfo()
 	{
 		cMasterPrefs prefs = cMasterPrefs.Instance;
-		if (prefs.LastSaveTimeStamp == 0)
+		if (prefs.LastSaveTimeStamp == 0 || prefs.IsFirstSession)
 			return;
 		int now = cUtils.ConvertFromTimeToUnix(DateTime.Now);
 		int elapsed = now - prefs.LastSaveTimeStamp;
