@@ -211,6 +211,7 @@ public static class cBanker
 			cHudDialogs.ShowLevelUpDialog(cMasterPrefs.Instance.Level);
 			cLeaderboards.ValidateLevelUpAchievement();
 		}
+		cHud.UpdateLevel();
 	}
 
 	public static void MuteXP()

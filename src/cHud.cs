@@ -30,8 +30,7 @@ public static class cHud
 	public static void OnOpen()
 	{
 		SetCoinText(cMasterPrefs.Instance.Coins.ToString());
-		refs.levelText.text = cMasterPrefs.Instance.Level.ToString();
-		refs.xpFill.fillAmount = cData.GetXPProgress();
+		UpdateLevel();
 		UpdateKarmaFill(false);
 		UpdatePotionCount();
 		UpdateQuestBtnCounter();
@@ -45,6 +44,12 @@ public static class cHud
 	public static void SetCoinText(string coins)
 	{
 		refs.coinText.text = coins;
+	}
+
+	public static void UpdateLevel()
+	{
+		refs.levelText.text = cMasterPrefs.Instance.Level.ToString();
+		refs.xpFill.fillAmount = cData.GetXPProgress();
 	}
 
 	/// <summary>
