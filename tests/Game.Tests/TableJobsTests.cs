@@ -1,0 +1,225 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using UnityEngine;
+using Xunit;
+
+public class TableJobsTests {
+	static GameObject[] Live(string name) => Object.FindObjectsOfType<GameObject>().Where(g => g.name == name).ToArray();
+
+	// What the table holds that the game put there itself (a spawn by the game's own spawner).
+	static GameObject Spawn(GameObject prefab) {
+		GameObject spawn = null;
+		Engine.Build(() => spawn = cSpawner.TableSpawn(prefab));
+		return spawn;
+	}
+
+	[Fact]
+	public void Job1_TapDropsACoinAndAnEmptyPurseOpensTheNeedCoinsDialog() {
+		using var game = new GameSession();
+		int coins = cMasterPrefs.Instance.Coins, onTable = Live("coinSmall(Clone)(Clone)").Length;
+		game.Run("tap -3 -2");
+		Assert.Equal(coins - 1, cMasterPrefs.Instance.Coins);
+		Assert.Equal(onTable + 1, Live("coinSmall(Clone)(Clone)").Length);
+		game.Run("tap 10 10", "wait 2");
+		Assert.Equal(coins - 1, cMasterPrefs.Instance.Coins);
+		Assert.Equal(onTable + 1, Live("coinSmall(Clone)(Clone)").Length);
+		cMasterPrefs.Instance.Coins = 0;
+		game.Run("tap -3 -2");
+		Assert.Equal(mHudDialogs.DialogId.needCoins, cHudDialogs.currentDialogId);
+		Assert.True(cHudDialogs.refs.dlgNeedCoinsGroup.activeSelf);
+		Assert.Equal(onTable + 1, Live("coinSmall(Clone)(Clone)").Length);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void Job2_WhatFallsOffIsBankedWhereTheCollectorSendsIt() {
+		using var game = new GameSession();
+		cMasterPrefs prefs = cMasterPrefs.Instance;
+		int coins = prefs.Coins, xp = prefs.XP;
+		game.Run("fall smallCoin");
+		Assert.Equal((coins + 1, xp + 1), (prefs.Coins, prefs.XP));
+		int potions = prefs.InstantKarmaCount, bars = prefs.GoldBars, bucks = prefs.Dollars;
+		game.Run("fall " + Spawn(cSpawner.coinRefData.potion).name, "fall " + Spawn(cSpawner.coinRefData.coinTypeBonus).name,
+			"fall " + Spawn(cSpawner.coinRefData.coinTypePremium).name);
+		Assert.Equal((potions + 1, bars + 1, bucks + 1), (prefs.InstantKarmaCount, prefs.GoldBars, prefs.Dollars));
+		xp = prefs.XP;
+		game.Run("fall " + Spawn(cSpawner.coinRefData.coinTypeXP).name);
+		Assert.Equal(xp + 10 + gEconomy.generalSettings.specialToXP, prefs.XP);
+		// The first quest card wants prize 2 in colour 0: banking one counts it and readies a cell.
+		GameObject prize = Spawn(cSpawner.GetPrizePrefabObject(2, 0));
+		game.Run("fall " + prize.name);
+		Assert.Equal(1, cPrizeData.GetCountForPrizeWithColor(prefs.TableId, 2, 0));
+		Assert.Equal("1", cHud.refs.questCounterLabel.text);
+		Assert.Single(Live(prize.name));
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void Job3_EnoughXPOpensTheLevelUpDialogAndOkDropsItsTwoRewards() {
+		using var game = new GameSession();
+		while (cMasterPrefs.Instance.Level == 1) game.Run("fall smallCoin");
+		game.Run("wait 1");
+		Assert.Equal(mHudDialogs.DialogId.levelUp, cHudDialogs.currentDialogId);
+		pUIHudDialogReferences refs = cHudDialogs.refs;
+		Assert.True(refs.dlgLevelUpGroup.activeSelf);
+		Assert.Single(new[] { refs.reward1Potion, refs.reward1Coin, refs.reward1Token, refs.reward1Chip.gameObject }, g => g.activeSelf);
+		Assert.Single(new[] { refs.reward2Potion, refs.reward2Coin, refs.reward2Token, refs.reward2Chip.gameObject }, g => g.activeSelf);
+		Assert.Contains(Object.FindObjectsOfType<GameObject>(), g => g.name.EndsWith("Fireworks(Clone)"));
+		Assert.Equal("2", cHud.refs.levelText.text);
+		int items = gSimulation.tableItems_Jungle.Count;
+		game.Run("click eHudDialogOk");
+		Assert.NotEqual(mHudDialogs.DialogId.levelUp, cHudDialogs.currentDialogId);
+		Assert.False(refs.dlgLevelUpGroup.activeSelf);
+		Assert.Equal(items + 2, gSimulation.tableItems_Jungle.Count);
+		Assert.All(gSimulation.tableItems_Jungle.Skip(items), t => Assert.True(t.instance.activeInHierarchy));
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void Job4_CoinsAndChargesComeBackOverTimeAndTheOfflineCoinsAfterARestart() {
+		using var first = new GameSession();
+		cMasterPrefs.Instance.Coins = 50;
+		first.Run("wait " + (cData.GetOnlineRegenRate() + 1));
+		Assert.Equal(51, cMasterPrefs.Instance.Coins);
+		gSimulation.limiterCount = 0;
+		first.Run("wait 2");
+		Assert.Equal(gSimulation.limiterMax, gSimulation.limiterCount);
+		first.Run("quit");
+		// An hour passes with the game closed.
+		string save = Path.Combine(first.DataFolder, cMasterPrefs.kFileName);
+		JObject json = JObject.Parse(File.ReadAllText(save));
+		json["LastSaveTimeStamp"] = (int)json["LastSaveTimeStamp"] - 3600;
+		File.WriteAllText(save, json.ToString());
+		using var second = first.Restart();
+		int earned = 3600 / cData.GetOfflineRegenRate();
+		Assert.Equal(mHudDialogs.DialogId.welcomeBack, cHudDialogs.currentDialogId);
+		Assert.Equal(51 + earned, cMasterPrefs.Instance.Coins);
+		Assert.Contains("earnedCoins: " + earned, second.Run("screen"));
+		second.Run("click eHudDialogOk");
+		Assert.NotEqual(mHudDialogs.DialogId.welcomeBack, cHudDialogs.currentDialogId);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void Job5_TheFullPrizeBarDropsItsPrizeAndTheDialogChangesTheNextPrize() {
+		using var game = new GameSession();
+		int rate = gEconomy.levels[cMasterPrefs.Instance.Level].PrizeDropRate;
+		for (int i = 0; i < rate - 1; i++) game.Run("tap -3 -2", "wait 0.3");
+		Assert.Equal((rate - 1) / (float)rate, cHud.refs.prizeDropperFill.fillAmount, 3);
+		Assert.Empty(Live("PrizeBox(Clone)"));
+		game.Run("tap -3 -2");
+		Assert.Single(Live("PrizeBox(Clone)"));
+		Assert.Equal(0, cHud.refs.prizeDropperFill.fillAmount);
+
+		game.Run("click eChangePrize");
+		Assert.Equal(mHudDialogs.DialogId.changeUpcomingPrize, cHudDialogs.currentDialogId);
+		GameObject dialog = cHudDialogs.refs.changeUpcomingPrizeDlg;
+		int bucks = cMasterPrefs.Instance.Dollars;
+		dialog.SendMessage("ChangeBucksClicked");
+		Assert.Equal(bucks - 3, cMasterPrefs.Instance.Dollars);
+		cMasterPrefs.Instance.Dollars = 100;
+		dialog.SendMessage("ChangeToQuestPrizeClicked");
+		mNextPrize next = cNextBarPrize.GetNextPrize();
+		Assert.True(cPrizeData.IsImportantPrize(cMasterPrefs.Instance.TableId, next.prizeId, next.prizeColor));
+		Assert.Equal(90, cMasterPrefs.Instance.Dollars);
+		dialog.SendMessage("CloseClicked");
+		Assert.Equal(mHudDialogs.DialogId.none, cHudDialogs.currentDialogId);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void Job6_AFullKarmaMeterFiresTheTablesPowerUpUntilItEnds() {
+		using var game = new GameSession();
+		for (int i = 0; i < 4; i++) game.Run("fall " + Spawn(cSpawner.coinRefData.coin25).name);
+		Assert.Equal(gEconomy.generalSettings.maxKarma, cTableCurrentKarmas.GetKarmaFillForCurrentTable());
+		Assert.True(cHud.refs.karmaBtn.activeSelf);
+		Assert.Equal(cKarmas.InstantKarmaEgyptMonkeyDrum, cTableCurrentKarmas.GetKarmaTypeForCurrentTable());
+		game.Run("click eKarmaClicked");
+		Assert.True(cTable.isCoinQuakeEgyptOn());
+		Assert.Equal(0, cTableCurrentKarmas.GetKarmaFillForCurrentTable());
+		game.Run("wait 11");
+		Assert.False(cHud.isPowerUpActive());
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void Job7_InstantKarmaFiresThePowerForAPotionOrAFreeTryAndElseOffersAPotion() {
+		using var game = new GameSession();
+		game.Run("fall " + Spawn(cSpawner.coinRefData.potion).name, "click eHudInstantKarmaClick");
+		Assert.Equal(mHudDialogs.DialogId.intantKarmaDialog, cHudDialogs.currentDialogId);
+		Assert.True(cHudDialogs.refs.instantKarmaDialogGroup.activeSelf);
+		game.Run("click eInstantKarmaClick karmaType=" + cKarmas.InstantKarmaEgyptMonkeyDrum);
+		Assert.True(cTable.isCoinQuakeEgyptOn());
+		Assert.Equal(0, cMasterPrefs.Instance.InstantKarmaCount);
+		Assert.False(cHudDialogs.refs.instantKarmaDialogGroup.activeSelf);
+
+		int tries = cMasterPrefs.Instance.InstantKarmaFreeTries;
+		game.Run("click eHudInstantKarmaClick", "click eInstantKarmaClick karmaType=" + cKarmas.InstantKarmaMegaDozerMonkey);
+		Assert.True(cTable.isMonkeyMegaDozerActive());
+		Assert.Equal(tries - 1, cMasterPrefs.Instance.InstantKarmaFreeTries);
+
+		game.Run("wait 12", "click eHudInstantKarmaClick", "click eInstantKarmaClick karmaType=" + cKarmas.InstantKarmaEgyptMonkeyDrum);
+		Assert.Equal(mHudDialogs.DialogId.needKarmaPotion, cHudDialogs.currentDialogId);
+		Assert.True(cHudDialogs.refs.needPotionDlgGroup.activeSelf);
+		Assert.False(cTable.isCoinQuakeEgyptOn());
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void Job8_TheFlyingBoxGivesItsRewardOrAsksAboutAnAdAndNoTapThrows() {
+		using var game = new GameSession();
+		var raised = new List<RewardType>();
+		System.Action<RewardType> listen = raised.Add;
+		cFlyingBox.OnFlyingBoxRewardReceived += listen;
+		try {
+			game.Run("wait 301");
+			Assert.True(cHud.refs.flyingBox.activeSelf);
+			cHud.refs.flyingBox.GetComponent<eFlyingBoxClick>();
+			game.Run("click eFlyingBoxClick");
+			Assert.Equal(new[] { RewardType.Coins }, raised);
+			Assert.False(cHud.refs.flyingBox.activeSelf);
+			Assert.False(cMasterPrefs.Instance.IsFairyClickedFirstTime);
+			for (int i = 0; i < 20 && cHudDialogs.currentDialogId != mHudDialogs.DialogId.adsConfirmationDialog; i++) {
+				cHud.flyingBoxInvisibleTime = 1;
+				game.Run("wait 1.5", "click eFlyingBoxClick");
+			}
+			Assert.True(cHudDialogs.refs.AdsConfirmationDlg.activeSelf);
+			game.Run("click eHudDialogOk");
+			Assert.False(cHudDialogs.refs.AdsConfirmationDlg.activeSelf);
+		} finally { cFlyingBox.OnFlyingBoxRewardReceived -= listen; }
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void Job9_TheZombieWarningOpensItsDialogAndTheDecorationsMove() {
+		using var game = new GameSession();
+		game.Run("click eZombieWarningClicked");
+		Assert.Equal(mHudDialogs.DialogId.zombie, cHudDialogs.currentDialogId);
+		Assert.True(cHudDialogs.refs.dlgZombieGroup.activeSelf);
+		game.Run("click eHudDialogOk");
+		Assert.False(cHudDialogs.refs.dlgZombieGroup.activeSelf);
+
+		// The table's decorations, as the scene holds them.
+		Engine.PlaceholderCounts["pWaterAnimationController.waterAnimations"] = 4;
+		var spinners = new List<GameObject>();
+		GameObject belt = null, door = null, water = null;
+		Engine.Build(() => {
+			spinners.Add(new GameObject("wheel")); spinners[0].AddComponent<eRotate>().speed = 2;
+			spinners.Add(new GameObject("lollipop")); spinners[1].AddComponent<eRotateLolliPops>().speed = 30;
+			spinners.Add(new GameObject("spiral")); spinners[2].AddComponent<eRotateTableSpirals>().speed = 30;
+			spinners.Add(new GameObject("balloon")); spinners[3].AddComponent<moveBaloons>();
+			belt = new GameObject("conveyor"); belt.AddComponent<MeshRenderer>(); belt.AddComponent<eRotateConvayer>();
+			door = new GameObject("door"); door.AddComponent<TweenRotation>(); door.AddComponent<eAnimateDoor>();
+			water = new GameObject("water"); water.AddComponent<pWaterAnimationController>();
+		});
+		game.Run("wait 0.5");
+		Assert.All(spinners, g => Assert.NotEqual(Quaternion.identity, g.transform.rotation));
+		Assert.NotEqual(Vector2.zero, belt.GetComponent<Renderer>().material.mainTextureOffset);
+		game.Run("wait 2");
+		Assert.NotEqual(Vector3.zero, door.GetComponent<TweenRotation>().to);
+		Assert.True(water.GetComponent<pWaterAnimationController>().IsInvoking("playWater_3_Animation"));
+		Assert.Empty(Engine.Exceptions);
+	}
+}
