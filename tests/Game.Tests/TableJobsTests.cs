@@ -222,4 +222,79 @@ public class TableJobsTests {
 		Assert.True(water.GetComponent<pWaterAnimationController>().IsInvoking("playWater_3_Animation"));
 		Assert.Empty(Engine.Exceptions);
 	}
+
+	[Fact]
+	public void ATapIsRefusedWithoutChargeOrCoinsAndBeyondTheFarEdge() {
+		using var game = new GameSession();
+		Assert.Equal(mHudDialogs.DialogId.none, cHudDialogs.currentDialogId);
+		int coins = cMasterPrefs.Instance.Coins, onTable = Live("coinSmall(Clone)(Clone)").Length;
+		gSimulation.limiterCount = 0;
+		game.Run("tap -3 -2");
+		Assert.Equal(coins, cMasterPrefs.Instance.Coins);
+		// Up to dropZAllowedOffset past the far edge the drop is pulled back; further on it is ignored.
+		game.Run("wait 2", "tap -3 " + (gSimulation.dropMaxZ + gSimulation.dropZAllowedOffset + 0.2f).ToString(System.Globalization.CultureInfo.InvariantCulture));
+		Assert.Equal(coins, cMasterPrefs.Instance.Coins);
+		game.Run("tap -3 " + (gSimulation.dropMaxZ + 0.3f).ToString(System.Globalization.CultureInfo.InvariantCulture));
+		Assert.Equal(coins - 1, cMasterPrefs.Instance.Coins);
+		Assert.Equal(onTable + 1, Live("coinSmall(Clone)(Clone)").Length);
+		// An empty purse with fewer than five charges only buzzes.
+		cMasterPrefs.Instance.Coins = 0;
+		gSimulation.limiterCount = 4;
+		game.Run("tap -3 -2");
+		Assert.Equal(0, cMasterPrefs.Instance.Coins);
+		Assert.Equal(mHudDialogs.DialogId.none, cHudDialogs.currentDialogId);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void AFurtherLevelUpWaitsUntilTheLevelUpDialogIsClosed() {
+		using var game = new GameSession();
+		while (cMasterPrefs.Instance.Level == 1) game.Run("fall smallCoin");
+		int next = gEconomy.levels[3].exp;
+		game.Run("fall " + Spawn(cSpawner.coinRefData.coin25).name, "fall " + Spawn(cSpawner.coinRefData.coin25).name);
+		Assert.True(cMasterPrefs.Instance.XP >= next);
+		Assert.Equal(2, cMasterPrefs.Instance.Level);
+		Assert.Equal("2", cHud.refs.levelText.text);
+		game.Run("click eHudDialogOk", "fall smallCoin");
+		Assert.Equal(3, cMasterPrefs.Instance.Level);
+		Assert.Equal("3", cHud.refs.levelText.text);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void DaysAwayGiveCoinsOnlyUpToTheRegenMaxAndTheDaysSpinToken() {
+		using var first = new GameSession();
+		first.Run("quit");
+		string save = Path.Combine(first.DataFolder, cMasterPrefs.kFileName);
+		JObject json = JObject.Parse(File.ReadAllText(save));
+		json["LastSaveTimeStamp"] = (int)json["LastSaveTimeStamp"] - 2 * 86400;
+		File.WriteAllText(save, json.ToString());
+		using var second = first.Restart();
+		Assert.Equal(mHudDialogs.DialogId.welcomeBack, cHudDialogs.currentDialogId);
+		Assert.Equal(cData.GetRegenMax(), cMasterPrefs.Instance.Coins);
+		int tokens = gSimulation.spinTokenCount;
+		second.Run("click eHudDialogOk");
+		Assert.Equal(tokens + 1, gSimulation.spinTokenCount);
+		Assert.Equal("spinToken", gSimulation.tableItems_Jungle.Last().tag);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void InstantKarmaRefusesALockedPowerAndAnUnpaidPotion() {
+		using var game = new GameSession();
+		cMasterPrefs.Instance.InstantKarmaFreeTryMegaDozer = true;
+		game.Run("click eHudInstantKarmaClick", "click eInstantKarmaClick karmaType=" + cKarmas.InstantKarmaMegaDozerMonkey);
+		Assert.Equal(mHudDialogs.DialogId.karmaPowerLocked, cHudDialogs.currentDialogId);
+		Assert.False(cTable.isMonkeyMegaDozerActive());
+		game.Run("click eHudDialogOk");
+		Assert.Equal(mHudDialogs.DialogId.intantKarmaDialog, cHudDialogs.currentDialogId);
+		game.Run("click eInstantKarmaClick karmaType=" + cKarmas.InstantKarmaEgyptMonkeyDrum);
+		Assert.Equal(mHudDialogs.DialogId.needKarmaPotion, cHudDialogs.currentDialogId);
+		game.Run("click eHudDialogOk", "wait 1");
+		Assert.Equal(0, cMasterPrefs.Instance.InstantKarmaCount);
+		Assert.False(cTable.isCoinQuakeEgyptOn());
+		Assert.False(cHudDialogs.refs.needPotionDlgGroup.activeSelf);
+		Assert.Equal(mHudDialogs.DialogId.intantKarmaDialog, cHudDialogs.currentDialogId);
+		Assert.Empty(Engine.Exceptions);
+	}
 }
