@@ -140,7 +140,7 @@ public class cFBStateManager : MonoBehaviour {
                 }
             }
             
-            gSimulation.fbUserName = fbName;
+            gSimulation.fbUserName = fbUserName = fbName;
 
             string baseGameFacebookId = cMasterPrefs.Instance.UserFbId;
             
@@ -201,21 +201,22 @@ public class cFBStateManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// Loading and dialog are closed on both success and error.
+    /// Loading and dialog are closed on both success and error; an error then opens the error dialog.
     /// </summary>
     public static void LoginCallbackSuccess(ILoginResult result)
     {
+        cHudDialogs.CloseFBDlg();
         if (result.Error != null)
         {
             cHudDialogs.ShowFBErrorDialog("Unable to connect facebook!" + result.Error, "Error!");
         }
         else
         {
+            UserLoggedInThisSession = true;
             GetUsersFBInfo();
             cAnalyticsInterface.FacebookConnected();
 
         }
-        cHudDialogs.CloseFBDlg();
         cLoadingView.Hide();
     }
     

@@ -41,6 +41,7 @@ public static class SceneBuilder {
 			Obj("AudioReferences", null, typeof(pAudioReferences));
 			Obj("GameServices", perm, typeof(cGameServiceGoogle));
 			Obj("EventsRefs", perm, typeof(eventsRefs));
+			Obj("FBStateManager", perm, typeof(cFBStateManager));
 			Transform ads = Obj("AdsManager", perm, typeof(cAdsManager)).transform;
 			Obj("Ads", ads, typeof(cChartboost), typeof(cAdColony), typeof(cAppLovin), typeof(cUnityAds), typeof(cMicrosoftAds));
 			break;
