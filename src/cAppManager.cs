@@ -51,6 +51,7 @@ public static class cAppManager {
 		cLabNotification.Initialize();
 		cPool.Initialize();
 		cLeaderboards.Initialize();
+		cTournamentController.Initialize();
 
 		cAudio.UpdateMusic();
 

@@ -87,7 +87,7 @@ public class cTournamentLB : Singleton<cTournamentLB> {
 
         //Time over and player is in prize/consolation zone : Show Claim Btn else show Timer & LeaderBoard Score
         if (!cTournamentController.IsTournamentValid() && Singleton<cTournamentSettings>.Instance.Settings.isConsolationAvailable && cMasterPrefs.Instance.TournamentScore > 0 ||
-            !cTournamentController.IsTournamentValid() && GetMyTournamentRank() <= lastRank) {
+            !cTournamentController.IsTournamentValid() && GetMyTournamentRank() > 0 && GetMyTournamentRank() <= lastRank) {
 
             refs.claimRewardBtn.SetActive(true);
             refs.timer.gameObject.SetActive(false);

@@ -78,6 +78,8 @@ public class eMainSceneHelper : MonoBehaviour
             lastTickStamp = Time.time;
             cBlastOuts.Tick();
             cTableShields.Tick();
+            cTournamentController.Tick();
+            cLeaderboards.Tick();
         }
         cTableFence.Tick();
     }
