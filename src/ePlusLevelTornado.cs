@@ -4,8 +4,8 @@ public class ePlusLevelTornado : MonoBehaviour {
 
     private void OnClick()
     {
-        // Karma upgrade slot 4, the same slot the cannon button raises.
-        cUpgradesData.IncrementUpgradeLevel(UpgradeType.Karma, 4);
+        // Karma upgrade slot 5, the tornado's.
+        cUpgradesData.IncrementUpgradeLevel(UpgradeType.Karma, 5);
         cPlayerEditor.Refresh();
     }
 	
