@@ -70,6 +70,10 @@ public static class SceneBuilder {
 			collector.isTrigger = true;
 			collector.center = new Vector3(-2.85f, -1f, -6f); collector.size = new Vector3(6f, 1f, 1f);
 			Obj("Table", null, typeof(eTableUpdate), typeof(eMainSceneHelper));
+			// The crash report dialog: the panel that holds its submit and cancel buttons.
+			Transform crash = Obj("CrashReportDialog", null).transform;
+			Obj("SubmitCrash", crash, typeof(eSubmitCrash));
+			Obj("CancelCrash", crash, typeof(eCancelCrash));
 			break;
 		}
 		case "SceneShop": Screen(scene, typeof(eShopSceneLoad), ("UIShopReferences", typeof(pUIShopReferences))); break;

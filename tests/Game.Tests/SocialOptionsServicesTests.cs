@@ -36,4 +36,234 @@ public class SocialOptionsServicesTests {
 		Assert.Contains("uiMainHud/coinText: " + coins, second.Run("screen"));
 		Assert.Empty(Engine.Exceptions);
 	}
+
+	[Fact]
+	public void FacebookFriendsBoardHudInviteAndShareShowWhatTheStandInsHold() {
+		using var game = new GameSession();
+		game.Run(closeStartDialogs);
+		string board = game.Run("click eFBConnect", "wait 2", "click eFBFriendsLB", "screen");
+		Assert.Contains("cell(Clone)/name: 1 Robin Banks", board);
+		Assert.Contains("cell(Clone)/score: 5400", board);
+		Assert.Contains("cell(Clone)/name: 3 Pat Tester", board);
+		Assert.Contains("FBUIRefs/top/name: Sam Ortiz", board);
+		string invite = game.Run("click eFBUIClose", "click eInviteFriends", "screen");
+		Assert.Contains("inviteCell(Clone)/name: Jo Rivers", invite);
+		game.Run("click eFBInviteCell", "wait 1");
+		Assert.Single(FB.SentInvites);
+		// Banked coins raise the level; the level-up dialog is followed by the share prompt.
+		for (int i = 0; i < 12; i++) game.Run("tap -3 -2", "fall smallCoin");
+		game.Run("wait 1", "click eHudDialogOk", "wait 1");
+		Assert.Equal(mHudDialogs.DialogId.FBPostScreenshotDlg, cHudDialogs.currentDialogId);
+		game.Run("click eHudDialogOk", "wait 1");
+		Assert.Single(FB.SharedLinks);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void TournamentJoinedScoresTrophiesAndShowsTheServerLeaderboard() {
+		using var game = new GameSession();
+		game.Run(closeStartDialogs);
+		game.Run("click eFBConnect", "wait 3");
+		Assert.True(cTournamentController.IsTournamentValid());
+		game.Run("click eTournamentClick clickType=Join", "wait 2");
+		Assert.True(cMasterPrefs.Instance.HasJoinedTournament);
+		Assert.Contains(cMasterPrefs.Instance.TournamentLBPlayers, p => p.fbId == PlayerFbId && p.score == 0);
+		game.Run("wait " + (cTournamentSettings.Instance.Settings.trophyFrequency + 3));
+		// The trophies dropped on the table (the table job's scene builder lets template clones
+		// come out active; here they are woken by hand).
+		var trophies = gSimulation.tableItems_Jungle.Where(t => t.tag == "trophy").ToList();
+		Assert.Equal(cTournamentSettings.Instance.Settings.trophyCluster, trophies.Count);
+		trophies[0].instance.SetActive(true);
+		game.Run("fall " + trophies[0].instance.name);
+		Assert.Equal(1, cMasterPrefs.Instance.TournamentScore);
+		string lb = game.Run("click eTournamentClick clickType=Leaderboard", "screen");
+		Assert.Contains("cell(Clone)/name: Pat Tester", lb);
+		Assert.Contains("playersOwnScoreLbl: 1", lb);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void HallOfFameReportsTheScoreAndUnlocksAnAchievementWhenItsRuleIsMet() {
+		using var game = new GameSession();
+		game.Run(closeStartDialogs);
+		game.Run("tap -3 -2", "fall smallCoin", "click eHallOfFamePick clickType=Leaderboards", "wait 1", "click eHallOfFamePick clickType=Leaderboards", "click eHallOfFamePick clickType=Achievements");
+		Assert.Equal(cMasterPrefs.Instance.CoinScore, PlayGameServices.SubmittedScores.Values.Single());
+		Assert.Empty(PlayGameServices.UnlockedAchievements);
+		// 250 coins scored unlock the first coin achievement, not the 500 one.
+		game.Run("click eEditorClick", "click ePlusCoins1 coinsToAward=260", "click eCloseClicked", "tap -3 -2", "fall smallCoin", "wait 1");
+		Assert.Equal(new[] { gConstants.achievementIds[0] }, PlayGameServices.UnlockedAchievements);
+		Assert.Equal(2, cMasterPrefs.Instance.GetAchievement(0));
+		Assert.Equal(0, cMasterPrefs.Instance.GetAchievement(1));
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void OptionsSwitchesAreSavedAndTheirPagesOpen() {
+		using var first = new GameSession();
+		first.Run(closeStartDialogs);
+		first.Run("click eOptionsClick", "click eMusicOff", "click eSoundOff", "click eNotificationsOff", "click eVibration");
+		string stats = first.Run("click eStatsTapped", "screen");
+		Assert.Contains("UIOptionReferences/currentCoins: " + cMasterPrefs.Instance.Coins, stats);
+		first.Run("click eStatsDialogOk", "click eWhatsNewClick", "click eWhatsNewCloseClick", "click eHelpTapped", "click eTutorialClick", "click eFeedback", "click eOptionsClose");
+		Assert.Equal(new[] { "https://help.mss.example/coin-dozer", gSimulation.tutorialVideoUrl, "mailto:support@mss.example?subject=Feedback&body=Version%20" + gSimulation.releaseVersion + "%20Level%201" }, Application.OpenedUrls);
+		Assert.Equal(cUI.UI.mainMenu, cUI.activeId);
+		using var second = first.Restart();
+		Assert.False(cOptions.musicOn);
+		Assert.False(cMasterPrefs.Instance.AfxSoundOn);
+		Assert.Equal(0, PlayerPrefs.GetInt("kNotificationsOn", 1));
+		Assert.Equal(0, PlayerPrefs.GetInt("kVibrationOn", 1));
+		second.Run("click eOptionsClick", "click eMusicOn", "click eSoundOn", "click eVibration");
+		Assert.True(cOptions.musicOn && cMasterPrefs.Instance.AfxSoundOn);
+		Assert.Equal(1, PlayerPrefs.GetInt("kVibrationOn", 0));
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void RateUsFairyLeadsToThePreRateDialogRateLaterAndTheFeedbackReward() {
+		using var game = new GameSession();
+		game.Run(closeStartDialogs);
+		game.Run("click eEditorClick", "click ePlusLevel10", "click eCloseClicked", "click eKarmaClicked", "wait 4");
+		Assert.True(cHud.refs.rateUsFairy.activeSelf);
+		int coins = cMasterPrefs.Instance.Coins;
+		game.Run("click eRateUsFairyClicked");
+		Assert.Equal(mHudDialogs.DialogId.preRateUsDialog, cHudDialogs.currentDialogId);
+		Button<ePreRateUs>(game).YesClicked();
+		Assert.Equal(coins + 300, cMasterPrefs.Instance.Coins);
+		Assert.Equal(mHudDialogs.DialogId.rateUsDialog, cHudDialogs.currentDialogId);
+		Button<eRateUs>(game).LaterClicked();
+		Assert.Equal("later", cMasterPrefs.Instance.AppReviewed);
+		Assert.Equal(cMasterPrefs.Instance.SessionNumber, cMasterPrefs.Instance.RateUsSessionNumber);
+		// Closing the pre-rate dialog offers feedback, rewarded from the main menu.
+		Button<ePreRateUs>(game).CloseClicked();
+		Assert.Equal(mHudDialogs.DialogId.feedbackDialog, cHudDialogs.currentDialogId);
+		game.Run("click eFeedback");
+		Assert.Equal(coins + 400, cMasterPrefs.Instance.Coins);
+		Assert.True(cMasterPrefs.Instance.HasClaimedFeedbackReward);
+		Object.FindObjectOfType<eRateUs>().YesClicked();
+		Assert.Equal("reviewed", cMasterPrefs.Instance.AppReviewed);
+		Assert.Equal(gSimulation.googleStoreURL, Application.OpenedUrls.Last());
+		Assert.Equal(1, cMasterPrefs.Instance.GetAchievement(38));
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void MainMenuAndProfileShowTheStatsProgressAndBanners() {
+		using var game = new GameSession();
+		game.Run(closeStartDialogs);
+		string menu = game.Run("tap -3 -2", "click eMenuClick", "screen");
+		Assert.Contains("MenuRefs/coins: " + cMasterPrefs.Instance.Coins, menu);
+		Assert.Contains("MenuRefs/level: 1", menu);
+		Assert.Contains("MenuRefs/upgradeProgress: 0 % COMPLETED", menu);
+		var menuRefs = cHudDialogs.refs.MenuRefs;
+		Assert.True(menuRefs.likeOnFbBanner.activeSelf);
+		game.Run("click eLikeFb");
+		Assert.True(menuRefs.linkWithFbBanner.activeSelf);
+		game.Run("click eProfileClick");
+		Assert.True(menuRefs.userProfile.activeSelf);
+		game.Run("click eCloseProfile", "click eMenuCloseClick", "click eFBConnect", "wait 2", "click eMenuClick");
+		Assert.Equal("Pat Tester", menuRefs.fbName.text);
+		Assert.False(menuRefs.linkWithFbBanner.activeSelf);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void ServicesRecordAnalyticsAndTheCrashReportSubmitsOrCancels() {
+		using var game = new GameSession();
+		game.Run(closeStartDialogs);
+		game.Run("click eOptionsClick", "click eOptionsClose", "click eMenuClick");
+		var events = UnityEngine.Analytics.Analytics.RecordedEvents.Select(e => e.Key).ToList();
+		Assert.Equal(new[] { "Platform", "Game Open", "Play Area Start" }, events.Take(3));
+		Assert.Contains("Options UI Open", events);
+		Assert.Contains("Menu UI Open", events);
+		GameObject dialog = GameObject.Find("CrashReportDialog");
+		game.Run("click eSubmitCrash");
+		Assert.Equal("mailto:support@mss.example?subject=Error%20Report&body=Version%20" + gSimulation.releaseVersion + "%20Level%201", Application.OpenedUrls.Single());
+		Assert.False(dialog.activeSelf);
+		dialog.SetActive(true);
+		game.Run("click eCancelCrash");
+		Assert.Single(Application.OpenedUrls);
+		Assert.False(dialog.activeSelf);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void DebugEditorButtonsRaiseWhatTheyNameAndTheSpawnerOpens() {
+		using var game = new GameSession();
+		game.Run(closeStartDialogs);
+		var p = cMasterPrefs.Instance;
+		int xp = p.XP, dollars = p.Dollars, spins = p.SpinTokens;
+		game.Run("click eEditorClick", "click ePlusXP10", "click ePlusDollars10", "click ePlusSpins10", "click ePlusLevelTornado", "click ePlusLevelCannon", "click ePlusLevelCannon", "click ePlusLevel1");
+		Assert.Equal(dollars + 10, p.Dollars);
+		Assert.Equal(spins + 10, p.SpinTokens);
+		Assert.Equal(2, p.Level);
+		Assert.Equal(2, cUpgradesData.GetUpgradeLevel(UpgradeType.Karma, cKarmas.InstantKarmaTornado));
+		Assert.Equal(3, cUpgradesData.GetUpgradeLevel(UpgradeType.Karma, cKarmas.InstantKarmaCannon));
+		string editor = game.Run("screen");
+		Assert.Contains("upgradeTornado: 2", editor);
+		Assert.Contains("upgradeCannon: 3", editor);
+		game.Run("click eCloseClicked", "click eSpawnerClick", "wait 1");
+		Assert.Equal(cUI.UI.spawner, cUI.activeId);
+		Assert.NotNull(cDevSpawner.coinRefData);
+		game.Run("click eCloseClicked");
+		Assert.Equal(cUI.UI.mainMenu, cUI.activeId);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void CountersSurvivePauseAndQuit() {
+		using var first = new GameSession();
+		first.Run(closeStartDialogs);
+		first.Run("click eFBConnect", "wait 3", "click eTournamentClick clickType=Join", "click eOptionsClick", "click eMusicOff", "click eOptionsClose", "click eLikeFb", "pause");
+		var saved = cMasterPrefs.Instance;
+		(string, int, bool, bool, int) before = (saved.UserFbId, saved.TournamentScore, saved.HasJoinedTournament, saved.UserLikedUsOnFb, saved.GetAchievement(39));
+		using var second = first.Restart();
+		var now = cMasterPrefs.Instance;
+		Assert.Equal(before, (now.UserFbId, now.TournamentScore, now.HasJoinedTournament, now.UserLikedUsOnFb, now.GetAchievement(39)));
+		Assert.Equal((PlayerFbId, 0, true, true), (before.Item1, before.Item2, before.Item3, before.Item4));
+		Assert.False(cOptions.musicOn);
+		second.Run("click eRateUsFairyClicked", "click eHudDialogCancel", "quit");
+		using var third = second.Restart();
+		Assert.True(cMasterPrefs.Instance.SessionNumber >= 3);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void AFailedFacebookLoginLeavesTheErrorDialogOpen() {
+		string users = FB.TestUsersPath;
+		try {
+			using var game = new GameSession();
+			game.Run(closeStartDialogs);
+			FB.TestUsersPath = "no-such-testusers.json";
+			game.Run("click eFBConnect", "wait 1");
+			Assert.Equal(mHudDialogs.DialogId.fbError, cHudDialogs.currentDialogId);
+			Assert.True(cHudDialogs.refs.fbLoadinglgGroup.activeSelf);
+			Assert.Equal("Error!", cHudDialogs.refs.fbErrorTitle.text);
+			Assert.StartsWith("Unable to connect facebook!", cHudDialogs.refs.fbError.text);
+			Assert.False(cFBStateManager.UserLoggedInThisSession);
+			Assert.Equal(string.Empty, cMasterPrefs.Instance.UserFbId);
+		} finally {
+			FB.TestUsersPath = users;
+		}
+	}
+
+	[Fact]
+	public void OnlyARankedPlayerCanClaimTheRewardOfAnEndedTournament() {
+		using var game = new GameSession();
+		game.Run(closeStartDialogs);
+		game.Run("click eFBConnect", "wait 3");
+		// The tournament has ended; another player is on the board, the player (who scored nothing) is not.
+		var settings = cTournamentSettings.Instance.Settings;
+		settings.endTime = cMasterPrefs.Instance.TournamentSyncTimeStamp - 1;
+		cMasterPrefs.Instance.TournamentScore = 0;
+		cMasterPrefs.Instance.TournamentLBPlayers.Add(new mTournamentLBPlayer { fbId = "100000000000102", name = "Robin Banks", score = 7, rank = 1 });
+		GameObject claim = cUI.refs.tournamentLBRefs.claimRewardBtn;
+		game.Run("click eTournamentClick clickType=Leaderboard");
+		Assert.False(claim.activeSelf);
+		game.Run("click eHudDialogCancel");
+		// Ranked second of two, the player may claim.
+		cMasterPrefs.Instance.TournamentLBPlayers.Add(new mTournamentLBPlayer { fbId = PlayerFbId, name = "Pat Tester", score = 0, rank = 2 });
+		game.Run("click eTournamentClick clickType=Leaderboard");
+		Assert.True(claim.activeSelf);
+		Assert.Empty(Engine.Exceptions);
+	}
 }
