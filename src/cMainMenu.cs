@@ -72,7 +72,7 @@ public static class cMainMenu {
                                        System.DateTime.Now.DayOfWeek == System.DayOfWeek.Saturday;
 
         MenuRefs.spinStrip.SetActive(true);
-        if (cMasterPrefs.Instance.SpinTokens >= 0) {
+        if (cMasterPrefs.Instance.SpinTokens > 0) {
             MenuRefs.spinTokenNotification.SetActive(true);
             MenuRefs.spinTokenLabel.text = cMasterPrefs.Instance.SpinTokens.ToString();
         }else{

@@ -63,7 +63,7 @@ public class SocialOptionsServicesTests {
 	public void TournamentJoinedScoresTrophiesAndShowsTheServerLeaderboard() {
 		using var game = new GameSession();
 		game.Run(closeStartDialogs);
-		game.Run("click eFBConnect", "wait 3");
+		game.Run("tap -3 -2", "fall smallCoin", "click eFBConnect", "wait 3");
 		Assert.True(cTournamentController.IsTournamentValid());
 		game.Run("click eTournamentClick clickType=Join", "wait 2");
 		Assert.True(cMasterPrefs.Instance.HasJoinedTournament);
@@ -79,6 +79,11 @@ public class SocialOptionsServicesTests {
 		string lb = game.Run("click eTournamentClick clickType=Leaderboard", "screen");
 		Assert.Contains("cell(Clone)/name: Pat Tester", lb);
 		Assert.Contains("playersOwnScoreLbl: 1", lb);
+		// At the end the final score is saved and the coin score posted to Facebook (publish
+		// permission was asked at the join).
+		cTournamentSettings.Instance.Settings.endTime = cMasterPrefs.Instance.TournamentSyncTimeStamp - 1;
+		game.Run("click eHudDialogCancel", "wait 2");
+		Assert.Equal(cMasterPrefs.Instance.CoinScore, FB.PostedScores[PlayerFbId]);
 		Assert.Empty(Engine.Exceptions);
 	}
 
@@ -163,6 +168,11 @@ public class SocialOptionsServicesTests {
 		game.Run("click eCloseProfile", "click eMenuCloseClick", "click eFBConnect", "wait 2", "click eMenuClick");
 		Assert.Equal("Pat Tester", menuRefs.fbName.text);
 		Assert.False(menuRefs.linkWithFbBanner.activeSelf);
+		Assert.True(menuRefs.spinTokenNotification.activeSelf);
+		// With no spin tokens left, the menu shows no token badge.
+		cMasterPrefs.Instance.SpinTokens = 0;
+		game.Run("click eMenuCloseClick", "click eMenuClick");
+		Assert.False(menuRefs.spinTokenNotification.activeSelf);
 		Assert.Empty(Engine.Exceptions);
 	}
 
@@ -221,9 +231,12 @@ public class SocialOptionsServicesTests {
 		Assert.Equal(before, (now.UserFbId, now.TournamentScore, now.HasJoinedTournament, now.UserLikedUsOnFb, now.GetAchievement(39)));
 		Assert.Equal((PlayerFbId, 0, true, true), (before.Item1, before.Item2, before.Item3, before.Item4));
 		Assert.False(cOptions.musicOn);
-		second.Run("click eRateUsFairyClicked", "click eHudDialogCancel", "quit");
+		second.Run("click eRateUsFairyClicked");
+		Button<ePreRateUs>(second).CloseClicked();
+		second.Run("click eFeedback", "quit");
+		int session = cMasterPrefs.Instance.SessionNumber;
 		using var third = second.Restart();
-		Assert.True(cMasterPrefs.Instance.SessionNumber >= 3);
+		Assert.Equal(("later", session, true), (cMasterPrefs.Instance.AppReviewed, cMasterPrefs.Instance.RateUsSessionNumber, cMasterPrefs.Instance.HasClaimedFeedbackReward));
 		Assert.Empty(Engine.Exceptions);
 	}
 
