@@ -32,9 +32,11 @@ namespace GameServerStandIn
         static readonly List<string> badData = new List<string>();
         static HttpListener listener;
 
-        /// <summary>Starts answering on http://127.0.0.1:port/.</summary>
+        /// <summary>Starts answering on http://127.0.0.1:port/ (instead of the port it answered on, if
+        /// it runs: the users it keeps stay, as for a device that starts anew).</summary>
         public static void Start(int port)
         {
+            if (listener != null) listener.Close();
             listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();

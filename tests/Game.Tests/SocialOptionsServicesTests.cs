@@ -24,7 +24,7 @@ public class SocialOptionsServicesTests {
 		Assert.True(cFBStateManager.UserLoggedInThisSession);
 		int xp = cMasterPrefs.Instance.XP, coins = cMasterPrefs.Instance.Coins;
 
-		// The same server (its process keeps running), a new data folder: a new device.
+		// A new device: a new data folder, the same server (still running: only Restart and Dispose stop it).
 		using var second = new GameSession();
 		second.Run(closeStartDialogs);
 		second.Run("click eFBConnect", "wait 2");
@@ -202,15 +202,28 @@ public class SocialOptionsServicesTests {
 		game.Run(closeStartDialogs);
 		var p = cMasterPrefs.Instance;
 		int xp = p.XP, dollars = p.Dollars, spins = p.SpinTokens;
-		game.Run("click eEditorClick", "click ePlusXP10", "click ePlusDollars10", "click ePlusSpins10", "click ePlusLevelTornado", "click ePlusLevelCannon", "click ePlusLevelCannon", "click ePlusLevel1");
-		Assert.Equal(dollars + 10, p.Dollars);
-		Assert.Equal(spins + 10, p.SpinTokens);
-		Assert.Equal(2, p.Level);
-		Assert.Equal(2, cUpgradesData.GetUpgradeLevel(UpgradeType.Karma, cKarmas.InstantKarmaTornado));
-		Assert.Equal(3, cUpgradesData.GetUpgradeLevel(UpgradeType.Karma, cKarmas.InstantKarmaCannon));
-		string editor = game.Run("screen");
-		Assert.Contains("upgradeTornado: 2", editor);
-		Assert.Contains("upgradeCannon: 3", editor);
+		// The editor button itself adds one XP.
+		game.Run("click eEditorClick", "click ePlusXP10", "click ePlusDollars10", "click ePlusSpins10");
+		Assert.Equal((xp + 1 + 10, dollars + 10, spins + 10), (p.XP, p.Dollars, p.SpinTokens));
+		game.Run("click ePlusLevel1");
+		Assert.Equal((2, gEconomy.levels[2].exp), (p.Level, p.XP));
+		// Each upgrade button raises its own upgrade by one and no other.
+		var buttons = new (string name, UpgradeType type, int id)[] {
+			("ePlusLevelBonus", UpgradeType.Chip, 1), ("ePlusLevelXP", UpgradeType.Chip, 2), ("ePlusLevelMagnet", UpgradeType.Chip, 3),
+			("ePlusLevelKarma", UpgradeType.Chip, 4), ("ePlusLevelBlitz", UpgradeType.Chip, 5), ("ePlusLevelComet", UpgradeType.Chip, 6),
+			("ePlusLevelPortal", UpgradeType.Chip, 7), ("ePlusLevelPrize", UpgradeType.Chip, 8), ("ePlusLevelDollar", UpgradeType.Chip, 9),
+			("ePlusLevelJoker", UpgradeType.Chip, 10), ("ePlusLevelCage", UpgradeType.Karma, cKarmas.InstantKarmaShield),
+			("ePLusLevelQuake", UpgradeType.Karma, cKarmas.InstantKarmaPangaQuake), ("ePlusLevelDozer", UpgradeType.Karma, cKarmas.InstantKarmaMegaDozer),
+			("ePlusLevelCannon", UpgradeType.Karma, cKarmas.InstantKarmaCannon), ("ePlusLevelTornado", UpgradeType.Karma, cKarmas.InstantKarmaTornado),
+			("ePlusLevelRegen", UpgradeType.Special, 1), ("ePlusLevelCap", UpgradeType.Special, 2), ("ePlusLevelLuckPrize", UpgradeType.Special, 3),
+			("ePlusLevelLuckCoins", UpgradeType.Special, 4) };
+		foreach (var b in buttons) {
+			int[] before = buttons.Select(u => cUpgradesData.GetUpgradeLevel(u.type, u.id)).ToArray();
+			game.Run("click " + b.name);
+			int[] after = buttons.Select(u => cUpgradesData.GetUpgradeLevel(u.type, u.id)).ToArray();
+			Assert.Equal(buttons.Select(u => u.name == b.name ? 1 : 0), after.Zip(before, (x, y) => x - y));
+		}
+		Assert.Contains("upgradeTornado: " + cUpgradesData.GetUpgradeLevel(UpgradeType.Karma, cKarmas.InstantKarmaTornado), game.Run("screen"));
 		game.Run("click eCloseClicked", "click eSpawnerClick", "wait 1");
 		Assert.Equal(cUI.UI.spawner, cUI.activeId);
 		Assert.NotNull(cDevSpawner.coinRefData);
