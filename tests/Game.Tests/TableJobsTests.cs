@@ -91,6 +91,8 @@ public class TableJobsTests {
 		string save = Path.Combine(first.DataFolder, cMasterPrefs.kFileName);
 		JObject json = JObject.Parse(File.ReadAllText(save));
 		json["LastSaveTimeStamp"] = (int)json["LastSaveTimeStamp"] - 3600;
+		// No tournament running: during one, its joining dialog takes the summary's place.
+		json["TournamentSyncTimeStamp"] = 0;
 		File.WriteAllText(save, json.ToString());
 		using var second = first.Restart();
 		int earned = 3600 / cData.GetOfflineRegenRate();
