@@ -554,6 +554,8 @@ public static class cSlot
 			cMasterPrefs.Instance.SlotWinUsedCount++;
 			
 			NGUITools.SetActive(slotRefs.winningBoxes, true);
+			// the stars fly to the won counter, which then shows the new stock
+			PlayStarAnim();
 		} 
 	}
 	static TweenScale currentScaleAnim = null;

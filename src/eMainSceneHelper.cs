@@ -80,6 +80,8 @@ public class eMainSceneHelper : MonoBehaviour
             cTableShields.Tick();
         }
         cTableFence.Tick();
+        // The grand wheel turns, while a spin is on, from the table's frame loop.
+        cWheel.SpinWheel();
     }
 
     void FixedUpdate()

@@ -78,7 +78,14 @@ public static class SceneBuilder {
 		case "ScenePlayerEditor": Screen(scene, typeof(eEditorSceneLoaded), ("UIPlayerEditorReferences", typeof(pUIPlayerEditorReferences))); break;
 		case "SceneOptions": Screen(scene, typeof(eOptionSceneLoad), ("UIOptionReferences", typeof(pUIOptionReferences))); break;
 		case "SceneSlot": Screen(scene, null, ("UISlotReferences", typeof(pSlotMachineReferences))); break;
-		case "SceneWheel": Screen(scene, null, ("UIGrandWheelReferences", typeof(pUIGrandWheelReferences)), ("UIGrandWheelReferences", typeof(pWheelSettings))); break;
+		case "SceneWheel": {
+			Screen(scene, null, ("UIGrandWheelReferences", typeof(pUIGrandWheelReferences)), ("UIGrandWheelReferences", typeof(pWheelSettings)));
+			// A spin turns off the collider of the buy-tokens button's frame, its parent.
+			var wheel = GameObject.Find("UIGrandWheelReferences").GetComponent<pUIGrandWheelReferences>();
+			Engine.FillPlaceholders(wheel);
+			wheel.btnBuyTokens.transform.SetParent(Obj("buyTokensFrame", wheel.transform, typeof(BoxCollider)).transform, false);
+			break;
+		}
 		default: Obj(scene, null); break;
 		}
 	}
