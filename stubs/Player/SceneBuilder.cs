@@ -23,6 +23,10 @@ public static class SceneBuilder {
 		Engine.PlaceholderCounts["eventsRefs.referanceAtleses"] = 4;
 		Engine.PlaceholderCounts["pSlotMachineReferences.reels"] = 3;
 		Engine.SceneBuilder = Build;
+		// The store listener's prefab holds the listener that hands Google's store events to the shop.
+		// (added as a scene load adds it, so the prefab itself does not wake)
+		var listener = (GameObject)Resources.Load("MSGoogleIABEventListenerPrefab");
+		Engine.Build(() => listener.AddComponent<MSGoogleIABEventListener>());
 	}
 
 	static GameObject Obj(string name, Transform parent, params Type[] components) {
@@ -71,7 +75,17 @@ public static class SceneBuilder {
 			Obj("Table", null, typeof(eTableUpdate), typeof(eMainSceneHelper));
 			break;
 		}
-		case "SceneShop": Screen(scene, typeof(eShopSceneLoad), ("UIShopReferences", typeof(pUIShopReferences))); break;
+		case "SceneShop": {
+			Screen(scene, typeof(eShopSceneLoad), ("UIShopReferences", typeof(pUIShopReferences)));
+			// The shop's cells: what each sells, its quantity and its price.
+			var shop = GameObject.Find("UIShopReferences").GetComponent<pUIShopReferences>();
+			shop.coinsTabs = Tabs(shop, eBuyShopItem.ItemTypes.coins, (300, 4.99f), (650, 9.99f), (1500, 19.99f), (4000, 49.99f));
+			shop.bucksTabs = Tabs(shop, eBuyShopItem.ItemTypes.bucks, (30, 4.99f), (75, 9.99f), (200, 19.99f));
+			shop.TokensTabs = Tabs(shop, eBuyShopItem.ItemTypes.tokens, (15, 4.99f), (35, 9.99f), (100, 19.99f));
+			shop.potionsTabs = Tabs(shop, eBuyShopItem.ItemTypes.potions, (4, 1.99f), (15, 4.99f));
+			shop.goldBarsTabs = Tabs(shop, eBuyShopItem.ItemTypes.GoldBars, (200, 4.99f), (500, 9.99f), (1200, 19.99f));
+			break;
+		}
 		case "SceneCoinLab": Screen(scene, typeof(eCoinLabSceneLoaded), ("UICoinLabReferences", typeof(pUICoinLabReferences))); break;
 		case "ScenePrizes": Screen(scene, typeof(ePCSceneLoad), ("UIPrizeCabinetReferences", typeof(pUIPrizeCabinetReferences))); break;
 		case "SceneQuest": Screen(scene, typeof(eQuestSceneLoad), ("quest_references", typeof(pQuestReferences)), ("quest_dialogs_references", typeof(pQuestDialogReferences))); break;
@@ -88,6 +102,19 @@ public static class SceneBuilder {
 		}
 		default: Obj(scene, null); break;
 		}
+	}
+
+	static pShopTabRef[] Tabs(pUIShopReferences shop, eBuyShopItem.ItemTypes type, params (int amount, float price)[] cells) {
+		var tabs = new pShopTabRef[cells.Length];
+		for (int i = 0; i < cells.Length; i++) {
+			tabs[i] = Obj(type + "Cell" + i, shop.transform, typeof(pShopTabRef)).GetComponent<pShopTabRef>();
+			tabs[i].price = cells[i].price;
+			tabs[i].Qunatity = cells[i].amount;
+			tabs[i].buyBtnValues = Obj("buyButton", tabs[i].transform, typeof(eBuyShopItem)).GetComponent<eBuyShopItem>();
+			tabs[i].buyBtnValues.itemType = type;
+			tabs[i].buyBtnValues.amount = cells[i].amount;
+		}
+		return tabs;
 	}
 
 	static void Template(GameObject template, string tag) {
