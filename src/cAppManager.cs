@@ -46,6 +46,7 @@ public static class cAppManager {
 
 		cAudio.Initialize();
 		cShop.Initialize();
+		cAdsManager.OnVideoAdFinished += cFreeShop.GiveRewardOnVideoSuccess;
 		cOptions.Initialize();
 		cNotifications.ProcessNotifications();
 		cLabNotification.Initialize();

@@ -560,12 +560,11 @@ public static class cEventsManager
 	}
 
 	/// <summary>
-	/// Keyed by the current event type, not the sale type, so it gives a sale end only when the
-	/// sale and the event are the same holiday.
+	/// Keyed by the current sale type, so it gives the end of the sale that is running.
 	/// </summary>
 	public static  DateTime GetCurrentEventSaleEndDate()
 	{
-		EventType currentEventType = GetCurrentEventType();
+		EventType currentEventType = GetCurrentEventSaleType();
 		
 		DateTime endDate = new DateTime();
 		if (EventType.NewYear == currentEventType)
@@ -618,7 +617,7 @@ public static class cEventsManager
 		}
 		else
 		{
-			// With no active event this uses the New Year event end, not its sale end.
+			// With no active sale this uses the New Year event end, not its sale end.
 			endDate = cEventSettings.NewYearEventEndDate;
 		}
 		

@@ -42,10 +42,29 @@ public static class cFreeShop
 	public static void ShowVideo(bool isSpinReward = false)
 	{
 		spinReward = isSpinReward;
+		cAdsManager.Instance.ShowAds(AdPlacement.Store, spinReward ? global::RewardType.SpinTokens : global::RewardType.Coins);
 	}
 
-	public static void GiveRewardOnVideoSuccess()
+	/// <summary>
+	/// Answers cAdsManager.OnVideoAdFinished: a video watched to the end grants what it was shown
+	/// for, the fairy's bonus as its dialog tells it. A potion starts the 48 hour potion wait.
+	/// </summary>
+	public static void GiveRewardOnVideoSuccess(AdPlacement placement, global::RewardType reward)
 	{
+		bool fairy = placement == AdPlacement.Fairy;
+		if (reward == global::RewardType.Coins) cData.AddCoins(fairy ? 20 : kVideoSeenCoinsReward);
+		else if (reward == global::RewardType.Bucks) cData.AddDollars(fairy ? 2 : kVideoSeenBucksReward);
+		else if (reward == global::RewardType.SpinTokens) cData.AddSpinTokens(kVideoSeenSpinTokenReward);
+		else if (reward == global::RewardType.GoldBars) cData.AddGoldbars(fairy ? 15 : otherRewards);
+		else if (reward == global::RewardType.Potions)
+		{
+			cData.AddPotions(otherRewards);
+			cMasterPrefs.Instance.VideoForPotionTimeStamp = cUtils.ConvertFromTimeToUnix(System.DateTime.Now);
+		}
+		cShop.RefreshLabels();
+		cSlot.RefreshLabels();
+		cWheel.RefreshTokenDisplay();
+		if (cUI.activeId == cUI.UI.mainMenu) cHud.SetCoinText(cMasterPrefs.Instance.Coins.ToString());
 	}
 	
 	public static void NoVideoAvailable()

@@ -19,9 +19,9 @@ public static class SceneBuilder {
 	public static void Register() {
 		Engine.SceneNames = Enum.GetNames(typeof(Scenes));
 		foreach (string p in prizeArrays) Engine.PlaceholderCounts["pInactiveReferences." + p] = 3;
-		Engine.PlaceholderCounts["eventsRefs.eventTablePrizes"] = 12;
 		Engine.PlaceholderCounts["eventsRefs.referanceAtleses"] = 4;
 		Engine.PlaceholderCounts["pSlotMachineReferences.reels"] = 3;
+		foreach (string p in new[] { "eggs", "brokenEggs", "prizeSprites", "prizeAmount", "prizes" }) Engine.PlaceholderCounts["pEventRefs." + p] = 3;
 		Engine.SceneBuilder = Build;
 		// The store listener's prefab holds the listener that hands Google's store events to the shop.
 		// (added as a scene load adds it, so the prefab itself does not wake)
@@ -44,7 +44,17 @@ public static class SceneBuilder {
 			perm.GetComponent<AppstateHelper>().economyData = Resources.Load<TextAsset>("economy");
 			Obj("AudioReferences", null, typeof(pAudioReferences));
 			Obj("GameServices", perm, typeof(cGameServiceGoogle));
-			Obj("EventsRefs", perm, typeof(eventsRefs));
+			var events = Obj("EventsRefs", perm, typeof(eventsRefs)).GetComponent<eventsRefs>();
+			// The event prizes are prefabs (assets): a root whose first child shows the prize and is
+			// what the collector takes.
+			events.eventTablePrizes = new GameObject[12];
+			for (int i = 0; i < events.eventTablePrizes.Length; i++) {
+				var prize = (GameObject)Resources.Load("EventPrize" + i);
+				var body = (GameObject)Resources.Load("EventPrize" + i + "Body");
+				body.name = "eventPrize"; body.tag = "EventPrefab";
+				body.transform.SetParent(prize.transform, false);
+				events.eventTablePrizes[i] = prize;
+			}
 			Transform ads = Obj("AdsManager", perm, typeof(cAdsManager)).transform;
 			Obj("Ads", ads, typeof(cChartboost), typeof(cAdColony), typeof(cAppLovin), typeof(cUnityAds), typeof(cMicrosoftAds));
 			break;
@@ -98,6 +108,8 @@ public static class SceneBuilder {
 			var wheel = GameObject.Find("UIGrandWheelReferences").GetComponent<pUIGrandWheelReferences>();
 			Engine.FillPlaceholders(wheel);
 			wheel.btnBuyTokens.transform.SetParent(Obj("buyTokensFrame", wheel.transform, typeof(BoxCollider)).transform, false);
+			// The dialogs that the wheel hides when it opens.
+			wheel.defaultDeactivationList.AddRange(new[] { wheel.GetMoreDialog, wheel.dlg_shade, wheel.diamondDialog });
 			break;
 		}
 		default: Obj(scene, null); break;

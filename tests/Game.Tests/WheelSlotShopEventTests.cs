@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Reflection;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -8,6 +10,58 @@ using Xunit;
 
 public class WheelSlotShopEventTests {
 	static pUIShopReferences Shop() => GameObject.Find("UIShopReferences").GetComponent<pUIShopReferences>();
+
+	[Fact]
+	public void AWheelSpinTakesATokenStopsOnASlotAndPaysItsPrize() {
+		using var game = new GameSession();
+		game.Run("click eSpinSlotsClick");
+		Assert.Equal(1, cMasterPrefs.Instance.SpinTokens);
+		int coins = cMasterPrefs.Instance.Coins, bucks = cMasterPrefs.Instance.Dollars, bars = cMasterPrefs.Instance.GoldBars;
+		game.Run("click eSpinWheelClick");
+		Assert.Equal(0, cMasterPrefs.Instance.SpinTokens);
+		Assert.Contains("UIGrandWheelReferences/lblSpinTokens: 0", game.Run("wait 15", "screen"));
+		mWheelSlot slot = cWheel.winningSlot;
+		Assert.Contains(slot, gEconomy.standardWheelSlots.Values);
+		// the wheel rests inside the slot it paid
+		float angle = cWheel.spinTransform.rotation.eulerAngles.z;
+		Assert.InRange(angle, slot.startAngle, slot.endAngle);
+		if (slot.rewardType == 1) Assert.Equal(coins + slot.quantity, cMasterPrefs.Instance.Coins);
+		if (slot.rewardType == 2) Assert.Equal(bucks + slot.quantity, cMasterPrefs.Instance.Dollars);
+		if (slot.rewardType == 3) Assert.Equal(bars + slot.quantity, cMasterPrefs.Instance.GoldBars);
+		Assert.False(cWheel.spinOn);
+		// no token left: the buy-more dialog, and nothing is taken
+		var wheel = GameObject.Find("UIGrandWheelReferences").GetComponent<pUIGrandWheelReferences>();
+		Assert.False(wheel.GetMoreDialog.activeSelf);
+		game.Run("click eSpinWheelClick", "wait 1");
+		Assert.True(wheel.GetMoreDialog.activeSelf);
+		Assert.Equal(0, cMasterPrefs.Instance.SpinTokens);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void TheSlotMachineTakesTheBucksBetAndPaysWhatTheReelsShow() {
+		using var game = new GameSession();
+		game.Run("click eSlotMachineClick", "click eSlotButtonClick button=BetBucks");
+		Assert.Equal(5, cSlot.betAmount);
+		int bucks = cMasterPrefs.Instance.Dollars;
+		game.Run("click eSlotButtonClick button=Spin");
+		Assert.Equal(bucks - 5, cMasterPrefs.Instance.Dollars);
+		Assert.True(cSlot.isSpinning);
+		int stock = Stock();
+		string screen = game.Run("wait 16", "screen");
+		Assert.False(cSlot.isSpinning);
+		string[] reels = cSlot.slotRefs.reels.Select(r => r.GetComponent<UISprite>().spriteName).ToArray();
+		string win = cSlot.slotRefs.winningLabel.text;
+		// a win pays what the pay table shows, a miss 5 coins; three lemons pay nothing (left as the code has it)
+		int paid = win != "00" ? int.Parse(win) : reels.All(r => r == "lemon") ? 0 : 5;
+		Assert.Equal(paid, Stock() - stock);
+		// the counters show the new stock once the stars land
+		Assert.Contains("UISlotReferences/lblCoins: " + cMasterPrefs.Instance.Coins, screen);
+		Assert.Contains("UISlotReferences/lblBucks: " + cMasterPrefs.Instance.Dollars, screen);
+		Assert.Contains("UISlotReferences/lblTokens: " + cMasterPrefs.Instance.SpinTokens, screen);
+		Assert.Contains("UISlotReferences/lblDiamonds: " + cMasterPrefs.Instance.Diamonds, screen);
+		Assert.Empty(Engine.Exceptions);
+	}
 
 	[Fact]
 	public void ShopShowsItsTabsAndAnUnpaidPackEndsInTheErrorDialog() {
@@ -43,7 +97,7 @@ public class WheelSlotShopEventTests {
 	}
 
 	[Fact]
-	public void APaidPackIsCreditedItsReceiptSentAndItIsConsumed() {
+	public async Task APaidPackIsCreditedItsReceiptSentAndItIsConsumed() {
 		using var game = new GameSession();
 		game.Run("click eShopClick", "wait 1");
 		Task<string> receipt = ReceiptServer(out MSRVS.webURL);
@@ -53,13 +107,62 @@ public class WheelSlotShopEventTests {
 		Assert.Equal(bucks + 30, cMasterPrefs.Instance.Dollars);
 		Assert.Equal(30, cMasterPrefs.Instance.IapBucksCount);
 		Assert.Contains("UIShopReferences/lblBucks: " + (bucks + 30), game.Run("screen"));
-		Assert.True(receipt.Wait(5000));
-		Assert.Contains("purchase_data={\"orderId\"", receipt.Result);
-		Assert.Contains("partybucks_d0_v30", receipt.Result);
-		Assert.Contains("signature=", receipt.Result);
+		string sent = await receipt.WaitAsync(TimeSpan.FromSeconds(5));
+		Assert.Contains("purchase_data={\"orderId\"", sent);
+		Assert.Contains("partybucks_d0_v30", sent);
+		Assert.Contains("signature=", sent);
 		// consumed, so the same pack can be bought again
 		game.Run("click eBuyShopItem itemType=bucks amount=30", "wait 1");
 		Assert.Equal(bucks + 60, cMasterPrefs.Instance.Dollars);
 		Assert.Empty(Engine.Exceptions);
 	}
+
+	// The calendar is data: every window is moved out of the way, then one event (and its sale)
+	// runs from yesterday to tomorrow.
+	static void EventToday(string name, bool sale = true) {
+		foreach (FieldInfo f in typeof(cEventSettings).GetFields(BindingFlags.Public | BindingFlags.Static))
+			f.SetValue(null, new DateTime(2000, 1, 1));
+		typeof(cEventSettings).GetField(name + "EventStartDate").SetValue(null, DateTime.Today.AddDays(-1));
+		typeof(cEventSettings).GetField(name + "EventEndDate").SetValue(null, DateTime.Today.AddDays(1));
+		if (!sale) return;
+		typeof(cEventSettings).GetField(name + "EventSaleStartDate").SetValue(null, DateTime.Today);
+		typeof(cEventSettings).GetField(name + "EventSaleEndDate").SetValue(null, DateTime.Today.AddDays(1));
+	}
+
+	[Fact]
+	public void OnAnEventsDatesItsPrizeSpawnsFromTheHudAndBankedOpensItsRewards() {
+		using var game = ReturnsTheNextDay();
+		EventToday("NewYear");
+		game.Run("click eHudDialogOk");
+		Assert.True(cHud.refs.eventPrizeBtn.activeSelf);
+		game.Run("click eSpawnEventReward", "wait 1");
+		Assert.NotNull(GameObject.Find("EventPrize0(Clone)"));
+		Assert.False(cMasterPrefs.Instance.ShouldShowEventRewardBtn);
+		// banked while the sign-in offer is up: the rewards open once it is closed
+		game.Run("fall eventPrize", "click eHudDialogCancel");
+		Console.Error.WriteLine(cHudDialogs.currentDialogId + " " + cHudDialogs.dialogBusy);
+		Assert.Null(GameObject.Find("EventPrize0(Clone)"));
+		Assert.Equal(mHudDialogs.DialogId.eventBreakEggsRewardsCollect, cHudDialogs.currentDialogId);
+		var eggs = cHudDialogs.refs.BreakEggsEventRewardsDlg.GetComponent<pEventRefs>();
+		int stock = Stock();
+		game.Run("click eEggClicked index=0", "click eEggClicked index=2", "click eEggClicked index=1");
+		int won = eggs.prizeAmount.Take(2).Sum(l => 0) ;
+		Console.Error.WriteLine(string.Join(",", eggs.prizeAmount.Select(l => l.text)) + " " + string.Join(",", eggs.prizeSprites.Select(l => l.spriteName)) + " " + (Stock() - stock));
+		Assert.True(eggs.OkBtn.activeSelf);
+		Assert.False(eggs.prizes[1].activeSelf);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	// A player who last played yesterday: the welcome back owes a spin token.
+	static GameSession ReturnsTheNextDay() {
+		using var first = new GameSession();
+		first.Run("quit");
+		string file = Path.Combine(first.DataFolder, "masterPrefs.json");
+		var save = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(file));
+		save["LastSaveTimeStamp"] = (int)save["LastSaveTimeStamp"] - 86400;
+		File.WriteAllText(file, save.ToString());
+		return first.Restart();
+	}
+
+	static int Stock() => cMasterPrefs.Instance.Diamonds + cMasterPrefs.Instance.Coins + cMasterPrefs.Instance.Dollars + cMasterPrefs.Instance.SpinTokens + cMasterPrefs.Instance.InstantKarmaCount + cMasterPrefs.Instance.GoldBars;
 }
