@@ -21,6 +21,7 @@ public static class SceneBuilder {
 		foreach (string p in prizeArrays) Engine.PlaceholderCounts["pInactiveReferences." + p] = 3;
 		Engine.PlaceholderCounts["eventsRefs.referanceAtleses"] = 4;
 		Engine.PlaceholderCounts["pSlotMachineReferences.reels"] = 3;
+		Engine.PlaceholderCounts["HiddenBoxPrizeAnimation.prizeArray"] = 5;
 		foreach (string p in new[] { "eggs", "brokenEggs", "prizeSprites", "prizeAmount", "prizes" }) Engine.PlaceholderCounts["pEventRefs." + p] = 3;
 		Engine.SceneBuilder = Build;
 		// The store listener's prefab holds the listener that hands Google's store events to the shop.
@@ -67,6 +68,15 @@ public static class SceneBuilder {
 			foreach (string p in prizeArrays)
 				foreach (GameObject prize in (GameObject[])typeof(pInactiveReferences).GetField(p).GetValue(inactive)) Template(prize, "prize");
 			Obj("UIHudDialogReferences", null, typeof(pUIHudDialogReferences));
+			// The event's hidden box dialog, hidden until an event prize is banked: its box button,
+			// and the prize flashing under the box.
+			var hudDialogs = GameObject.Find("UIHudDialogReferences").GetComponent<pUIHudDialogReferences>();
+			Engine.FillPlaceholders(hudDialogs);
+			hudDialogs.HiddenBoxAndPrizesDlg.SetActive(false);
+			var hiddenBox = hudDialogs.HiddenBoxAndPrizesDlg.AddComponent<cPrizeAndHiddenBoxDialogue>();
+			hiddenBox.hiddenBoxPrize.SetActive(false);
+			hiddenBox.hiddenBoxPrize.AddComponent<HiddenBoxPrizeAnimation>();
+			Obj("boxButton", hudDialogs.HiddenBoxAndPrizesDlg.transform, typeof(eGetHiddenBoxPrize)).GetComponent<eGetHiddenBoxPrize>().controller = hiddenBox;
 			Obj("FireworksReferences", null, typeof(pFireworksReferences));
 			// The camera the taps come through: straight down on the table; NGUI's tap target.
 			var camera = Obj("MainGameCamera", null, typeof(Camera)).GetComponent<Camera>();

@@ -117,16 +117,79 @@ public class WheelSlotShopEventTests {
 		Assert.Empty(Engine.Exceptions);
 	}
 
-	// The calendar is data: every window is moved out of the way, then one event (and its sale)
-	// runs from yesterday to tomorrow.
-	static void EventToday(string name, bool sale = true) {
+	[Fact]
+	public void AWatchedVideoGrantsItsRewardInTheFreeShopAndForTheFairy() {
+		using var game = new GameSession();
+		game.Run("click eShopClick", "wait 1", "click eOpenOfferWall");
+		Assert.True(cShop.isFreeShopOpen);
+		int coins = cMasterPrefs.Instance.Coins, tokens = cMasterPrefs.Instance.SpinTokens;
+		string screen = game.Run("click eWatchVideo", "screen");
+		Assert.Equal(coins + cFreeShop.kVideoSeenCoinsReward, cMasterPrefs.Instance.Coins);
+		Assert.Contains("UIShopReferences/lblfreeShopCoins: " + cMasterPrefs.Instance.Coins, screen);
+		game.Run("click eWatchVideo isSpinReward=true");
+		Assert.Equal(tokens + cFreeShop.kVideoSeenSpinTokenReward, cMasterPrefs.Instance.SpinTokens);
+		// the fairy's bonus, as its dialog tells it
+		game.Run("click eShowAdsOnFairyClick");
+		Assert.Equal(coins + cFreeShop.kVideoSeenCoinsReward + 20, cMasterPrefs.Instance.Coins);
+		game.Run("click eWatchVideoClick placement=Fairy rewardType=GoldBars");
+		Assert.Equal(15, cMasterPrefs.Instance.GoldBars);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void APotionVideoStartsTheFortyEightHourWait() {
+		using var game = new GameSession();
+		game.Run("click eWatchVideoClick rewardType=Potions");
+		Assert.Equal(1, cMasterPrefs.Instance.InstantKarmaCount);
+		Assert.NotEqual(mHudDialogs.DialogId.videoNotAvailable, cHudDialogs.currentDialogId);
+		game.Run("click eWatchVideoClick rewardType=Potions");
+		Assert.Equal(1, cMasterPrefs.Instance.InstantKarmaCount);
+		Assert.Equal(mHudDialogs.DialogId.videoNotAvailable, cHudDialogs.currentDialogId);
+		// and the fairy no longer draws a potion meanwhile
+		Assert.All(Enumerable.Range(0, 50), i => Assert.NotEqual(RewardType.Potions, cAdsOnFairy.GetRandomRewardType()));
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	// The calendar is data: every window is moved out of the way, then one event and its sale
+	// run from yesterday to tomorrow, and today to tomorrow.
+	static void EventToday(string name, bool eventDays = true) {
 		foreach (FieldInfo f in typeof(cEventSettings).GetFields(BindingFlags.Public | BindingFlags.Static))
 			f.SetValue(null, new DateTime(2000, 1, 1));
-		typeof(cEventSettings).GetField(name + "EventStartDate").SetValue(null, DateTime.Today.AddDays(-1));
-		typeof(cEventSettings).GetField(name + "EventEndDate").SetValue(null, DateTime.Today.AddDays(1));
-		if (!sale) return;
+		if (eventDays) {
+			typeof(cEventSettings).GetField(name + "EventStartDate").SetValue(null, DateTime.Today.AddDays(-1));
+			typeof(cEventSettings).GetField(name + "EventEndDate").SetValue(null, DateTime.Today.AddDays(1));
+		}
 		typeof(cEventSettings).GetField(name + "EventSaleStartDate").SetValue(null, DateTime.Today);
 		typeof(cEventSettings).GetField(name + "EventSaleEndDate").SetValue(null, DateTime.Today.AddDays(1));
+	}
+
+	[Fact]
+	public void TheEventSaleOfferCountsDownAndSellsTheEventBundle() {
+		using var game = new GameSession();
+		EventToday("Christmas");
+		// past the welcome back and the sign-in offer; the sale ends at the end of tomorrow
+		string screen = game.Run("click eHudDialogOk", "click eHudDialogCancel", "click eBuyEventSaleOffer", "screen");
+		Assert.Contains("TimerLabel:  1d:", screen);
+		Assert.Equal(mHudDialogs.DialogId.EventOfferDialog, cHudDialogs.currentDialogId);
+		int coins = cMasterPrefs.Instance.Coins, bucks = cMasterPrefs.Instance.Dollars, potions = cMasterPrefs.Instance.InstantKarmaCount, tokens = cMasterPrefs.Instance.SpinTokens;
+		GoogleIAB.TestPurchasesPaid = true;
+		game.Run("click eBuyEventBundle", "wait 1");
+		Assert.Equal(coins + 300, cMasterPrefs.Instance.Coins);
+		Assert.Equal(bucks + 30, cMasterPrefs.Instance.Dollars);
+		Assert.Equal(potions + 6, cMasterPrefs.Instance.InstantKarmaCount);
+		Assert.Equal(tokens + 15, cMasterPrefs.Instance.SpinTokens);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void TheSaleCountdownRunsToTheEndOfTheSaleThatIsOn() {
+		using var game = new GameSession();
+		// a sale whose holiday's event days are not today
+		EventToday("Christmas", eventDays: false);
+		Assert.True(cEventsManager.IsEventSaleValid());
+		Assert.False(cEventsManager.IsEventValid());
+		Assert.Equal(DateTime.Today.AddDays(1).AddSeconds(86399), cEventsManager.GetCurrentEventSaleEndDate());
+		Assert.Contains("TimerLabel:  1d:", game.Run("click eBuyEventSaleOffer", "screen"));
 	}
 
 	[Fact]
@@ -140,17 +203,39 @@ public class WheelSlotShopEventTests {
 		Assert.False(cMasterPrefs.Instance.ShouldShowEventRewardBtn);
 		// banked while the sign-in offer is up: the rewards open once it is closed
 		game.Run("fall eventPrize", "click eHudDialogCancel");
-		Console.Error.WriteLine(cHudDialogs.currentDialogId + " " + cHudDialogs.dialogBusy);
 		Assert.Null(GameObject.Find("EventPrize0(Clone)"));
 		Assert.Equal(mHudDialogs.DialogId.eventBreakEggsRewardsCollect, cHudDialogs.currentDialogId);
 		var eggs = cHudDialogs.refs.BreakEggsEventRewardsDlg.GetComponent<pEventRefs>();
 		int stock = Stock();
 		game.Run("click eEggClicked index=0", "click eEggClicked index=2", "click eEggClicked index=1");
-		int won = eggs.prizeAmount.Take(2).Sum(l => 0) ;
-		Console.Error.WriteLine(string.Join(",", eggs.prizeAmount.Select(l => l.text)) + " " + string.Join(",", eggs.prizeSprites.Select(l => l.spriteName)) + " " + (Stock() - stock));
+		// two eggs break, each granting what it shows; the third stays whole (a coin may regenerate meanwhile)
+		int won = int.Parse(eggs.prizeAmount[0].text.Substring(1)) + int.Parse(eggs.prizeAmount[2].text.Substring(1));
+		Assert.InRange(Stock() - stock, won, won + 1);
 		Assert.True(eggs.OkBtn.activeSelf);
 		Assert.False(eggs.prizes[1].activeSelf);
 		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void GrantAWishAndTheHiddenBoxOpenForTheirEventsAndGrant() {
+		using (var game = new GameSession()) {
+			EventToday("Christmas");
+			game.Run("click eHudDialogOk", "click eHudDialogCancel", "click eSpawnEventReward", "wait 1", "fall eventPrize");
+			Assert.Equal(mHudDialogs.DialogId.eventGrantAWishRewardsCollect, cHudDialogs.currentDialogId);
+			// the wish buttons call the dialog by message
+			cHudDialogs.refs.GrantAWishEventRewardDlg.GetComponent<cGrantAWish>().RefillCoins();
+			Assert.Equal(cData.GetRegenMax(), cMasterPrefs.Instance.Coins);
+			Assert.Equal(mHudDialogs.DialogId.none, cHudDialogs.currentDialogId);
+		}
+		using (var game = new GameSession()) {
+			EventToday("CincoDeMayo");
+			game.Run("click eHudDialogOk", "click eHudDialogCancel", "click eSpawnEventReward", "wait 1", "fall eventPrize");
+			Assert.Equal(mHudDialogs.DialogId.eventHiddenBoxAndPrizesCollect, cHudDialogs.currentDialogId);
+			int stock = Stock();
+			game.Run("click eGetHiddenBoxPrize", "wait 4");
+			Assert.Contains(Stock() - stock, new[] { 100, 20, 10, 3 });
+			Assert.Empty(Engine.Exceptions);
+		}
 	}
 
 	// A player who last played yesterday: the welcome back owes a spin token.
