@@ -64,6 +64,32 @@ public class WheelSlotShopEventTests {
 	}
 
 	[Fact]
+	public void ThePayTablePaysEachLineByTheBetFactor() {
+		using var game = new GameSession();
+		cMasterPrefs.Instance.GoldBars = 100;
+		game.Run("click eSlotMachineClick", "click eSlotButtonClick button=BetGoldBars");
+		Assert.Equal(2, cSlot.betFactor);
+		Assert.Equal(20, cSlot.betAmount);
+		var lines = new (string[] reels, Func<int> stock, int pays)[] {
+			(new[] { "cherry", "cherry", "cherry" }, () => cMasterPrefs.Instance.Dollars, 100),
+			(new[] { "cherry", "cherry", "bell" }, () => cMasterPrefs.Instance.Diamonds, 2),
+			(new[] { "grapes", "bell", "grapes" }, () => cMasterPrefs.Instance.SpinTokens, 6),
+			(new[] { "bell", "cherry", "grapes" }, () => cMasterPrefs.Instance.Coins, 50),
+			(new[] { "bell", "bar", "777" }, () => cMasterPrefs.Instance.Coins, 5),
+		};
+		foreach (var line in lines) {
+			// the reels stop on the line, and the last one to stop has the machine pay
+			GameObject[] reels = cSlot.slotRefs.reels;
+			for (int i = 0; i < 3; i++) reels[i].GetComponent<UISprite>().spriteName = line.reels[i];
+			cSlot.prizeSlot1 = reels[0]; cSlot.prizeSlot2 = reels[1]; cSlot.prizeSlot3 = reels[2];
+			int before = line.stock();
+			cSlot.GiveSpinReward();
+			Assert.Equal(before + line.pays, line.stock());
+		}
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
 	public void ShopShowsItsTabsAndAnUnpaidPackEndsInTheErrorDialog() {
 		using var game = new GameSession();
 		string screen = game.Run("click eShopClick", "wait 1", "screen");
@@ -114,6 +140,47 @@ public class WheelSlotShopEventTests {
 		// consumed, so the same pack can be bought again
 		game.Run("click eBuyShopItem itemType=bucks amount=30", "wait 1");
 		Assert.Equal(bucks + 60, cMasterPrefs.Instance.Dollars);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void TheStarterPackAndTheBundlesSellAndCreditTheirItems() {
+		using var game = new GameSession();
+		GoogleIAB.TestPurchasesPaid = true;
+		int coins = cMasterPrefs.Instance.Coins, bars = cMasterPrefs.Instance.GoldBars, tokens = cMasterPrefs.Instance.SpinTokens;
+		game.Run("click eHudDialogOk", "click eHudDialogCancel", "click eShowStartrerPackDlg");
+		Assert.Equal(mHudDialogs.DialogId.starterPackSaleDialog, cHudDialogs.currentDialogId);
+		game.Run("click eBuySBundle", "wait 1");
+		Assert.Equal(coins + 600, cMasterPrefs.Instance.Coins);
+		Assert.Equal(bars + 300, cMasterPrefs.Instance.GoldBars);
+		Assert.Equal(tokens + 30, cMasterPrefs.Instance.SpinTokens);
+		Assert.Contains("uiMainHud/coinText: " + (coins + 600), game.Run("screen"));
+		// during an event sale the shop offers the event bundle at its sale price
+		EventToday("Christmas");
+		Assert.Contains("UIShopReferences/eBundleItemLblPrice: $9.99", game.Run("click eShopClick", "wait 1", "screen"));
+		Assert.True(Shop().eBundle.activeSelf);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void TheItemBundleOffersWhatThePlayerIsShortOfAndCreditsIt() {
+		using var game = new GameSession();
+		// a new player is short of potions and bucks
+		mBundleItems[] offer = cShop.GetBundleType();
+		Assert.Equal(new[] { mBundleItems.ItemType.potion, mBundleItems.ItemType.bucks }, offer.Select(b => b.itemType));
+		Assert.Equal(new[] { 3, 15 }, offer.Select(b => b.value));
+		// (on weekdays out of any sale the shop shows it; the test offers it as the shop does)
+		cShop.bundleItems = offer;
+		GoogleIAB.TestPurchasesPaid = true;
+		int coins = cMasterPrefs.Instance.Coins, bucks = cMasterPrefs.Instance.Dollars;
+		game.Run("click eBuyBundle type=iBundle", "wait 1");
+		Assert.Equal(coins + 150, cMasterPrefs.Instance.Coins);
+		Assert.Equal(3, cMasterPrefs.Instance.InstantKarmaCount);
+		Assert.Equal(bucks + 15, cMasterPrefs.Instance.Dollars);
+		// a stocked player is offered none
+		cMasterPrefs.Instance.InstantKarmaCount = 6; cMasterPrefs.Instance.Dollars = 101;
+		cMasterPrefs.Instance.SpinTokens = 6; cMasterPrefs.Instance.GoldBars = 201;
+		Assert.Null(cShop.GetBundleType());
 		Assert.Empty(Engine.Exceptions);
 	}
 
