@@ -26,7 +26,7 @@ public static class cFreeShop
 	static cAdColony adColonyInstance;
 
 	/// <summary>
-	/// Recorded by ShowVideo to choose the reward when the video ends.
+	/// Recorded by ShowVideo to choose the reward its video is shown for.
 	/// </summary>
 	static bool spinReward=false; //true if call is from spin
 
