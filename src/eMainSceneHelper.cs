@@ -82,6 +82,8 @@ public class eMainSceneHelper : MonoBehaviour
             cLeaderboards.Tick();
         }
         cTableFence.Tick();
+        // The grand wheel turns, while a spin is on, from the table's frame loop.
+        cWheel.SpinWheel();
     }
 
     void FixedUpdate()

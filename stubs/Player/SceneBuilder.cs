@@ -19,10 +19,15 @@ public static class SceneBuilder {
 	public static void Register() {
 		Engine.SceneNames = Enum.GetNames(typeof(Scenes));
 		foreach (string p in prizeArrays) Engine.PlaceholderCounts["pInactiveReferences." + p] = 3;
-		Engine.PlaceholderCounts["eventsRefs.eventTablePrizes"] = 12;
 		Engine.PlaceholderCounts["eventsRefs.referanceAtleses"] = 4;
 		Engine.PlaceholderCounts["pSlotMachineReferences.reels"] = 3;
+		Engine.PlaceholderCounts["HiddenBoxPrizeAnimation.prizeArray"] = 5;
+		foreach (string p in new[] { "eggs", "brokenEggs", "prizeSprites", "prizeAmount", "prizes" }) Engine.PlaceholderCounts["pEventRefs." + p] = 3;
 		Engine.SceneBuilder = Build;
+		// The store listener's prefab holds the listener that hands Google's store events to the shop.
+		// (added as a scene load adds it, so the prefab itself does not wake)
+		var listener = (GameObject)Resources.Load("MSGoogleIABEventListenerPrefab");
+		Engine.Build(() => listener.AddComponent<MSGoogleIABEventListener>());
 	}
 
 	static GameObject Obj(string name, Transform parent, params Type[] components) {
@@ -40,7 +45,17 @@ public static class SceneBuilder {
 			perm.GetComponent<AppstateHelper>().economyData = Resources.Load<TextAsset>("economy");
 			Obj("AudioReferences", null, typeof(pAudioReferences));
 			Obj("GameServices", perm, typeof(cGameServiceGoogle));
-			Obj("EventsRefs", perm, typeof(eventsRefs));
+			var events = Obj("EventsRefs", perm, typeof(eventsRefs)).GetComponent<eventsRefs>();
+			// The event prizes are prefabs (assets): a root whose first child shows the prize and is
+			// what the collector takes.
+			events.eventTablePrizes = new GameObject[12];
+			for (int i = 0; i < events.eventTablePrizes.Length; i++) {
+				var prize = (GameObject)Resources.Load("EventPrize" + i);
+				var body = (GameObject)Resources.Load("EventPrize" + i + "Body");
+				body.name = "eventPrize"; body.tag = "EventPrefab";
+				body.transform.SetParent(prize.transform, false);
+				events.eventTablePrizes[i] = prize;
+			}
 			Obj("FBStateManager", perm, typeof(cFBStateManager));
 			Transform ads = Obj("AdsManager", perm, typeof(cAdsManager)).transform;
 			Obj("Ads", ads, typeof(cChartboost), typeof(cAdColony), typeof(cAppLovin), typeof(cUnityAds), typeof(cMicrosoftAds));
@@ -61,6 +76,15 @@ public static class SceneBuilder {
 				}
 			}
 			Obj("UIHudDialogReferences", null, typeof(pUIHudDialogReferences));
+			// The event's hidden box dialog, hidden until an event prize is banked: its box button,
+			// and the prize flashing under the box.
+			var hudDialogs = GameObject.Find("UIHudDialogReferences").GetComponent<pUIHudDialogReferences>();
+			Engine.FillPlaceholders(hudDialogs);
+			hudDialogs.HiddenBoxAndPrizesDlg.SetActive(false);
+			var hiddenBox = hudDialogs.HiddenBoxAndPrizesDlg.AddComponent<cPrizeAndHiddenBoxDialogue>();
+			hiddenBox.hiddenBoxPrize.SetActive(false);
+			hiddenBox.hiddenBoxPrize.AddComponent<HiddenBoxPrizeAnimation>();
+			Obj("boxButton", hudDialogs.HiddenBoxAndPrizesDlg.transform, typeof(eGetHiddenBoxPrize)).GetComponent<eGetHiddenBoxPrize>().controller = hiddenBox;
 			Obj("FireworksReferences", null, typeof(pFireworksReferences));
 			// The camera the taps come through: straight down on the table; NGUI's tap target.
 			var camera = Obj("MainGameCamera", null, typeof(Camera)).GetComponent<Camera>();
@@ -83,16 +107,48 @@ public static class SceneBuilder {
 			Obj("CancelCrash", crash, typeof(eCancelCrash));
 			break;
 		}
-		case "SceneShop": Screen(scene, typeof(eShopSceneLoad), ("UIShopReferences", typeof(pUIShopReferences))); break;
+		case "SceneShop": {
+			Screen(scene, typeof(eShopSceneLoad), ("UIShopReferences", typeof(pUIShopReferences)));
+			// The shop's cells: what each sells, its quantity and its price.
+			var shop = GameObject.Find("UIShopReferences").GetComponent<pUIShopReferences>();
+			shop.coinsTabs = Tabs(shop, eBuyShopItem.ItemTypes.coins, (300, 4.99f), (650, 9.99f), (1500, 19.99f), (4000, 49.99f));
+			shop.bucksTabs = Tabs(shop, eBuyShopItem.ItemTypes.bucks, (30, 4.99f), (75, 9.99f), (200, 19.99f));
+			shop.TokensTabs = Tabs(shop, eBuyShopItem.ItemTypes.tokens, (15, 4.99f), (35, 9.99f), (100, 19.99f));
+			shop.potionsTabs = Tabs(shop, eBuyShopItem.ItemTypes.potions, (4, 1.99f), (15, 4.99f));
+			shop.goldBarsTabs = Tabs(shop, eBuyShopItem.ItemTypes.GoldBars, (200, 4.99f), (500, 9.99f), (1200, 19.99f));
+			break;
+		}
 		case "SceneCoinLab": Screen(scene, typeof(eCoinLabSceneLoaded), ("UICoinLabReferences", typeof(pUICoinLabReferences))); break;
 		case "ScenePrizes": Screen(scene, typeof(ePCSceneLoad), ("UIPrizeCabinetReferences", typeof(pUIPrizeCabinetReferences))); break;
 		case "SceneQuest": Screen(scene, typeof(eQuestSceneLoad), ("quest_references", typeof(pQuestReferences)), ("quest_dialogs_references", typeof(pQuestDialogReferences))); break;
 		case "ScenePlayerEditor": Screen(scene, typeof(eEditorSceneLoaded), ("UIPlayerEditorReferences", typeof(pUIPlayerEditorReferences))); break;
 		case "SceneOptions": Screen(scene, typeof(eOptionSceneLoad), ("UIOptionReferences", typeof(pUIOptionReferences))); break;
 		case "SceneSlot": Screen(scene, null, ("UISlotReferences", typeof(pSlotMachineReferences))); break;
-		case "SceneWheel": Screen(scene, null, ("UIGrandWheelReferences", typeof(pUIGrandWheelReferences)), ("UIGrandWheelReferences", typeof(pWheelSettings))); break;
+		case "SceneWheel": {
+			Screen(scene, null, ("UIGrandWheelReferences", typeof(pUIGrandWheelReferences)), ("UIGrandWheelReferences", typeof(pWheelSettings)));
+			// A spin turns off the collider of the buy-tokens button's frame, its parent.
+			var wheel = GameObject.Find("UIGrandWheelReferences").GetComponent<pUIGrandWheelReferences>();
+			Engine.FillPlaceholders(wheel);
+			wheel.btnBuyTokens.transform.SetParent(Obj("buyTokensFrame", wheel.transform, typeof(BoxCollider)).transform, false);
+			// The dialogs that the wheel hides when it opens.
+			wheel.defaultDeactivationList.AddRange(new[] { wheel.GetMoreDialog, wheel.dlg_shade, wheel.diamondDialog });
+			break;
+		}
 		default: Obj(scene, null); break;
 		}
+	}
+
+	static pShopTabRef[] Tabs(pUIShopReferences shop, eBuyShopItem.ItemTypes type, params (int amount, float price)[] cells) {
+		var tabs = new pShopTabRef[cells.Length];
+		for (int i = 0; i < cells.Length; i++) {
+			tabs[i] = Obj(type + "Cell" + i, shop.transform, typeof(pShopTabRef)).GetComponent<pShopTabRef>();
+			tabs[i].price = cells[i].price;
+			tabs[i].Qunatity = cells[i].amount;
+			tabs[i].buyBtnValues = Obj("buyButton", tabs[i].transform, typeof(eBuyShopItem)).GetComponent<eBuyShopItem>();
+			tabs[i].buyBtnValues.itemType = type;
+			tabs[i].buyBtnValues.amount = cells[i].amount;
+		}
+		return tabs;
 	}
 
 	static void Template(GameObject template, string tag) {
