@@ -47,6 +47,7 @@ public static class cAppManager {
 		cAudio.Initialize();
 		cShop.Initialize();
 		cAdsManager.OnVideoAdFinished += cFreeShop.GiveRewardOnVideoSuccess;
+		cFlyingBox.OnFlyingBoxRewardReceived += reward => cFreeShop.GiveRewardOnVideoSuccess(AdPlacement.Fairy, reward);
 		cOptions.Initialize();
 		cNotifications.ProcessNotifications();
 		cLabNotification.Initialize();

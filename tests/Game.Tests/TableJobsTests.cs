@@ -179,8 +179,10 @@ public class TableJobsTests {
 			game.Run("wait 301");
 			Assert.True(cHud.refs.flyingBox.activeSelf);
 			cHud.refs.flyingBox.GetComponent<eFlyingBoxClick>();
+			int coins = cMasterPrefs.Instance.Coins;
 			game.Run("click eFlyingBoxClick");
 			Assert.Equal(new[] { RewardType.Coins }, raised);
+			Assert.Equal(coins + 20, cMasterPrefs.Instance.Coins);
 			Assert.False(cHud.refs.flyingBox.activeSelf);
 			Assert.False(cMasterPrefs.Instance.IsFairyClickedFirstTime);
 			for (int i = 0; i < 20 && cHudDialogs.currentDialogId != mHudDialogs.DialogId.adsConfirmationDialog; i++) {
