@@ -31,7 +31,7 @@ public static class cCoinLab
 		currentTab = tab_;
 		if (currentTab != UpgradeType.Special)
 		{
-			// Karma ids start at 5, so id 5 is cell 0 and id 7 is cell 1 (7 - 6).
+			// Karma ids start at 5, so id 5 is cell 0 and id 6 is cell 1 (6 - 5).
 			if (currentTab == UpgradeType.Karma)
 			{
 				if (id == 5)
@@ -40,7 +40,7 @@ public static class cCoinLab
 				}
 				else
 				{
-					id -= 6;
+					id -= 5;
 				}
 			}
 			// Chip ids above 2 are shifted down by one to reach their cell index.
@@ -336,7 +336,9 @@ public static class cCoinLab
 	{
 		int totalCells = GetTotalCellsForTab();
 		List<GameObject> slots = GetSlotCellsForTab();
-		for (int upgradeId = 1; upgradeId <= totalCells; upgradeId++)
+		// The Special cells hold ids 1, 2, 4 and 5, so its ids run one past the cell count.
+		int lastId = currentTab == UpgradeType.Special ? totalCells + 1 : totalCells;
+		for (int upgradeId = 1; upgradeId <= lastId; upgradeId++)
 		{
 			mUpgradeState upgrade = cUpgradesData.GetUpgrade(currentTab, upgradeId);
 			int level = upgrade.upgradelevel;

@@ -12,7 +12,7 @@ public static class cLabNotification {
 	}
 
 	public static void ShowNotification(UpgradeType type, int upgradeId, int level, bool researchStarted, bool instantUpgrade, bool speedUp, int count, int badge) {
-		string name = cData.GetNameStringForId(upgradeId, type);
+		string name = cData.GetNameStringForId(upgradeId - 1, type);
 		if (researchStarted) {
 			Debug.Log("Researching " + name + " level " + level + ".");
 		}

@@ -80,6 +80,8 @@ public class eMainSceneHelper : MonoBehaviour
             cTableShields.Tick();
         }
         cTableFence.Tick();
+        // The lab's research runs on, screen open or not; it throttles itself to once a second.
+        cCoinLab.Tick();
     }
 
     void FixedUpdate()

@@ -72,7 +72,7 @@ public static class SceneBuilder {
 			break;
 		}
 		case "SceneShop": Screen(scene, typeof(eShopSceneLoad), ("UIShopReferences", typeof(pUIShopReferences))); break;
-		case "SceneCoinLab": Screen(scene, typeof(eCoinLabSceneLoaded), ("UICoinLabReferences", typeof(pUICoinLabReferences))); break;
+		case "SceneCoinLab": Screen(scene, typeof(eCoinLabSceneLoaded), ("UICoinLabReferences", typeof(pUICoinLabReferences))); LabSlots(); break;
 		case "ScenePrizes": Screen(scene, typeof(ePCSceneLoad), ("UIPrizeCabinetReferences", typeof(pUIPrizeCabinetReferences))); break;
 		case "SceneQuest": Screen(scene, typeof(eQuestSceneLoad), ("quest_references", typeof(pQuestReferences)), ("quest_dialogs_references", typeof(pQuestDialogReferences))); break;
 		case "ScenePlayerEditor": Screen(scene, typeof(eEditorSceneLoaded), ("UIPlayerEditorReferences", typeof(pUIPlayerEditorReferences))); break;
@@ -81,6 +81,27 @@ public static class SceneBuilder {
 		case "SceneWheel": Screen(scene, null, ("UIGrandWheelReferences", typeof(pUIGrandWheelReferences)), ("UIGrandWheelReferences", typeof(pWheelSettings))); break;
 		default: Obj(scene, null); break;
 		}
+	}
+
+	// The coin lab's cells (ten chips, ten karmas, four specials for ids 1, 2, 4, 5): ten level stars
+	// and three recipe checks each, and the upgrade id on each cell's buttons.
+	static void LabSlots() {
+		Engine.PlaceholderCounts["pUICoinLabReferences.coin_slot_set"] = 10;
+		Engine.PlaceholderCounts["pUICoinLabReferences.karma_slot_set"] = 10;
+		Engine.PlaceholderCounts["pUICoinLabReferences.special_slot_set"] = 4;
+		Engine.PlaceholderCounts["pSlotReferences.levelStars"] = 10;
+		Engine.PlaceholderCounts["pSlotReferences.checks"] = 3;
+		var refs = GameObject.Find("UICoinLabReferences").GetComponent<pUICoinLabReferences>();
+		Engine.FillPlaceholders(refs);
+		foreach (var set in new[] { refs.coin_slot_set, refs.karma_slot_set, refs.special_slot_set })
+			for (int i = 0; i < set.Count; i++) {
+				var slot = set[i].GetComponent<pSlotReferences>();
+				int id = set == refs.special_slot_set && i >= 2 ? i + 2 : i + 1;
+				slot.btnResearch.AddComponent<eResearchBtnClicked>();
+				slot.btnInstant.AddComponent<eInstantUpgradeClicked>();
+				slot.btnSpeedUp.AddComponent<eSpeedUpBtnClicked>();
+				foreach (GameObject b in new[] { slot.btnResearch, slot.btnInstant, slot.btnSpeedUp }) b.AddComponent<pButtonIndex>().index = id;
+			}
 	}
 
 	static void Template(GameObject template, string tag) {

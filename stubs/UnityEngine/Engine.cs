@@ -248,6 +248,8 @@ namespace UnityEngine {
 		/// LateUpdate, then the Destroys that are due.</summary>
 		public static void Step() {
 			ProcessSceneLoads();
+			// What was destroyed between frames (a scene's Awake, a tap) is gone before the next Update.
+			foreach (var d in destroys.Where(d => d.due <= Time.time).ToList()) { destroys.Remove(d); DestroyNow(d.obj); }
 			Time.Advance(FrameTime);
 			foreach (MonoBehaviour mb in Active()) if (!mb.started) { mb.started = true; Call(mb, "Start", null); }
 			foreach (MonoBehaviour mb in Active()) if (mb.started) Call(mb, "FixedUpdate", null);
