@@ -22,6 +22,7 @@ public static class SceneBuilder {
 		Engine.PlaceholderCounts["eventsRefs.eventTablePrizes"] = 12;
 		Engine.PlaceholderCounts["eventsRefs.referanceAtleses"] = 4;
 		Engine.PlaceholderCounts["pSlotMachineReferences.reels"] = 3;
+		Engine.PlaceholderCounts["pUIPrizeCabinetReferences.Vodooslots"] = 10;
 		Engine.SceneBuilder = Build;
 	}
 
@@ -73,7 +74,7 @@ public static class SceneBuilder {
 		}
 		case "SceneShop": Screen(scene, typeof(eShopSceneLoad), ("UIShopReferences", typeof(pUIShopReferences))); break;
 		case "SceneCoinLab": Screen(scene, typeof(eCoinLabSceneLoaded), ("UICoinLabReferences", typeof(pUICoinLabReferences))); LabSlots(); break;
-		case "ScenePrizes": Screen(scene, typeof(ePCSceneLoad), ("UIPrizeCabinetReferences", typeof(pUIPrizeCabinetReferences))); break;
+		case "ScenePrizes": Screen(scene, typeof(ePCSceneLoad), ("UIPrizeCabinetReferences", typeof(pUIPrizeCabinetReferences))); CabinetButtons(); break;
 		case "SceneQuest": Screen(scene, typeof(eQuestSceneLoad), ("quest_references", typeof(pQuestReferences)), ("quest_dialogs_references", typeof(pQuestDialogReferences))); break;
 		case "ScenePlayerEditor": Screen(scene, typeof(eEditorSceneLoaded), ("UIPlayerEditorReferences", typeof(pUIPlayerEditorReferences))); break;
 		case "SceneOptions": Screen(scene, typeof(eOptionSceneLoad), ("UIOptionReferences", typeof(pUIOptionReferences))); break;
@@ -102,6 +103,21 @@ public static class SceneBuilder {
 				slot.btnSpeedUp.AddComponent<eSpeedUpBtnClicked>();
 				foreach (GameObject b in new[] { slot.btnResearch, slot.btnInstant, slot.btnSpeedUp }) b.AddComponent<pButtonIndex>().index = id;
 			}
+	}
+
+	// The prize cabinet's sell buttons (prize, colour, jungle table) and the confirmation's yes button.
+	static void CabinetButtons() {
+		var refs = GameObject.Find("UIPrizeCabinetReferences").GetComponent<pUIPrizeCabinetReferences>();
+		Engine.FillPlaceholders(refs);
+		for (int i = 0; i < refs.Vodooslots.Length; i++) {
+			var slot = refs.Vodooslots[i].GetComponent<pUIPrizeCabinetSlotReferences>();
+			GameObject[] buttons = { slot.btnSellYellow, slot.btnSellBlue, slot.btnSellRed };
+			for (int c = 0; c < 3; c++) {
+				var sell = buttons[c].AddComponent<eSellPrizeBtn>();
+				sell.prizeId = i + 1; sell.colorId = c; sell.tableId = 1;
+			}
+		}
+		Obj("btnYes", refs.sellDialog.transform, typeof(eDialogClick));
 	}
 
 	static void Template(GameObject template, string tag) {

@@ -28,7 +28,8 @@ namespace UnityEngine {
 		}
 		public Transform root { get { Transform t = this; while (t.parentTransform != null) t = t.parentTransform; return t; } }
 		public int childCount => children.Count;
-		public Transform GetChild(int i) => children[i];
+		// On a placeholder, placeholder children up to that index.
+		public Transform GetChild(int i) { while (go != null && go.placeholder && i >= children.Count) Engine.Placeholder("child" + children.Count, this); return children[i]; }
 		public int GetSiblingIndex() => parentTransform?.children.IndexOf(this) ?? 0;
 		public void SetAsLastSibling() { if (parentTransform != null) { parentTransform.children.Remove(this); parentTransform.children.Add(this); } }
 		public void SetAsFirstSibling() { if (parentTransform != null) { parentTransform.children.Remove(this); parentTransform.children.Insert(0, this); } }

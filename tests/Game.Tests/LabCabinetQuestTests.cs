@@ -90,4 +90,34 @@ public class LabCabinetQuestTests {
 		Assert.True(cCoinLab.refs.tab_karma.activeSelf);
 		Assert.Empty(Engine.Exceptions);
 	}
+
+	[Fact]
+	public void PrizeCabinetCountsAndSellsWithAConfirmationForTheQuestsPrizes() {
+		using var game = new GameSession();
+		// Quest card 1 asks for a yellow prize 2; the blue one is not needed.
+		cPrizeData.AddPrize(Jungle, 2, 0);
+		cPrizeData.AddPrize(Jungle, 2, 0);
+		cPrizeData.AddPrize(Jungle, 2, 1);
+		string screen = game.Run("click ePrizeCabinetClick", "screen");
+		Assert.Contains("Vodooslots1/countYellow: x 2", screen);
+		Assert.Contains("Vodooslots1/countBlue: x 1", screen);
+		mPrizeValues price = gEconomy.prizeValuesJungle["2"];
+		int coins = cMasterPrefs.Instance.Coins, dollars = cMasterPrefs.Instance.Dollars;
+
+		game.Run("click eSellPrizeBtn prizeId=2 colorId=1 tableId=1", "wait 1");
+		Assert.Equal(0, cPrizeData.GetCountForPrizeWithColor(Jungle, 2, 1));
+		Assert.Equal(coins + price.Coins, cMasterPrefs.Instance.Coins);
+		Assert.Equal(dollars + price.Bucks, cMasterPrefs.Instance.Dollars);
+		Assert.Equal((coins + price.Coins).ToString(), cPrizeCabinet.pcRefs.coinsLabel.text);
+
+		game.Run("click eSellPrizeBtn prizeId=2 colorId=0 tableId=1");
+		Assert.True(cPrizeCabinet.pcRefs.sellDialog.activeSelf);
+		Assert.Equal(2, cPrizeData.GetCountForPrizeWithColor(Jungle, 2, 0));
+		game.Run("click eDialogClick", "wait 1");
+		Assert.False(cPrizeCabinet.pcRefs.sellDialog.activeSelf);
+		Assert.Equal(1, cPrizeData.GetCountForPrizeWithColor(Jungle, 2, 0));
+		Assert.Equal(coins + 2 * price.Coins, cMasterPrefs.Instance.Coins);
+		Assert.Equal("x 1", cPrizeCabinet.pcRefs.Vodooslots[1].GetComponent<pUIPrizeCabinetSlotReferences>().countYellow.text);
+		Assert.Empty(Engine.Exceptions);
+	}
 }
