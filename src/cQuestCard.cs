@@ -71,7 +71,7 @@ public static class cQuestCard
 	#endregion
 	/// <summary>
 	/// While this is true, RevealCell does not deduct gold bars, dollars or prizes. RevealCell
-	/// resets it to false at the end of every call that gets past its null check.
+	/// resets it to false at the end of every call, also when the card was closed meanwhile.
 	/// </summary>
 	public static bool isCellPurchased = false;
 	/// <summary>
@@ -392,6 +392,7 @@ public static class cQuestCard
 
 	public static void RefreshLabels()
 	{
+		InitializeCells(gSimulation.currentTier);
 	}
 
 	public static IEnumerator WaitAndDisableQuestUI()
@@ -412,6 +413,7 @@ public static class cQuestCard
 		// even when there is no object to animate.
 		cQuestData.UnlockQuestCell (gSimulation.currentTier, cellRevealedId - 1);
 		if (cellRevealedObj == null) {
+			isCellPurchased = false;
 			return;
 		}
 

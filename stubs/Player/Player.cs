@@ -81,7 +81,8 @@ public static class Player {
 	static void Click(string typeName, string[] values, StringBuilder output) {
 		Type type = typeof(cAppManager).Assembly.GetType(typeName);
 		if (type == null) { output.AppendLine("no such component: " + typeName); return; }
-		var target = Object.FindObjectsOfType(type).Cast<Component>().FirstOrDefault();
+		// NGUI reaches a button through its collider: one whose collider is off takes no tap.
+		var target = Object.FindObjectsOfType(type).Cast<Component>().FirstOrDefault(c => c.gameObject.GetComponents<Collider>().All(k => k.enabled));
 		if (target == null) {
 			Transform parent = OpenScreenRoot();
 			Engine.Build(() => {

@@ -23,6 +23,10 @@ public static class SceneBuilder {
 		Engine.PlaceholderCounts["eventsRefs.referanceAtleses"] = 4;
 		Engine.PlaceholderCounts["pSlotMachineReferences.reels"] = 3;
 		Engine.PlaceholderCounts["pUIPrizeCabinetReferences.Vodooslots"] = 10;
+		// The quest card prefab: twelve cells, each with its eight star rows of 1 to 8 stars.
+		Engine.PlaceholderCounts["pQuestCardReferences.cellsList"] = 12;
+		Engine.PlaceholderCounts["pQuestCellReferences.StarObjects"] = 8;
+		for (int n = 1; n <= 8; n++) Engine.PlaceholderCounts["pQuestCellReferences.star" + n] = n;
 		Engine.SceneBuilder = Build;
 	}
 
@@ -44,6 +48,8 @@ public static class SceneBuilder {
 			Obj("EventsRefs", perm, typeof(eventsRefs));
 			Transform ads = Obj("AdsManager", perm, typeof(cAdsManager)).transform;
 			Obj("Ads", ads, typeof(cChartboost), typeof(cAdColony), typeof(cAppLovin), typeof(cUnityAds), typeof(cMicrosoftAds));
+			// The store's listener prefab, which the shop instantiates, carries its listener.
+			((GameObject)Resources.Load("MSGoogleIABEventListenerPrefab")).GetComponent<MSGoogleIABEventListener>();
 			break;
 		}
 		case "SceneJungle": {
@@ -75,7 +81,7 @@ public static class SceneBuilder {
 		case "SceneShop": Screen(scene, typeof(eShopSceneLoad), ("UIShopReferences", typeof(pUIShopReferences))); break;
 		case "SceneCoinLab": Screen(scene, typeof(eCoinLabSceneLoaded), ("UICoinLabReferences", typeof(pUICoinLabReferences))); LabSlots(); break;
 		case "ScenePrizes": Screen(scene, typeof(ePCSceneLoad), ("UIPrizeCabinetReferences", typeof(pUIPrizeCabinetReferences))); CabinetButtons(); break;
-		case "SceneQuest": Screen(scene, typeof(eQuestSceneLoad), ("quest_references", typeof(pQuestReferences)), ("quest_dialogs_references", typeof(pQuestDialogReferences))); break;
+		case "SceneQuest": Screen(scene, typeof(eQuestSceneLoad), ("quest_references", typeof(pQuestReferences)), ("quest_dialogs_references", typeof(pQuestDialogReferences))); QuestCardPrefab(); break;
 		case "ScenePlayerEditor": Screen(scene, typeof(eEditorSceneLoaded), ("UIPlayerEditorReferences", typeof(pUIPlayerEditorReferences))); break;
 		case "SceneOptions": Screen(scene, typeof(eOptionSceneLoad), ("UIOptionReferences", typeof(pUIOptionReferences))); break;
 		case "SceneSlot": Screen(scene, null, ("UISlotReferences", typeof(pSlotMachineReferences))); break;
@@ -118,6 +124,18 @@ public static class SceneBuilder {
 			}
 		}
 		Obj("btnYes", refs.sellDialog.transform, typeof(eDialogClick));
+	}
+
+	// The quest card prefab's cells, each with its tap and its 1-based cell id.
+	static void QuestCardPrefab() {
+		var cells = ((GameObject)Resources.Load("QuestCard")).GetComponent<cQuestCardBuilder>().questCellRefs.cellsList;
+		for (int i = 0; i < cells.Count; i++)
+			cells[i].GetComponent<eQuestCellClick>().cellId = i + 1;
+		// The bucks dialog's OK, to the shop.
+		var dialogs = GameObject.Find("quest_dialogs_references").GetComponent<pQuestDialogReferences>();
+		Engine.FillPlaceholders(dialogs);
+		dialogs.bucksDialog.tag = "bucksDialog";
+		Obj("btnOk", dialogs.bucksDialog.transform, typeof(eQuestDialogOkClick)).GetComponent<eQuestDialogOkClick>().shopCameraSnap = ShopCameraSnapTabs.snapBucks;
 	}
 
 	static void Template(GameObject template, string tag) {

@@ -105,6 +105,11 @@ namespace UnityEngine {
 						for (int i = 0; i < arr.Length; i++) copy[i] = arr[i] != null && map.TryGetValue(arr[i], out Object m) ? m : arr[i];
 						v = copy;
 					}
+					else if (map != null && v is System.Collections.IList list && f.FieldType.IsGenericType && typeof(Object).IsAssignableFrom(f.FieldType.GetGenericArguments()[0])) {
+						var copy = (System.Collections.IList)Activator.CreateInstance(f.FieldType);
+						foreach (Object item in list) copy.Add(item != null && map.TryGetValue(item, out Object m) ? m : item);
+						v = copy;
+					}
 					f.SetValue(to, v);
 				}
 			}

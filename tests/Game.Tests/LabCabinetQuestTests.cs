@@ -8,6 +8,13 @@ public class LabCabinetQuestTests {
 
 	static pSlotReferences Slot(System.Collections.Generic.List<GameObject> set, int index) => set[index].GetComponent<pSlotReferences>();
 
+	// Cards before `card` complete, and its first `cells` cells unlocked.
+	static void ReachQuestCell(int card, int cells) {
+		for (int id = 1; id < card; id++)
+			for (int i = 0; i < gEconomy.questCardsList[id].questCells; i++) cQuestData.UnlockQuestCell(id, i);
+		for (int i = 0; i < cells; i++) cQuestData.UnlockQuestCell(card, i);
+	}
+
 	static void BackdateResearch(UpgradeType type, int id, float seconds) {
 		cUpgradesData.GetUpgrade(type, id).researchStartTime = DateTime.Now.AddSeconds(-seconds).ToBinary();
 	}
@@ -118,6 +125,77 @@ public class LabCabinetQuestTests {
 		Assert.Equal(1, cPrizeData.GetCountForPrizeWithColor(Jungle, 2, 0));
 		Assert.Equal(coins + 2 * price.Coins, cMasterPrefs.Instance.Coins);
 		Assert.Equal("x 1", cPrizeCabinet.pcRefs.Vodooslots[1].GetComponent<pUIPrizeCabinetSlotReferences>().countYellow.text);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void QuestCardRevealsCellsWhosePrizesAreOnHandAndCompletesWithItsReward() {
+		using var game = new GameSession();
+		// Card 1: a yellow prize 2, a blue prize 3 and 10 gold bars.
+		mQuestCard card = gEconomy.questCardsList[1];
+		game.Run("click eQuestClicked", "click eQuestIslandClick QuestID=1");
+		Assert.Equal(cUI.UI.questCard, cUI.activeId);
+		Assert.Equal("BRAIN ATTACK [ 1/10 ]", cQuestCard.questCard.GetComponent<cQuestCardBuilder>().headerLbl.text);
+
+		cPrizeData.AddPrize(Jungle, card.cellsList[0].prizeId, card.cellsList[0].prizeColor);
+		game.Run("click eQuestCellClick", "wait 2.5");
+		Assert.False(cQuestData.IsQuestCellLocked(1, 0));
+		Assert.Equal(0, cPrizeData.GetAllPrizesCount(Jungle));
+		Assert.Equal("completed", cQuestCard.refs.cellsList[0].GetComponent<pQuestCellReferences>().CompeltedImage.spriteName);
+
+		// The last two cells: the card completes with fireworks and sets the table's karma.
+		cPrizeData.AddPrize(Jungle, card.cellsList[1].prizeId, card.cellsList[1].prizeColor);
+		cMasterPrefs.Instance.GoldBars = card.cellsList[2].quantity;
+		game.Run("click eQuestCellClick", "wait 2.5", "click eQuestCellClick");
+		Assert.True(cQuestData.IsQuestCardRevealed(1));
+		Assert.Equal(0, cMasterPrefs.Instance.GoldBars);
+		Assert.True(cQuestCard.questRefs.miniFireWorks.activeSelf);
+		Assert.True(cFireworks.isQuestFireWork);
+		Assert.Equal(6, cTableCurrentKarmas.GetKarmaTypeForCurrentTable());
+		Assert.True(PlayerPrefs.HasKey("kKarmaType_1"));
+		game.Run("wait 2.5");
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void LockedCardsStayShutAndTheBucksAndBronzeKeyPathsGoWhereTheySay() {
+		using var game = new GameSession();
+		game.Run("click eQuestClicked", "click eQuestIslandClick QuestID=5");
+		Assert.Equal(cUI.UI.quest, cUI.activeId);
+		Assert.True(UnityEngine.Object.FindObjectOfType<eQuestIslandClick>().QuestLocked.gameObject.activeSelf);
+		game.Run("click eQuestCloseClick");
+
+		// Card 15's fifth cell wants 8 bucks: its dialog's OK goes to the shop's bucks, and back.
+		ReachQuestCell(15, 4);
+		cMasterPrefs.Instance.Dollars = 0;
+		game.Run("click eQuestClicked", "click eQuestIslandClick QuestID=15", "click eQuestCellClick", "wait 0.5");
+		Assert.True(cQuestCard.dlgRefs.bucksDialog.activeSelf);
+		game.Run("click eQuestDialogOkClick", "wait 0.5");
+		Assert.Equal(cUI.UI.shop, cUI.activeId);
+		game.Run("click eShopCloseClicked", "wait 0.5");
+		Assert.Equal(cUI.UI.questCard, cUI.activeId);
+		Assert.Equal(15, gSimulation.currentTier);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void ABronzeKeyBoughtAfterTheCardClosedLeavesTheNextRevealPaid() {
+		using var game = new GameSession();
+		// Card 29's last cell wants a coin score: its dialog sells a bronze key, paid here.
+		ReachQuestCell(29, 6);
+		game.Run("click eQuestClicked", "click eQuestIslandClick QuestID=29", "click eQuestCellClick", "wait 0.5");
+		Assert.True(cQuestCard.dlgRefs.CoinDialog.activeSelf);
+		GoogleIAB.TestPurchasesPaid = true;
+		game.Run("click eDialogPrizeClick type=CoinScore", "wait 1");
+		Assert.True(cQuestData.IsQuestCardRevealed(29));
+		Assert.Equal(cUI.UI.questCard, cUI.activeId);
+
+		// The next card's first cell takes its prizes again.
+		mQuestCell cell = gEconomy.questCardsList[30].cellsList[0];
+		for (int i = 0; i < cell.quantity; i++) cPrizeData.AddPrize(Jungle, cell.prizeId, cell.prizeColor);
+		game.Run("click eQuestCardCloseClick", "click eQuestIslandClick QuestID=30", "click eQuestCellClick", "wait 2.5");
+		Assert.False(cQuestData.IsQuestCellLocked(30, 0));
+		Assert.Equal(0, cPrizeData.GetAllPrizesCount(Jungle));
 		Assert.Empty(Engine.Exceptions);
 	}
 }
