@@ -198,4 +198,31 @@ public class LabCabinetQuestTests {
 		Assert.Equal(0, cPrizeData.GetAllPrizesCount(Jungle));
 		Assert.Empty(Engine.Exceptions);
 	}
+
+	[Fact]
+	public void TutorialStepsAdvanceAsANewPlayerTapsBanksAndLevelsUp() {
+		using var game = new GameSession();
+		Assert.True(cHud.refs.tapHere.activeSelf);
+		game.Run("tap -3 -2");
+		Assert.False(cTutorialData.ShouldShowTutorial(TutorialSteps.tStepTapHere));
+		Assert.False(cHud.refs.tapHere.activeSelf);
+
+		// Banking coins gives XP: the level-up dialog waits for the welcome-back one to close.
+		for (int i = 0; i < 12; i++) game.Run("tap -3 -2", "fall coinSmall(Clone)(Clone)");
+		Assert.Equal(2, cMasterPrefs.Instance.Level);
+		game.Run("click eHudDialogOk");
+		Assert.Equal(mHudDialogs.DialogId.levelUp, cHudDialogs.currentDialogId);
+		game.Run("click eHudDialogOk", "click eHudDialogCancel", "click eHudDialogCancel");
+		Assert.Equal(mHudDialogs.DialogId.none, cHudDialogs.currentDialogId);
+
+		// The prize swap is free once; the menu and the potion dialog each end their step.
+		game.Run("click eChangePrize");
+		Assert.True(cHudDialogs.refs.changeUpcomingPrizeDlg.GetComponent<cuUpcomingPrize>().FreeBtn.activeSelf);
+		Assert.True(cTutorialData.ShouldShowTutorial(TutorialSteps.tStepMainMenu));
+		game.Run("click eMenuClick");
+		Assert.False(cTutorialData.ShouldShowTutorial(TutorialSteps.tStepMainMenu));
+		game.Run("click eHudInstantKarmaClick");
+		Assert.False(cTutorialData.ShouldShowTutorial(TutorialSteps.tStepKarmaPortion));
+		Assert.Empty(Engine.Exceptions);
+	}
 }
