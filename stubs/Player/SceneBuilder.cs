@@ -126,7 +126,7 @@ public static class SceneBuilder {
 		Obj("btnYes", refs.sellDialog.transform, typeof(eDialogClick));
 	}
 
-	// The quest card prefab's cells, each with its tap and its 1-based cell id.
+	// The quest card prefab's cells, each with its tap (a placeholder gets it) and its 1-based cell id.
 	static void QuestCardPrefab() {
 		var cells = ((GameObject)Resources.Load("QuestCard")).GetComponent<cQuestCardBuilder>().questCellRefs.cellsList;
 		for (int i = 0; i < cells.Count; i++)

@@ -244,11 +244,10 @@ namespace UnityEngine {
 		}
 
 		// ---- the frame ----
-		/// <summary>One frame: scene loads, time, Start, FixedUpdate, Update, Invoke, coroutines,
-		/// LateUpdate, then the Destroys that are due.</summary>
+		/// <summary>One frame: scene loads, the Destroys left from between frames, time, Start,
+		/// FixedUpdate, Update, Invoke, coroutines, LateUpdate, then the Destroys that are due.</summary>
 		public static void Step() {
 			ProcessSceneLoads();
-			// What was destroyed between frames (a scene's Awake, a tap) is gone before the next Update.
 			foreach (var d in destroys.Where(d => d.due <= Time.time).ToList()) { destroys.Remove(d); DestroyNow(d.obj); }
 			Time.Advance(FrameTime);
 			foreach (MonoBehaviour mb in Active()) if (!mb.started) { mb.started = true; Call(mb, "Start", null); }

@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -79,8 +78,14 @@ public class LabCabinetQuestTests {
 	}
 
 	[Fact]
-	public void SpecialIdFiveFinishesItsResearchAndTheKarmaBannerFocusesItsCell() {
+	public void ResearchEndsWithTheLabShutAndOnSpecialIdFiveAndTheKarmaBannerFocusesItsCell() {
 		using var game = new GameSession();
+		// Research runs on with the lab shut.
+		cUpgradesData.StartUpgradeResearch(UpgradeType.Chip, 2);
+		BackdateResearch(UpgradeType.Chip, 2, gEconomy.researchSpeedups[2].researchTime);
+		game.Run("wait 2");
+		Assert.Equal(2, cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 2));
+
 		// Special cells hold ids 1, 2, 4, 5: research on id 5 must end too.
 		cUpgradesData.StartUpgradeResearch(UpgradeType.Special, 5);
 		BackdateResearch(UpgradeType.Special, 5, gEconomy.researchSpeedups[2].researchTime);
