@@ -84,6 +84,8 @@ public class eMainSceneHelper : MonoBehaviour
         cTableFence.Tick();
         // The grand wheel turns, while a spin is on, from the table's frame loop.
         cWheel.SpinWheel();
+        // The lab's research runs on, screen open or not; it throttles itself to once a second.
+        cCoinLab.Tick();
     }
 
     void FixedUpdate()

@@ -23,6 +23,11 @@ public static class SceneBuilder {
 		Engine.PlaceholderCounts["pSlotMachineReferences.reels"] = 3;
 		Engine.PlaceholderCounts["HiddenBoxPrizeAnimation.prizeArray"] = 5;
 		foreach (string p in new[] { "eggs", "brokenEggs", "prizeSprites", "prizeAmount", "prizes" }) Engine.PlaceholderCounts["pEventRefs." + p] = 3;
+		Engine.PlaceholderCounts["pUIPrizeCabinetReferences.Vodooslots"] = 10;
+		// The quest card prefab: twelve cells, each with its eight star rows of 1 to 8 stars.
+		Engine.PlaceholderCounts["pQuestCardReferences.cellsList"] = 12;
+		Engine.PlaceholderCounts["pQuestCellReferences.StarObjects"] = 8;
+		for (int n = 1; n <= 8; n++) Engine.PlaceholderCounts["pQuestCellReferences.star" + n] = n;
 		Engine.SceneBuilder = Build;
 		// The store listener's prefab holds the listener that hands Google's store events to the shop.
 		// (added as a scene load adds it, so the prefab itself does not wake)
@@ -118,9 +123,9 @@ public static class SceneBuilder {
 			shop.goldBarsTabs = Tabs(shop, eBuyShopItem.ItemTypes.GoldBars, (200, 4.99f), (500, 9.99f), (1200, 19.99f));
 			break;
 		}
-		case "SceneCoinLab": Screen(scene, typeof(eCoinLabSceneLoaded), ("UICoinLabReferences", typeof(pUICoinLabReferences))); break;
-		case "ScenePrizes": Screen(scene, typeof(ePCSceneLoad), ("UIPrizeCabinetReferences", typeof(pUIPrizeCabinetReferences))); break;
-		case "SceneQuest": Screen(scene, typeof(eQuestSceneLoad), ("quest_references", typeof(pQuestReferences)), ("quest_dialogs_references", typeof(pQuestDialogReferences))); break;
+		case "SceneCoinLab": Screen(scene, typeof(eCoinLabSceneLoaded), ("UICoinLabReferences", typeof(pUICoinLabReferences))); LabSlots(); break;
+		case "ScenePrizes": Screen(scene, typeof(ePCSceneLoad), ("UIPrizeCabinetReferences", typeof(pUIPrizeCabinetReferences))); CabinetButtons(); break;
+		case "SceneQuest": Screen(scene, typeof(eQuestSceneLoad), ("quest_references", typeof(pQuestReferences)), ("quest_dialogs_references", typeof(pQuestDialogReferences))); QuestCardPrefab(); break;
 		case "ScenePlayerEditor": Screen(scene, typeof(eEditorSceneLoaded), ("UIPlayerEditorReferences", typeof(pUIPlayerEditorReferences))); break;
 		case "SceneOptions": Screen(scene, typeof(eOptionSceneLoad), ("UIOptionReferences", typeof(pUIOptionReferences))); break;
 		case "SceneSlot": Screen(scene, null, ("UISlotReferences", typeof(pSlotMachineReferences))); break;
@@ -149,6 +154,54 @@ public static class SceneBuilder {
 			tabs[i].buyBtnValues.amount = cells[i].amount;
 		}
 		return tabs;
+	}
+
+	// The coin lab's cells (ten chips, ten karmas, four specials for ids 1, 2, 4, 5): ten level stars
+	// and three recipe checks each, and the upgrade id on each cell's buttons.
+	static void LabSlots() {
+		Engine.PlaceholderCounts["pUICoinLabReferences.coin_slot_set"] = 10;
+		Engine.PlaceholderCounts["pUICoinLabReferences.karma_slot_set"] = 10;
+		Engine.PlaceholderCounts["pUICoinLabReferences.special_slot_set"] = 4;
+		Engine.PlaceholderCounts["pSlotReferences.levelStars"] = 10;
+		Engine.PlaceholderCounts["pSlotReferences.checks"] = 3;
+		var refs = GameObject.Find("UICoinLabReferences").GetComponent<pUICoinLabReferences>();
+		Engine.FillPlaceholders(refs);
+		foreach (var set in new[] { refs.coin_slot_set, refs.karma_slot_set, refs.special_slot_set })
+			for (int i = 0; i < set.Count; i++) {
+				var slot = set[i].GetComponent<pSlotReferences>();
+				int id = set == refs.special_slot_set && i >= 2 ? i + 2 : i + 1;
+				slot.btnResearch.AddComponent<eResearchBtnClicked>();
+				slot.btnInstant.AddComponent<eInstantUpgradeClicked>();
+				slot.btnSpeedUp.AddComponent<eSpeedUpBtnClicked>();
+				foreach (GameObject b in new[] { slot.btnResearch, slot.btnInstant, slot.btnSpeedUp }) b.AddComponent<pButtonIndex>().index = id;
+			}
+	}
+
+	// The prize cabinet's sell buttons (prize, colour, jungle table) and the confirmation's yes button.
+	static void CabinetButtons() {
+		var refs = GameObject.Find("UIPrizeCabinetReferences").GetComponent<pUIPrizeCabinetReferences>();
+		Engine.FillPlaceholders(refs);
+		for (int i = 0; i < refs.Vodooslots.Length; i++) {
+			var slot = refs.Vodooslots[i].GetComponent<pUIPrizeCabinetSlotReferences>();
+			GameObject[] buttons = { slot.btnSellYellow, slot.btnSellBlue, slot.btnSellRed };
+			for (int c = 0; c < 3; c++) {
+				var sell = buttons[c].AddComponent<eSellPrizeBtn>();
+				sell.prizeId = i + 1; sell.colorId = c; sell.tableId = 1;
+			}
+		}
+		Obj("btnYes", refs.sellDialog.transform, typeof(eDialogClick));
+	}
+
+	// The quest card prefab's cells, each with its tap (a placeholder gets it) and its 1-based cell id.
+	static void QuestCardPrefab() {
+		var cells = ((GameObject)Resources.Load("QuestCard")).GetComponent<cQuestCardBuilder>().questCellRefs.cellsList;
+		for (int i = 0; i < cells.Count; i++)
+			cells[i].GetComponent<eQuestCellClick>().cellId = i + 1;
+		// The bucks dialog's OK, to the shop.
+		var dialogs = GameObject.Find("quest_dialogs_references").GetComponent<pQuestDialogReferences>();
+		Engine.FillPlaceholders(dialogs);
+		dialogs.bucksDialog.tag = "bucksDialog";
+		Obj("btnOk", dialogs.bucksDialog.transform, typeof(eQuestDialogOkClick)).GetComponent<eQuestDialogOkClick>().shopCameraSnap = ShopCameraSnapTabs.snapBucks;
 	}
 
 	static void Template(GameObject template, string tag) {

@@ -1,0 +1,232 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+public class LabCabinetQuestTests {
+	const int Jungle = 1;
+
+	static pSlotReferences Slot(System.Collections.Generic.List<GameObject> set, int index) => set[index].GetComponent<pSlotReferences>();
+
+	// Cards before `card` complete, and its first `cells` cells unlocked.
+	static void ReachQuestCell(int card, int cells) {
+		for (int id = 1; id < card; id++)
+			for (int i = 0; i < gEconomy.questCardsList[id].questCells; i++) cQuestData.UnlockQuestCell(id, i);
+		for (int i = 0; i < cells; i++) cQuestData.UnlockQuestCell(card, i);
+	}
+
+	static void BackdateResearch(UpgradeType type, int id, float seconds) {
+		cUpgradesData.GetUpgrade(type, id).researchStartTime = DateTime.Now.AddSeconds(-seconds).ToBinary();
+	}
+
+	[Fact]
+	public void CoinLabResearchesWithPrizesAndUpgradesWithBucks() {
+		using var game = new GameSession();
+		mRecipe recipe = cData.GetRecipeForUpgrade(UpgradeType.Chip, 1, 1);
+		cPrizeData.AddPrize(Jungle, recipe.prize1, 0);
+		cPrizeData.AddPrize(Jungle, recipe.prize2, 1);
+		cPrizeData.AddPrize(Jungle, recipe.prize3, 2);
+		game.Run("click eLabClick");
+		Assert.Equal(cUI.UI.coinLab, cUI.activeId);
+
+		// Research takes the recipe; the countdown shows; the level rises once the time is up.
+		game.Run("click eResearchBtnClicked");
+		Assert.Equal(0, cPrizeData.GetAllPrizesCount(Jungle));
+		Assert.Equal(1, cUpgradesData.GetUpgradeState(UpgradeType.Chip, 1));
+		Assert.True(Slot(cCoinLab.refs.coin_slot_set, 0).lblTime.gameObject.activeInHierarchy);
+		BackdateResearch(UpgradeType.Chip, 1, gEconomy.researchSpeedups[2].researchTime);
+		game.Run("wait 2");
+		Assert.Equal(2, cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 1));
+		Assert.Equal(0, cUpgradesData.GetUpgradeState(UpgradeType.Chip, 1));
+		Assert.Equal("Level 2", Slot(cCoinLab.refs.coin_slot_set, 0).lblLevel.text);
+
+		// The three tabs.
+		game.Run("click eKarmaUpgradesClicked");
+		Assert.True(cCoinLab.refs.tab_karma.activeSelf);
+		Assert.False(cCoinLab.refs.coin_slot_set[0].activeSelf);
+		game.Run("click eSpecialUpgradesClicked");
+		Assert.True(cCoinLab.refs.tab_special.activeSelf);
+		game.Run("click eCoinUpgradesClicked");
+		Assert.True(cCoinLab.refs.tab_coins.activeSelf);
+
+		// A running research sped up for bucks, then an instant upgrade.
+		recipe = cData.GetRecipeForUpgrade(UpgradeType.Chip, 1, 2);
+		for (int i = 0; i < recipe.prize1Count; i++) cPrizeData.AddPrize(Jungle, recipe.prize1, 0);
+		for (int i = 0; i < recipe.prize2Count; i++) cPrizeData.AddPrize(Jungle, recipe.prize2, 1);
+		for (int i = 0; i < recipe.prize3Count; i++) cPrizeData.AddPrize(Jungle, recipe.prize3, 2);
+		cMasterPrefs.Instance.Dollars = 100;
+		game.Run("click eResearchBtnClicked", "click eSpeedUpBtnClicked");
+		Assert.Equal(3, cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 1));
+		Assert.Equal(100 - gEconomy.researchSpeedups[3].dollars, cMasterPrefs.Instance.Dollars);
+		int dollars = cMasterPrefs.Instance.Dollars;
+		game.Run("click eInstantUpgradeClicked");
+		Assert.Equal(4, cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 1));
+		Assert.Equal(dollars - gEconomy.researchSpeedups[4].instantCost, cMasterPrefs.Instance.Dollars);
+
+		// The info dialog opens and closes.
+		game.Run("click eInfoClick sloteId=3");
+		Assert.True(cCoinLab.refs.infoDialog.activeSelf);
+		Assert.StartsWith("A Blitz Chip", cCoinLab.refs.infoText.GetComponent<UILabel>().text);
+
+		// Short of bucks: the need-bucks dialog, nothing spent; it closes.
+		cMasterPrefs.Instance.Dollars = 0;
+		game.Run("click eInstantUpgradeClicked");
+		Assert.True(cCoinLab.refs.dlgNeedDollars.activeSelf);
+		Assert.Equal(4, cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 1));
+		game.Run("click eNeedDollarsCloseDlg");
+		Assert.False(cCoinLab.refs.dlgNeedDollars.activeSelf);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void ResearchEndsWithTheLabShutAndOnSpecialIdFiveAndTheKarmaBannerFocusesItsCell() {
+		using var game = new GameSession();
+		// Research runs on with the lab shut.
+		cUpgradesData.StartUpgradeResearch(UpgradeType.Chip, 2);
+		BackdateResearch(UpgradeType.Chip, 2, gEconomy.researchSpeedups[2].researchTime);
+		game.Run("wait 2");
+		Assert.Equal(2, cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 2));
+
+		// Special cells hold ids 1, 2, 4, 5: research on id 5 must end too.
+		cUpgradesData.StartUpgradeResearch(UpgradeType.Special, 5);
+		BackdateResearch(UpgradeType.Special, 5, gEconomy.researchSpeedups[2].researchTime);
+		game.Run("click eLabClick", "click eSpecialUpgradesClicked", "wait 2");
+		Assert.Equal(2, cUpgradesData.GetUpgradeLevel(UpgradeType.Special, 5));
+		Assert.Equal("Level 2", Slot(cCoinLab.refs.special_slot_set, 3).lblLevel.text);
+		game.Run("click eLabCloseClick");
+
+		// The banner's karma focus (0-based id; 5 is the first cell): id 6 is the second cell.
+		cMainMenu.tabToOpen = UpgradeType.Karma;
+		cMainMenu.idToFocus = 6;
+		game.Run("click eLabClick isBanner=true");
+		Assert.Equal(-248f, cCoinLab.refs.draggable_camera.GetComponent<Camera>().transform.localPosition.y);
+		Assert.True(cCoinLab.refs.tab_karma.activeSelf);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void PrizeCabinetCountsAndSellsWithAConfirmationForTheQuestsPrizes() {
+		using var game = new GameSession();
+		// Quest card 1 asks for a yellow prize 2; the blue one is not needed.
+		cPrizeData.AddPrize(Jungle, 2, 0);
+		cPrizeData.AddPrize(Jungle, 2, 0);
+		cPrizeData.AddPrize(Jungle, 2, 1);
+		string screen = game.Run("click ePrizeCabinetClick", "screen");
+		Assert.Contains("Vodooslots1/countYellow: x 2", screen);
+		Assert.Contains("Vodooslots1/countBlue: x 1", screen);
+		mPrizeValues price = gEconomy.prizeValuesJungle["2"];
+		int coins = cMasterPrefs.Instance.Coins, dollars = cMasterPrefs.Instance.Dollars;
+
+		game.Run("click eSellPrizeBtn prizeId=2 colorId=1 tableId=1", "wait 1");
+		Assert.Equal(0, cPrizeData.GetCountForPrizeWithColor(Jungle, 2, 1));
+		Assert.Equal(coins + price.Coins, cMasterPrefs.Instance.Coins);
+		Assert.Equal(dollars + price.Bucks, cMasterPrefs.Instance.Dollars);
+		Assert.Equal((coins + price.Coins).ToString(), cPrizeCabinet.pcRefs.coinsLabel.text);
+
+		game.Run("click eSellPrizeBtn prizeId=2 colorId=0 tableId=1");
+		Assert.True(cPrizeCabinet.pcRefs.sellDialog.activeSelf);
+		Assert.Equal(2, cPrizeData.GetCountForPrizeWithColor(Jungle, 2, 0));
+		game.Run("click eDialogClick", "wait 1");
+		Assert.False(cPrizeCabinet.pcRefs.sellDialog.activeSelf);
+		Assert.Equal(1, cPrizeData.GetCountForPrizeWithColor(Jungle, 2, 0));
+		Assert.Equal(coins + 2 * price.Coins, cMasterPrefs.Instance.Coins);
+		Assert.Equal("x 1", cPrizeCabinet.pcRefs.Vodooslots[1].GetComponent<pUIPrizeCabinetSlotReferences>().countYellow.text);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void QuestCardRevealsCellsWhosePrizesAreOnHandAndCompletesWithItsReward() {
+		using var game = new GameSession();
+		// Card 1: a yellow prize 2, a blue prize 3 and 10 gold bars.
+		mQuestCard card = gEconomy.questCardsList[1];
+		game.Run("click eQuestClicked", "click eQuestIslandClick QuestID=1");
+		Assert.Equal(cUI.UI.questCard, cUI.activeId);
+		Assert.Equal("BRAIN ATTACK [ 1/10 ]", cQuestCard.questCard.GetComponent<cQuestCardBuilder>().headerLbl.text);
+
+		cPrizeData.AddPrize(Jungle, card.cellsList[0].prizeId, card.cellsList[0].prizeColor);
+		game.Run("click eQuestCellClick", "wait 2.5");
+		Assert.False(cQuestData.IsQuestCellLocked(1, 0));
+		Assert.Equal(0, cPrizeData.GetAllPrizesCount(Jungle));
+		Assert.Equal("completed", cQuestCard.refs.cellsList[0].GetComponent<pQuestCellReferences>().CompeltedImage.spriteName);
+
+		// The last two cells: the card completes with fireworks and sets the table's karma.
+		cPrizeData.AddPrize(Jungle, card.cellsList[1].prizeId, card.cellsList[1].prizeColor);
+		cMasterPrefs.Instance.GoldBars = card.cellsList[2].quantity;
+		game.Run("click eQuestCellClick", "wait 2.5", "click eQuestCellClick");
+		Assert.True(cQuestData.IsQuestCardRevealed(1));
+		Assert.Equal(0, cMasterPrefs.Instance.GoldBars);
+		Assert.True(cQuestCard.questRefs.miniFireWorks.activeSelf);
+		Assert.True(cFireworks.isQuestFireWork);
+		Assert.Equal(6, cTableCurrentKarmas.GetKarmaTypeForCurrentTable());
+		Assert.True(PlayerPrefs.HasKey("kKarmaType_1"));
+		game.Run("wait 2.5");
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void LockedCardsStayShutAndTheBucksAndBronzeKeyPathsGoWhereTheySay() {
+		using var game = new GameSession();
+		game.Run("click eQuestClicked", "click eQuestIslandClick QuestID=5");
+		Assert.Equal(cUI.UI.quest, cUI.activeId);
+		Assert.True(UnityEngine.Object.FindObjectOfType<eQuestIslandClick>().QuestLocked.gameObject.activeSelf);
+		game.Run("click eQuestCloseClick");
+
+		// Card 15's fifth cell wants 8 bucks: its dialog's OK goes to the shop's bucks, and back.
+		ReachQuestCell(15, 4);
+		cMasterPrefs.Instance.Dollars = 0;
+		game.Run("click eQuestClicked", "click eQuestIslandClick QuestID=15", "click eQuestCellClick", "wait 0.5");
+		Assert.True(cQuestCard.dlgRefs.bucksDialog.activeSelf);
+		game.Run("click eQuestDialogOkClick", "wait 0.5");
+		Assert.Equal(cUI.UI.shop, cUI.activeId);
+		game.Run("click eShopCloseClicked", "wait 0.5");
+		Assert.Equal(cUI.UI.questCard, cUI.activeId);
+		Assert.Equal(15, gSimulation.currentTier);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void ABronzeKeyBoughtAfterTheCardClosedLeavesTheNextRevealPaid() {
+		using var game = new GameSession();
+		// Card 29's last cell wants a coin score: its dialog sells a bronze key, paid here.
+		ReachQuestCell(29, 6);
+		game.Run("click eQuestClicked", "click eQuestIslandClick QuestID=29", "click eQuestCellClick", "wait 0.5");
+		Assert.True(cQuestCard.dlgRefs.CoinDialog.activeSelf);
+		GoogleIAB.TestPurchasesPaid = true;
+		game.Run("click eDialogPrizeClick type=CoinScore", "wait 1");
+		Assert.True(cQuestData.IsQuestCardRevealed(29));
+		Assert.Equal(cUI.UI.questCard, cUI.activeId);
+
+		// The next card's first cell takes its prizes again.
+		mQuestCell cell = gEconomy.questCardsList[30].cellsList[0];
+		for (int i = 0; i < cell.quantity; i++) cPrizeData.AddPrize(Jungle, cell.prizeId, cell.prizeColor);
+		game.Run("click eQuestCardCloseClick", "click eQuestIslandClick QuestID=30", "click eQuestCellClick", "wait 2.5");
+		Assert.False(cQuestData.IsQuestCellLocked(30, 0));
+		Assert.Equal(0, cPrizeData.GetAllPrizesCount(Jungle));
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void TutorialStepsAdvanceAsANewPlayerTapsBanksAndLevelsUp() {
+		using var game = new GameSession();
+		Assert.True(cHud.refs.tapHere.activeSelf);
+		game.Run("tap -3 -2");
+		Assert.False(cTutorialData.ShouldShowTutorial(TutorialSteps.tStepTapHere));
+		Assert.False(cHud.refs.tapHere.activeSelf);
+
+		// Banking coins gives XP, and the level-up dialog opens.
+		for (int i = 0; i < 12; i++) game.Run("tap -3 -2", "fall coinSmall(Clone)(Clone)");
+		Assert.Equal(2, cMasterPrefs.Instance.Level);
+		Assert.Equal(mHudDialogs.DialogId.levelUp, cHudDialogs.currentDialogId);
+		game.Run("click eHudDialogOk", "click eHudDialogCancel", "click eHudDialogCancel");
+		Assert.Equal(mHudDialogs.DialogId.none, cHudDialogs.currentDialogId);
+
+		// The prize swap is free once; the menu and the potion dialog each end their step.
+		game.Run("click eChangePrize");
+		Assert.True(cHudDialogs.refs.changeUpcomingPrizeDlg.GetComponent<cuUpcomingPrize>().FreeBtn.activeSelf);
+		Assert.True(cTutorialData.ShouldShowTutorial(TutorialSteps.tStepMainMenu));
+		game.Run("click eMenuClick");
+		Assert.False(cTutorialData.ShouldShowTutorial(TutorialSteps.tStepMainMenu));
+		game.Run("click eHudInstantKarmaClick");
+		Assert.False(cTutorialData.ShouldShowTutorial(TutorialSteps.tStepKarmaPortion));
+		Assert.Empty(Engine.Exceptions);
+	}
+}
