@@ -16,7 +16,7 @@ public static class cOptions
 	static pUIOptionReferences refs;
 
 	public static bool musicOn;
-	static bool notificationsOn;
+	public static bool notificationsOn;
 	static bool vibrationOn;
 
 	/// <summary>

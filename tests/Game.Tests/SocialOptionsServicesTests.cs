@@ -177,6 +177,24 @@ public class SocialOptionsServicesTests {
 	}
 
 	[Fact]
+	public void ALabNoticeIsScheduledWhenResearchStartsAndProcessedOnTheNextStart() {
+		using var game = new GameSession();
+		mRecipe recipe = cData.GetRecipeForUpgrade(UpgradeType.Chip, 1, 1);
+		cPrizeData.AddPrize(1, recipe.prize1, 0);
+		cPrizeData.AddPrize(1, recipe.prize2, 1);
+		cPrizeData.AddPrize(1, recipe.prize3, 2);
+		game.Run("click eLabClick", "click eResearchBtnClicked");
+		var notice = Assert.Single(DeviceNotifications.LocalNotifications.Scheduled);
+		Assert.InRange((notice.fireDate - System.DateTime.Now).TotalSeconds, gEconomy.researchSpeedups[2].researchTime - 5, gEconomy.researchSpeedups[2].researchTime);
+		game.Run("quit");
+		// The research time passes with the game closed: the notice fires, and the next start takes it.
+		DeviceNotifications.LocalNotifications.Schedule(notice.id, notice.text, System.DateTime.Now, notice.badge);
+		using var next = game.Restart();
+		Assert.Empty(DeviceNotifications.LocalNotifications.Scheduled);
+		Assert.Equal(0, DeviceNotifications.LocalNotifications.Badge);
+	}
+
+	[Fact]
 	public void ServicesRecordAnalyticsAndTheCrashReportSubmitsOrCancels() {
 		using var game = new GameSession();
 		game.Run(closeStartDialogs);
