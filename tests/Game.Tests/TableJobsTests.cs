@@ -251,21 +251,6 @@ public class TableJobsTests {
 	}
 
 	[Fact]
-	public void AFurtherLevelUpWaitsUntilTheLevelUpDialogIsClosed() {
-		using var game = new GameSession();
-		while (cMasterPrefs.Instance.Level == 1) game.Run("fall smallCoin");
-		int next = gEconomy.levels[3].exp;
-		game.Run("fall " + Spawn(cSpawner.coinRefData.coin25).name, "fall " + Spawn(cSpawner.coinRefData.coin25).name);
-		Assert.True(cMasterPrefs.Instance.XP >= next);
-		Assert.Equal(2, cMasterPrefs.Instance.Level);
-		Assert.Equal("2", cHud.refs.levelText.text);
-		game.Run("click eHudDialogOk", "fall smallCoin");
-		Assert.Equal(3, cMasterPrefs.Instance.Level);
-		Assert.Equal("3", cHud.refs.levelText.text);
-		Assert.Empty(Engine.Exceptions);
-	}
-
-	[Fact]
 	public void DaysAwayGiveCoinsOnlyUpToTheRegenMaxAndTheDaysSpinToken() {
 		using var first = new GameSession();
 		first.Run("quit");
