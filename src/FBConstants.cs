@@ -4,9 +4,9 @@
 /// </summary>
 public static class FBConstants {
 	public const string POST_IMAGE_DLG_DESC_LEVELUP = "You reached a new level! Share it with your friends.";
-	public const string POST_IMAGE_MESSAGE_LEVELUP = "I just reached a new level in Zombie Dozer! Can you keep up?";
+	public const string POST_IMAGE_MESSAGE_LEVELUP = "I just reached a new level! Can you keep up?";
 	public const string POST_IMAGE_DLG_DESC_SCORE_TAKEOVER = "You just beat PLAYER_NAME's score! Let them know.";
-	public const string POST_IMAGE_MESSAGE_SCORE_TAKEOVER = "I just beat PLAYER_NAME's score in Zombie Dozer! Think you can beat mine?";
+	public const string POST_IMAGE_MESSAGE_SCORE_TAKEOVER = "I just beat PLAYER_NAME's score! Think you can beat mine?";
 
 	public static string LEVELUP_SHARE_IMAGE_LINK = "https://share.example/images/levelup.png";
 	public static string SCORE_SHARE_IMAGE_LINK = "https://share.example/images/score_takeover.png";

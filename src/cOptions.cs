@@ -10,8 +10,8 @@ public static class cOptions
 	const string kMusicOn = "kMusicOn";
 	const string kNotificationsOn = "kNotificationsOn";
 	const string kVibrationOn = "kVibrationOn";
-	const string kFeedbackMail = "support@mss.example";
-	const string kHelpUrl = "https://help.mss.example/coin-dozer";
+	const string kFeedbackMail = "support@example.com";
+	const string kHelpUrl = "https://help.example/";
 
 	static pUIOptionReferences refs;
 

@@ -25,9 +25,9 @@ public static class gSimulation
 	public static string googleKey = "";
 
 	// links
-	public static string amazonURL = "amzn://apps/android?p=com.mss.zombie.dozer.coin.monster";
-	public static string googleStoreURL = "market://details?id=com.mss.zombie.dozer.coin.monster";
-	public static string adjustGoogleStoreURL = "https://play.google.com/store/apps/details?id=com.mss.zombie.dozer.coin.monster";
+	public static string amazonURL = "amzn://apps/android?p=com.example.game";
+	public static string googleStoreURL = "market://details?id=com.example.game";
+	public static string adjustGoogleStoreURL = "https://store.example/apps/details?id=com.example.game";
 	public static string appStoreURL = "itms-apps://itunes.apple.com/app/id0";
 	public static string Wp8StoreURL = "ms-windows-store:navigate?appid=0";
 	public static string fbLikePageUrl = "https://www.facebook.com/";

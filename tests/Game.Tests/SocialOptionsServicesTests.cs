@@ -110,7 +110,7 @@ public class SocialOptionsServicesTests {
 		string stats = first.Run("click eStatsTapped", "screen");
 		Assert.Contains("UIOptionReferences/currentCoins: " + cMasterPrefs.Instance.Coins, stats);
 		first.Run("click eStatsDialogOk", "click eWhatsNewClick", "click eWhatsNewCloseClick", "click eHelpTapped", "click eTutorialClick", "click eFeedback", "click eOptionsClose");
-		Assert.Equal(new[] { "https://help.mss.example/coin-dozer", gSimulation.tutorialVideoUrl, "mailto:support@mss.example?subject=Feedback&body=Version%20" + gSimulation.releaseVersion + "%20Level%201" }, Application.OpenedUrls);
+		Assert.Equal(new[] { "https://help.example/", gSimulation.tutorialVideoUrl, "mailto:support@example.com?subject=Feedback&body=Version%20" + gSimulation.releaseVersion + "%20Level%201" }, Application.OpenedUrls);
 		Assert.Equal(cUI.UI.mainMenu, cUI.activeId);
 		using var second = first.Restart();
 		Assert.False(cOptions.musicOn);
@@ -205,7 +205,7 @@ public class SocialOptionsServicesTests {
 		Assert.Contains("Menu UI Open", events);
 		GameObject dialog = GameObject.Find("CrashReportDialog");
 		game.Run("click eSubmitCrash");
-		Assert.Equal("mailto:support@mss.example?subject=Error%20Report&body=Version%20" + gSimulation.releaseVersion + "%20Level%201", Application.OpenedUrls.Single());
+		Assert.Equal("mailto:support@example.com?subject=Error%20Report&body=Version%20" + gSimulation.releaseVersion + "%20Level%201", Application.OpenedUrls.Single());
 		Assert.False(dialog.activeSelf);
 		dialog.SetActive(true);
 		game.Run("click eCancelCrash");
