@@ -34,6 +34,7 @@ public sealed class GameSession : IDisposable {
 
 	public void Dispose() {
 		GameServerStandIn.GameServer.Stop();
+		if (Directory.Exists(DataFolder)) Directory.Delete(DataFolder, true);
 	}
 
 	static IEnumerable<Type> GameTypes() {
