@@ -19,6 +19,9 @@ public sealed class GameSession : IDisposable {
 	public GameSession(string dataFolder = null) {
 		DataFolder = dataFolder ?? Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
 		ResetStatics();
+		// No holiday event runs unless a test sets its dates: the calendar would otherwise follow the day.
+		foreach (FieldInfo f in typeof(cEventSettings).GetFields(BindingFlags.Public | BindingFlags.Static))
+			f.SetValue(null, new DateTime(2000, 1, 1));
 		SdkStandIns.SdkCallbacks.Reset();
 		Player.Boot(DataFolder);
 	}

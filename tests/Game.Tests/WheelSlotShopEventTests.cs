@@ -217,11 +217,9 @@ public class WheelSlotShopEventTests {
 		Assert.Empty(Engine.Exceptions);
 	}
 
-	// The calendar is data: every window is moved out of the way, then one event and its sale
-	// run from yesterday to tomorrow, and today to tomorrow.
+	// The calendar is data (GameSession moves every window out of the way): one event and its
+	// sale run from yesterday to tomorrow, and today to tomorrow.
 	static void EventToday(string name, bool eventDays = true) {
-		foreach (FieldInfo f in typeof(cEventSettings).GetFields(BindingFlags.Public | BindingFlags.Static))
-			f.SetValue(null, new DateTime(2000, 1, 1));
 		if (eventDays) {
 			typeof(cEventSettings).GetField(name + "EventStartDate").SetValue(null, DateTime.Today.AddDays(-1));
 			typeof(cEventSettings).GetField(name + "EventEndDate").SetValue(null, DateTime.Today.AddDays(1));
