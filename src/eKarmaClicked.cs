@@ -13,7 +13,7 @@ public class eKarmaClicked : MonoBehaviour {
 		int karmaType = 0;
 		int currKarma = cTableCurrentKarmas.GetKarmaTypeForCurrentTable();
 		// Does nothing while the same power-up is still running.
-		if (!isPowerUpActive(currKarma))
+		if (!cInstantKarma.isPowerUpActive(currKarma))
 		{
 			if(currKarma == 4){ //Cannon
 				sAnalyticKarma = "CoinCannon";

@@ -141,6 +141,10 @@ public class TableJobsTests {
 		game.Run("click eKarmaClicked");
 		Assert.True(cTable.isCoinQuakeEgyptOn());
 		Assert.Equal(0, cTableCurrentKarmas.GetKarmaFillForCurrentTable());
+		// A meter filled again while the drum still runs does not fire it twice.
+		for (int i = 0; i < 4; i++) game.Run("fall " + Spawn(cSpawner.coinRefData.coin25).name);
+		game.Run("click eKarmaClicked");
+		Assert.Equal(gEconomy.generalSettings.maxKarma, cTableCurrentKarmas.GetKarmaFillForCurrentTable());
 		game.Run("wait 11");
 		Assert.False(cHud.isPowerUpActive());
 		Assert.Empty(Engine.Exceptions);
