@@ -6,7 +6,10 @@ public class eInstantKarmaClick : MonoBehaviour
     
 	void OnClick() 
     { gSimulation.isMenuRedirected = false;
+        int supply = cMasterPrefs.Instance.InstantKarmaCount + cMasterPrefs.Instance.InstantKarmaFreeTries;
         cInstantKarma.GetInstantKarma(karmaType);
+        // A refused power (locked, no potion, already running) uses up nothing and is not logged.
+        if (cMasterPrefs.Instance.InstantKarmaCount + cMasterPrefs.Instance.InstantKarmaFreeTries == supply) return;
         // Marks the free try of these power-up types as used, so it is not offered again.
         if(karmaType == 7)//7 gumball
         {

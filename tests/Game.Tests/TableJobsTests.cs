@@ -281,7 +281,11 @@ public class TableJobsTests {
 		Assert.False(cTable.isMonkeyMegaDozerActive());
 		game.Run("click eHudDialogOk");
 		Assert.Equal(mHudDialogs.DialogId.intantKarmaDialog, cHudDialogs.currentDialogId);
-		game.Run("click eInstantKarmaClick karmaType=" + cKarmas.InstantKarmaEgyptMonkeyDrum);
+		// With no potion and no free try left, a power refused for want of a potion keeps its free try.
+		cMasterPrefs.Instance.InstantKarmaFreeTries = 0;
+		game.Run("click eInstantKarmaClick karmaType=" + cKarmas.InstantKarmaGumBall);
+		Assert.False(cMasterPrefs.Instance.InstantKarmaFreeTryGumBall);
+		game.Run("click eHudDialogCancel", "click eInstantKarmaClick karmaType=" + cKarmas.InstantKarmaEgyptMonkeyDrum);
 		Assert.Equal(mHudDialogs.DialogId.needKarmaPotion, cHudDialogs.currentDialogId);
 		game.Run("click eHudDialogOk", "wait 1");
 		Assert.Equal(0, cMasterPrefs.Instance.InstantKarmaCount);
