@@ -120,6 +120,8 @@ namespace UnityEngine {
 		public TextAsset(string text) { this.text = text; }
 		public string text { get; set; } = "";
 		public byte[] bytes => System.Text.Encoding.UTF8.GetBytes(text);
+		// As in Unity, the asset's text (cPlayerPrefs reads the default table through it).
+		public override string ToString() => text;
 	}
 
 	public static partial class Resources {
