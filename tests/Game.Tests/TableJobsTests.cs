@@ -59,7 +59,7 @@ public class TableJobsTests {
 	[Fact]
 	public void Job3_EnoughXPOpensTheLevelUpDialogAndOkDropsItsTwoRewards() {
 		using var game = new GameSession();
-		while (cMasterPrefs.Instance.Level == 1) game.Run("fall smallCoin");
+		for (int i = 0; i < 500 && cMasterPrefs.Instance.Level == 1; i++) game.Run("fall smallCoin");
 		game.Run("wait 1");
 		Assert.Equal(mHudDialogs.DialogId.levelUp, cHudDialogs.currentDialogId);
 		pUIHudDialogReferences refs = cHudDialogs.refs;
