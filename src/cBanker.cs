@@ -18,7 +18,6 @@ public static class cBanker
 	private const int chipPortal = 7;
 	private const int chipPrize = 8;
 	private const int chipBucks = 9;
-	private const int chipJoker = 10;
 	// Chip rewards by the player's upgrade level of the chip (the economy's chip rows hold only
 	// spawn rates and recipes).
 	private const float doubleChancePerLevel = 0.1f;

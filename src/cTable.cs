@@ -138,7 +138,7 @@ public static class cTable
 		pigmeEnd = Time.time + PigmeUmbrella.umbrellaRemaining;
 		if (cMasterPrefs.Instance.AfxSoundOn)
 		{
-			NGUITools.SetActive(GameObject.Find("AudioReferences").GetComponent<pAudioReferences>().PigmySpinningSound.gameObject, true);
+			NGUITools.SetActive(cAudio.references.PigmySpinningSound.gameObject, true);
 		}
 	}
 
@@ -146,7 +146,7 @@ public static class cTable
 	{
 		if (PigmeUmbrella.isActivated)
 		{
-			NGUITools.SetActive(GameObject.Find("AudioReferences").GetComponent<pAudioReferences>().PigmySpinningSound.gameObject, false);
+			NGUITools.SetActive(cAudio.references.PigmySpinningSound.gameObject, false);
 		}
 		PigmeUmbrella.isActivated = false;
 		PigmeUmbrella.umbrellaRemaining = 0f;

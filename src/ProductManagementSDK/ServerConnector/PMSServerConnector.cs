@@ -1,8 +1,5 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using Newtonsoft.Json;
-using UnityEngine;
 
 namespace ProductManagementSDK.ServerConnector
 {
@@ -24,66 +21,16 @@ namespace ProductManagementSDK.ServerConnector
     /// </summary>
     public static class PMSServerConnector
     {
-        public static string serverUrl = string.Empty;
-
-        public static bool IsServerAvailable()
-        {
-            return !string.IsNullOrEmpty(serverUrl) && Application.internetReachability != NetworkReachability.NotReachable;
-        }
-
         public static void FetchConfig(Action<PMSServerConfig> done)
         {
-            if (!IsServerAvailable())
-            {
-                done(null);
-                return;
-            }
-            GameObject go = new GameObject("PMSServerConnector");
-            UnityEngine.Object.DontDestroyOnLoad(go);
-            go.AddComponent<PMSRequestRunner>().StartCoroutine(Fetch(new WWW(serverUrl + "config"), done, go));
-        }
-
-        static IEnumerator Fetch(WWW www, Action<PMSServerConfig> done, GameObject runner)
-        {
-            yield return www;
-            PMSServerConfig config = null;
-            if (string.IsNullOrEmpty(www.error))
-            {
-                try
-                {
-                    config = JsonConvert.DeserializeObject<PMSServerConfig>(www.text);
-                }
-                catch (JsonException e)
-                {
-                    Debug.Log("PMS config unreadable: " + e.Message);
-                }
-            }
-            UnityEngine.Object.Destroy(runner);
-            done(config);
+            done(null);
         }
 
         /// <summary>
-        /// Posts a report; the fields come as name, value pairs.
+        /// Would post a report (the fields come as name, value pairs); there is no server to take it.
         /// </summary>
         public static void Send(string path, params string[] fields)
         {
-            if (!IsServerAvailable())
-            {
-                return;
-            }
-            WWWForm form = new WWWForm();
-            for (int i = 0; i + 1 < fields.Length; i += 2)
-            {
-                form.AddField(fields[i], fields[i + 1] ?? string.Empty);
-            }
-            new WWW(serverUrl + path, form);
         }
-    }
-
-    /// <summary>
-    /// Runs the connector's requests.
-    /// </summary>
-    public class PMSRequestRunner : MonoBehaviour
-    {
     }
 }
