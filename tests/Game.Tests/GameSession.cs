@@ -35,6 +35,18 @@ public sealed class GameSession : IDisposable {
 		return new GameSession(DataFolder);
 	}
 
+	/// <summary>Quits, moves the save's time back as if the game stayed closed that many seconds
+	/// (edit changes the save further), and starts again on it.</summary>
+	public GameSession RestartAway(int seconds, Action<Newtonsoft.Json.Linq.JObject> edit = null) {
+		Run("quit");
+		string file = Path.Combine(DataFolder, cMasterPrefs.kFileName);
+		var save = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(file));
+		save["LastSaveTimeStamp"] = (int)save["LastSaveTimeStamp"] - seconds;
+		edit?.Invoke(save);
+		File.WriteAllText(file, save.ToString());
+		return Restart();
+	}
+
 	public void Dispose() {
 		GameServerStandIn.GameServer.Stop();
 		if (Directory.Exists(DataFolder)) Directory.Delete(DataFolder, true);

@@ -24,7 +24,9 @@ public class SaveAndEconomyTests {
 		Assert.Equal(defaultItems + 1, prefs.JungleTableItems.Count);
 		// the ocean table was not in play: its saved items stay
 		Assert.Equal(defaultItems, prefs.OceanTableItems.Count);
-		Assert.Contains("currentCoins: " + prefs.Coins, second.Run("screen"));
+		string screen = second.Run("screen");
+		Assert.Contains("currentCoins: " + prefs.Coins, screen);
+		Assert.Contains("uiMainHud/coinText: " + prefs.Coins, screen);
 		Assert.Empty(Engine.Exceptions);
 	}
 

@@ -13,14 +13,4 @@ public class StartTests {
 		Assert.Equal(gEconomy.generalSettings.defaultDollars, cMasterPrefs.Instance.Dollars);
 		Assert.Empty(UnityEngine.Engine.Exceptions);
 	}
-
-	[Fact]
-	public void CoinsLeftAtQuitComeBackOnTheNextStart() {
-		using var first = new GameSession();
-		first.Run("tap -3 -2", "tap -3 -2", "quit");
-		int left = cMasterPrefs.Instance.Coins;
-		Assert.Equal(gEconomy.generalSettings.defaultCoins - 2, left);
-		using var second = first.Restart();
-		Assert.Contains("uiMainHud/coinText: " + left, second.Run("screen"));
-	}
 }

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using Newtonsoft.Json.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -86,15 +84,9 @@ public class TableJobsTests {
 		gSimulation.limiterCount = 0;
 		first.Run("wait 2");
 		Assert.Equal(gSimulation.limiterMax, gSimulation.limiterCount);
-		first.Run("quit");
-		// An hour passes with the game closed.
-		string save = Path.Combine(first.DataFolder, cMasterPrefs.kFileName);
-		JObject json = JObject.Parse(File.ReadAllText(save));
-		json["LastSaveTimeStamp"] = (int)json["LastSaveTimeStamp"] - 3600;
-		// No tournament running: during one, its joining dialog takes the summary's place.
-		json["TournamentSyncTimeStamp"] = 0;
-		File.WriteAllText(save, json.ToString());
-		using var second = first.Restart();
+		// An hour passes with the game closed. No tournament running: during one, its joining
+		// dialog takes the summary's place.
+		using var second = first.RestartAway(3600, save => save["TournamentSyncTimeStamp"] = 0);
 		int earned = 3600 / cData.GetOfflineRegenRate();
 		Assert.Equal(mHudDialogs.DialogId.welcomeBack, cHudDialogs.currentDialogId);
 		Assert.Equal(51 + earned, cMasterPrefs.Instance.Coins);
@@ -257,12 +249,7 @@ public class TableJobsTests {
 	[Fact]
 	public void DaysAwayGiveCoinsOnlyUpToTheRegenMaxAndTheDaysSpinToken() {
 		using var first = new GameSession();
-		first.Run("quit");
-		string save = Path.Combine(first.DataFolder, cMasterPrefs.kFileName);
-		JObject json = JObject.Parse(File.ReadAllText(save));
-		json["LastSaveTimeStamp"] = (int)json["LastSaveTimeStamp"] - 2 * 86400;
-		File.WriteAllText(save, json.ToString());
-		using var second = first.Restart();
+		using var second = first.RestartAway(2 * 86400);
 		Assert.Equal(mHudDialogs.DialogId.welcomeBack, cHudDialogs.currentDialogId);
 		Assert.Equal(cData.GetRegenMax(), cMasterPrefs.Instance.Coins);
 		int tokens = gSimulation.spinTokenCount;

@@ -304,15 +304,8 @@ public class WheelSlotShopEventTests {
 	}
 
 	// A player who last played yesterday: the welcome back owes a spin token.
-	static GameSession ReturnsTheNextDay() {
-		using var first = new GameSession();
-		first.Run("quit");
-		string file = Path.Combine(first.DataFolder, "masterPrefs.json");
-		var save = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(file));
-		save["LastSaveTimeStamp"] = (int)save["LastSaveTimeStamp"] - 86400;
-		File.WriteAllText(file, save.ToString());
-		return first.Restart();
-	}
+	// (The first session is not disposed: that would delete the save folder the second runs on.)
+	static GameSession ReturnsTheNextDay() => new GameSession().RestartAway(86400);
 
 	static int Stock() => cMasterPrefs.Instance.Diamonds + cMasterPrefs.Instance.Coins + cMasterPrefs.Instance.Dollars + cMasterPrefs.Instance.SpinTokens + cMasterPrefs.Instance.InstantKarmaCount + cMasterPrefs.Instance.GoldBars;
 }
