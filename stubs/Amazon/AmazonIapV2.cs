@@ -1,9 +1,8 @@
 // Stands in for the Amazon In-App Purchasing v2 plugin (namespace com.amazon.device.iap.cpt):
 // IAmazonIapV2, AmazonIapV2Impl.Instance, the response types and their listener delegates.
 // The game only registers its four listeners (AmazonIAPManager.Awake) and makes no request
-// through this plugin, so the stand-in keeps the listeners and answers nothing; the game's
-// Amazon requests go through the AmazonIAP stand-in.
-using System.Collections.Generic;
+// through this plugin, so the stand-in takes the listeners, keeps none and answers nothing; the
+// game's Amazon requests go through the AmazonIAP stand-in.
 using SdkStandIns;
 
 namespace com.amazon.device.iap.cpt
@@ -41,11 +40,6 @@ namespace com.amazon.device.iap.cpt
 	{
 		static AmazonIapV2Impl instance;
 
-		internal readonly List<GetUserDataResponseDelegate> userDataListeners = new List<GetUserDataResponseDelegate>();
-		internal readonly List<PurchaseResponseDelegate> purchaseListeners = new List<PurchaseResponseDelegate>();
-		internal readonly List<GetProductDataResponseDelegate> productDataListeners = new List<GetProductDataResponseDelegate>();
-		internal readonly List<GetPurchaseUpdatesResponseDelegate> purchaseUpdatesListeners = new List<GetPurchaseUpdatesResponseDelegate>();
-
 		static AmazonIapV2Impl()
 		{
 			SdkCallbacks.OnReset(() => instance = null);
@@ -65,22 +59,18 @@ namespace com.amazon.device.iap.cpt
 
 		public void AddGetUserDataResponseListener(GetUserDataResponseDelegate responseDelegate)
 		{
-			userDataListeners.Add(responseDelegate);
 		}
 
 		public void AddPurchaseResponseListener(PurchaseResponseDelegate responseDelegate)
 		{
-			purchaseListeners.Add(responseDelegate);
 		}
 
 		public void AddGetProductDataResponseListener(GetProductDataResponseDelegate responseDelegate)
 		{
-			productDataListeners.Add(responseDelegate);
 		}
 
 		public void AddGetPurchaseUpdatesResponseListener(GetPurchaseUpdatesResponseDelegate responseDelegate)
 		{
-			purchaseUpdatesListeners.Add(responseDelegate);
 		}
 	}
 }
