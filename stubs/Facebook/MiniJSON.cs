@@ -1,17 +1,10 @@
-// Stands in for Facebook.MiniJSON (the MiniJSON copy that ships inside the Facebook SDK): the same
-// Json.Serialize / Json.Deserialize, handed on to the MiniJSON stand-in (Newtonsoft.Json).
+// Stands in for Facebook.MiniJSON (the MiniJSON copy that ships inside the Facebook SDK). The game
+// only imports it (cShop: `using Facebook.MiniJSON;`) and calls nothing in it; a namespace is only
+// visible to another assembly through a type, so this file holds one empty marker type and nothing
+// else.
 namespace Facebook.MiniJSON
 {
-	public static class Json
+	public static class FacebookMiniJSONNamespace
 	{
-		public static object Deserialize(string json)
-		{
-			return global::MiniJSON.Json.Deserialize(json);
-		}
-
-		public static string Serialize(object obj)
-		{
-			return global::MiniJSON.Json.Serialize(obj);
-		}
 	}
 }

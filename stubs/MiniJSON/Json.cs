@@ -1,5 +1,5 @@
-// Stands in for MiniJSON (namespace MiniJSON, class Json): JSON text to and from plain objects,
-// handed on to Newtonsoft.Json. Objects come back as Dictionary<string, object>, arrays as
+// Stands in for MiniJSON (namespace MiniJSON, class Json): JSON text to plain objects, handed on
+// to Newtonsoft.Json. Objects come back as Dictionary<string, object>, arrays as
 // List<object>, whole numbers as long, other numbers as double, as MiniJSON gives them.
 using System.Collections.Generic;
 using Newtonsoft.Json;
@@ -30,12 +30,6 @@ namespace MiniJSON
 			{
 				return null;
 			}
-		}
-
-		/// <summary>Writes dictionaries, lists, strings, numbers, bools and null as compact JSON text.</summary>
-		public static string Serialize(object obj)
-		{
-			return JsonConvert.SerializeObject(obj, Formatting.None);
 		}
 
 		internal static object ToPlain(JToken token)
