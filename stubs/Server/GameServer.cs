@@ -1,7 +1,8 @@
 // Stands in for the game's server (what cServerController talks to): an HttpListener on
-// 127.0.0.1 that keeps, in memory, each user's saved state, XP, level, tournament score and
-// purchases, and the bad-data reports, and answers from them. The tournament is the current week
-// (Monday 00:00 UTC to the next Monday). Requests are form posts to /<call>; answers are JSON.
+// 127.0.0.1 that keeps, in memory, each user's saved state, XP, level and tournament score, and
+// answers from them; purchase and bad-data reports are answered ok and not kept. The tournament is
+// the current week (Monday 00:00 UTC to the next Monday). Requests are form posts to /<call>;
+// answers are JSON.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -24,12 +25,10 @@ namespace GameServerStandIn
             public int level;
             public string tournamentId = string.Empty;
             public int tournamentScore = -1;
-            public List<string> purchases = new List<string>();
         }
 
         static readonly object sync = new object();
         static readonly Dictionary<string, User> users = new Dictionary<string, User>();
-        static readonly List<string> badData = new List<string>();
         static HttpListener listener;
 
         /// <summary>Starts answering on http://127.0.0.1:port/ (instead of the port it answered on, if
@@ -55,7 +54,6 @@ namespace GameServerStandIn
             lock (sync)
             {
                 users.Clear();
-                badData.Clear();
             }
         }
 
@@ -142,17 +140,14 @@ namespace GameServerStandIn
                     return user.state;
 
                 case "get_tournament_lb":
+                    Dictionary<string, object> tournament = CurrentTournament();
                     return JsonConvert.SerializeObject(new Dictionary<string, object> {
-                        { "tournamentSettings", CurrentTournament() },
-                        { "leaderboard", Leaderboard((string)CurrentTournament()["tournamentId"]) }
+                        { "tournamentSettings", tournament },
+                        { "leaderboard", Leaderboard((string)tournament["tournamentId"]) }
                     });
 
                 case "set_iap":
-                    if (user != null) user.purchases.Add(Field(form, "product_id"));
-                    return JsonConvert.SerializeObject(new { result = "ok" });
-
                 case "bad_data":
-                    badData.Add(fbId + " " + Field(form, "error_code") + " " + Field(form, "data"));
                     return JsonConvert.SerializeObject(new { result = "ok" });
 
                 default:
