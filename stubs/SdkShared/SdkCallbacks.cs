@@ -55,7 +55,6 @@ namespace SdkStandIns
 		{
 			pending.Clear();
 			runner = null;
-			UnityEngine.Analytics.Analytics.RecordedEvents.Clear();
 			foreach (Action reset in resets.ToArray())
 			{
 				reset();

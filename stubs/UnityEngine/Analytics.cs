@@ -1,7 +1,8 @@
 // Stands in for Unity Analytics (namespace UnityEngine.Analytics): Analytics.CustomEvent and
 // AnalyticsResult. Nothing is sent anywhere; each accepted event is kept in memory, in
-// Analytics.RecordedEvents, in the order it was sent.
+// Analytics.RecordedEvents, in the order it was sent, until SdkCallbacks.Reset clears them.
 using System.Collections.Generic;
+using SdkStandIns;
 
 namespace UnityEngine.Analytics
 {
@@ -24,6 +25,12 @@ namespace UnityEngine.Analytics
 
 		/// <summary>Accepted events: name and a copy of the parameters (empty when none were given).</summary>
 		public static readonly List<KeyValuePair<string, Dictionary<string, object>>> RecordedEvents = new List<KeyValuePair<string, Dictionary<string, object>>>();
+
+		// Runs before the first event is recorded, so every Reset that finds events clears them.
+		static Analytics()
+		{
+			SdkCallbacks.OnReset(() => RecordedEvents.Clear());
+		}
 
 		public static AnalyticsResult CustomEvent(string customEventName, IDictionary<string, object> eventData)
 		{
