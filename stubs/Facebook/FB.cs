@@ -82,17 +82,12 @@ namespace Facebook.Unity
 		/// <summary>Signs in the test user and grants the permissions asked, on top of those granted before.</summary>
 		static void LogIn(IEnumerable<string> permissions, FacebookDelegate<ILoginResult> callback)
 		{
-			FacebookResult result;
-			if (!initialized)
+			Answer(callback, () =>
 			{
-				result = ErrorResult("FB.Init() has not been called", 0);
-			}
-			else if (LoadTestUsers() == null)
-			{
-				result = ErrorResult("Login failed: no test user in " + TestUsersPath, 0);
-			}
-			else
-			{
+				if (LoadTestUsers() == null)
+				{
+					return ErrorResult("Login failed: no test user in " + TestUsersPath, 0);
+				}
 				List<string> granted = new List<string> { "public_profile" };
 				if (AccessToken.CurrentAccessToken != null)
 				{
@@ -113,9 +108,8 @@ namespace Facebook.Unity
 				raw["permissions"] = string.Join(",", granted);
 				raw["granted_permissions"] = new JArray(granted);
 				raw["declined_permissions"] = new JArray();
-				result = new FacebookResult(raw.ToString(Formatting.None), null);
-			}
-			Answer(callback, result);
+				return Succeeded(raw);
+			});
 		}
 
 		static void AddNew(List<string> into, IEnumerable<string> items)
@@ -138,61 +132,48 @@ namespace Facebook.Unity
 
 		public static void API(string query, HttpMethod method, FacebookDelegate<IGraphResult> callback, IDictionary<string, string> formData = null)
 		{
-			FacebookResult result;
-			if (!initialized)
-			{
-				result = ErrorResult("FB.Init() has not been called", 0);
-			}
-			else
-			{
-				result = FacebookGraph.Answer(query, method, formData);
-			}
-			Answer(callback, result);
+			Answer(callback, () => FacebookGraph.Answer(query, method, formData));
 		}
 
 		public static void ShareLink(Uri contentURL = null, string contentTitle = "", string contentDescription = "", Uri photoURL = null, FacebookDelegate<IShareResult> callback = null)
 		{
-			FacebookResult result;
-			if (!initialized)
-			{
-				result = ErrorResult("FB.Init() has not been called", 0);
-			}
-			else
+			Answer(callback, () =>
 			{
 				SharedLinks.Add(contentURL);
 				JObject raw = new JObject();
 				raw["postId"] = (AccessToken.CurrentAccessToken != null ? AccessToken.CurrentAccessToken.userId : "0") + "_" + SharedLinks.Count;
-				result = new FacebookResult(raw.ToString(Formatting.None), null);
-			}
-			Answer(callback, result);
+				return Succeeded(raw);
+			});
 		}
 
 		public static class Mobile
 		{
 			public static void AppInvite(Uri appLinkUrl, Uri previewImageUrl = null, FacebookDelegate<IAppInviteResult> callback = null)
 			{
-				FacebookResult result;
-				if (!initialized)
-				{
-					result = ErrorResult("FB.Init() has not been called", 0);
-				}
-				else
+				Answer(callback, () =>
 				{
 					SentInvites.Add(appLinkUrl);
 					JObject raw = new JObject();
 					raw["didComplete"] = true;
-					result = new FacebookResult(raw.ToString(Formatting.None), null);
-				}
-				Answer(callback, result);
+					return Succeeded(raw);
+				});
 			}
 		}
 
-		static void Answer<T>(FacebookDelegate<T> callback, T result) where T : IResult
+		/// <summary>Works out the result now (an error before FB.Init, else what answer gives) and
+		/// hands it to the callback on the next frame.</summary>
+		static void Answer<T>(FacebookDelegate<T> callback, Func<FacebookResult> answer) where T : IResult
 		{
+			T result = (T)(IResult)(initialized ? answer() : ErrorResult("FB.Init() has not been called", 0));
 			if (callback != null)
 			{
 				SdkCallbacks.Post(() => callback(result));
 			}
+		}
+
+		static FacebookResult Succeeded(JObject raw)
+		{
+			return new FacebookResult(raw.ToString(Formatting.None), null);
 		}
 
 		internal static FacebookResult ErrorResult(string message, int code)
