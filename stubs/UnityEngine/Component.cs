@@ -37,13 +37,9 @@ namespace UnityEngine {
 		public void BroadcastMessage(string method, SendMessageOptions options) { go.BroadcastMessage(method, options); }
 		public void SendMessageUpwards(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { go.SendMessageUpwards(method, value, options); }
 
-		public Renderer renderer => go.GetComponent<Renderer>();
 		public Collider collider => go.GetComponent<Collider>();
 		public Rigidbody rigidbody => go.GetComponent<Rigidbody>();
-		public AudioSource audio => go.GetComponent<AudioSource>();
-		public Animation animation => go.GetComponent<Animation>();
 		public Camera camera => go.GetComponent<Camera>();
-		public ParticleSystem particleSystem => go.GetComponent<ParticleSystem>();
 	}
 
 	public partial class Behaviour : Component {

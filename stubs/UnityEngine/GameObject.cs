@@ -145,11 +145,7 @@ namespace UnityEngine {
 		public static GameObject FindGameObjectWithTag(string tag) => Engine.LiveObjects().FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
 		public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.LiveObjects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
 
-		public Renderer renderer => GetComponent<Renderer>();
 		public Collider collider => GetComponent<Collider>();
 		public Rigidbody rigidbody => GetComponent<Rigidbody>();
-		public AudioSource audio => GetComponent<AudioSource>();
-		public Animation animation => GetComponent<Animation>();
-		public ParticleSystem particleSystem => GetComponent<ParticleSystem>();
 	}
 }
