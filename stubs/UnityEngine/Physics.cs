@@ -12,7 +12,6 @@ namespace UnityEngine {
 	public partial class Collider : Component {
 		public bool enabled = true;
 		public bool isTrigger;
-		public PhysicMaterial material, sharedMaterial;
 		public Rigidbody attachedRigidbody => GetComponentInParent<Rigidbody>();
 		public virtual Bounds bounds => new Bounds(transform.position, Vector3.zero);
 		public Vector3 ClosestPointOnBounds(Vector3 p) {
@@ -25,13 +24,7 @@ namespace UnityEngine {
 		public Vector3 size = Vector3.one;
 		public override Bounds bounds => new Bounds(transform.TransformPoint(center), Vector3.Scale(transform.lossyScale, size));
 	}
-	public partial class SphereCollider : Collider {
-		public Vector3 center;
-		public float radius = 0.5f;
-	}
-	public partial class CapsuleCollider : Collider { public float radius = 0.5f, height = 2f; public Vector3 center; }
 	public partial class MeshCollider : Collider { public bool convex; }
-	public partial class PhysicMaterial : Object { public float bounciness, dynamicFriction, staticFriction; }
 
 	public partial class Rigidbody : Component {
 		public Vector3 velocity, angularVelocity;
@@ -42,27 +35,14 @@ namespace UnityEngine {
 		public CollisionDetectionMode collisionDetectionMode;
 		public RigidbodyInterpolation interpolation;
 		public Vector3 centerOfMass;
-		bool sleeping;
 		public Vector3 position { get => transform.position; set => transform.position = value; }
 		public Quaternion rotation { get => transform.rotation; set => transform.rotation = value; }
 		public void AddForce(Vector3 f) { AddForce(f, ForceMode.Force); }
 		public void AddForce(Vector3 f, ForceMode mode) {
-			sleeping = false;
 			velocity += mode == ForceMode.VelocityChange || mode == ForceMode.Acceleration ? f * (mode == ForceMode.Acceleration ? Time.deltaTime : 1f)
 				: f / mass * (mode == ForceMode.Force ? Time.deltaTime : 1f);
 		}
 		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
-		public void AddRelativeForce(Vector3 f, ForceMode mode = ForceMode.Force) { AddForce(transform.TransformDirection(f), mode); }
-		public void AddTorque(Vector3 t, ForceMode mode = ForceMode.Force) { angularVelocity += t / mass; }
-		public void AddExplosionForce(float force, Vector3 at, float radius, float up = 0, ForceMode mode = ForceMode.Force) {
-			Vector3 d = position - at;
-			if (d.magnitude <= radius) AddForce(d.normalized * force * (1 - d.magnitude / radius), mode);
-		}
-		public void MovePosition(Vector3 p) { position = p; }
-		public void MoveRotation(Quaternion r) { rotation = r; }
-		public void Sleep() { sleeping = true; velocity = angularVelocity = Vector3.zero; }
-		public void WakeUp() { sleeping = false; }
-		public bool IsSleeping() => sleeping;
 	}
 
 	public partial struct ContactPoint {
