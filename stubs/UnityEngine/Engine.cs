@@ -58,7 +58,6 @@ namespace UnityEngine {
 					foreach (GameObject g in LiveObjects().Where(g => g.transform.parent == null && !g.dontDestroyOnLoad && (g.hideFlags & HideFlags.DontSave) == 0).ToList()) DestroyNow(g);
 					Application.loadedLevelName = scene;
 					Application.loadedLevel = Array.IndexOf(SceneNames, scene);
-					Time.levelLoadTime = Time.time;
 				}
 				Build(() => SceneBuilder?.Invoke(scene));
 			}

@@ -1,7 +1,7 @@
 // Stand-in for Unity's runtime services: Time (stepped only by the host's frame loop),
-// Application (scene loads, data path, platform), Debug (to standard error), PlayerPrefs
+// Application (scene loads, data path), Debug (to standard error), PlayerPrefs
 // (a file in the data folder), Resources (text files as TextAsset, other assets as
-// placeholders), SystemInfo, Screen and Input (set by the host).
+// placeholders), SystemInfo and Input (set by the host).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -13,21 +13,15 @@ namespace UnityEngine {
 		public static float time { get; private set; }
 		public static float deltaTime { get; private set; }
 		public static float fixedDeltaTime { get; set; } = 0.02f;
-		public static float timeScale { get; set; } = 1f;
-		public static int frameCount { get; private set; }
-		public static float realtimeSinceStartup => unscaledTime;
 		public static float unscaledTime { get; private set; }
 		public static float unscaledDeltaTime { get; private set; }
-		public static float timeSinceLevelLoad => time - levelLoadTime;
-		internal static float levelLoadTime;
 		internal static void Advance(float dt) {
 			unscaledDeltaTime = dt; unscaledTime += dt;
-			deltaTime = dt * timeScale; time += deltaTime; fixedDeltaTime = deltaTime; frameCount++;
+			deltaTime = dt; time += deltaTime; fixedDeltaTime = deltaTime;
 		}
-		internal static void Reset() { time = deltaTime = unscaledTime = unscaledDeltaTime = levelLoadTime = 0; timeScale = 1; frameCount = 0; }
+		internal static void Reset() { time = deltaTime = unscaledTime = unscaledDeltaTime = 0; }
 	}
 
-	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
 	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 	public enum SystemLanguage { English = 10, Unknown = 42 }
 
@@ -40,51 +34,30 @@ namespace UnityEngine {
 		public static string loadedLevelName { get; internal set; } = "";
 		public static int loadedLevel { get; internal set; } = -1;
 		public static bool isLoadingLevel => Engine.LoadPending;
-		public static int levelCount => Engine.SceneNames.Length;
 		/// <summary>The save folder; the host sets it.</summary>
 		public static string persistentDataPath { get; set; } = Path.Combine(Path.GetTempPath(), "unity-data");
-		public static string dataPath => AppContext.BaseDirectory;
-		public static string temporaryCachePath => Path.GetTempPath();
-		public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
-		public static bool isEditor => false;
-		public static bool isMobilePlatform => platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer;
 		public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
 		public static SystemLanguage systemLanguage => SystemLanguage.English;
-		public static string version => "1.0";
-		public static string unityVersion => "5.0.0";
-		public static string bundleIdentifier => "com.local.game";
-		public static int targetFrameRate { get; set; } = 30;
-		public static bool runInBackground { get; set; }
 		/// <summary>URLs that the game asked to open (no browser here).</summary>
 		public static readonly List<string> OpenedUrls = new List<string>();
-		public static bool QuitRequested { get; private set; }
 
 		public static void LoadLevel(string name) { Engine.QueueLoad(name, false); }
 		public static void LoadLevel(int index) { Engine.QueueLoad(Engine.SceneNames[index], false); }
 		public static void LoadLevelAdditive(string name) { Engine.QueueLoad(name, true); }
 		public static void LoadLevelAdditive(int index) { Engine.QueueLoad(Engine.SceneNames[index], true); }
-		public static AsyncOperation LoadLevelAsync(string name) { LoadLevel(name); return new AsyncOperation(); }
-		public static AsyncOperation LoadLevelAdditiveAsync(string name) { LoadLevelAdditive(name); return new AsyncOperation(); }
 		public static void OpenURL(string url) { OpenedUrls.Add(url); }
-		public static void Quit() { QuitRequested = true; }
-		internal static void Reset() { loadedLevelName = ""; loadedLevel = -1; OpenedUrls.Clear(); QuitRequested = false; }
+		public static void Quit() { }
+		internal static void Reset() { loadedLevelName = ""; loadedLevel = -1; OpenedUrls.Clear(); }
 	}
 
 	public static partial class Debug {
-		public static bool isDebugBuild => false;
 		public static void Log(object message) { Console.Error.WriteLine(message); }
 		public static void Log(object message, Object context) { Log(message); }
-		public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
 		public static void LogWarning(object message) { Console.Error.WriteLine("Warning: " + message); }
 		public static void LogWarning(object message, Object context) { LogWarning(message); }
 		public static void LogError(object message) { Console.Error.WriteLine("Error: " + message); }
 		public static void LogError(object message, Object context) { LogError(message); }
-		public static void LogErrorFormat(string format, params object[] args) { LogError(string.Format(format, args)); }
 		public static void LogException(Exception e) { Console.Error.WriteLine("Exception: " + e); }
-		public static void DrawLine(Vector3 a, Vector3 b) { }
-		public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
-		public static void DrawRay(Vector3 a, Vector3 d) { }
-		public static void Break() { }
 	}
 
 	// Kept as a JSON file in the data folder, written on every change, so it survives a restart.
@@ -107,7 +80,6 @@ namespace UnityEngine {
 		public static string GetString(string key, string def = "") => Values.TryGetValue(key, out object v) && v is string s ? s : def;
 		public static bool HasKey(string key) => Values.ContainsKey(key);
 		public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
-		public static void DeleteAll() { Values.Clear(); Save(); }
 		public static void Save() {
 			Directory.CreateDirectory(Application.persistentDataPath);
 			System.IO.File.WriteAllText(File, JsonConvert.SerializeObject(Values));
@@ -164,38 +136,10 @@ namespace UnityEngine {
 		public static string deviceName => Environment.MachineName;
 	}
 
-	public static partial class Screen {
-		public static int width { get; set; } = 1024;
-		public static int height { get; set; } = 768;
-		public static bool fullScreen { get; set; }
-		public static int sleepTimeout { get; set; }
-		public static float dpi => 160f;
-	}
-
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-	public partial struct Touch {
-		public Vector2 position;
-		public TouchPhase phase;
-		public int fingerId;
-	}
-	public enum KeyCode { None = 0, Escape = 27, Space = 32 }
-
-	// Input that the host delivers: the pointer, touches and keys pressed this frame.
+	// Input that the host delivers: the pointer.
 	public static partial class Input {
 		public static Vector3 mousePosition { get; set; }
 		public static bool multiTouchEnabled { get; set; } = true;
-		public static readonly List<Touch> Touches = new List<Touch>();
-		public static readonly HashSet<KeyCode> KeysDown = new HashSet<KeyCode>();
-		public static bool MouseDown;
-		public static int touchCount => Touches.Count;
-		public static Touch GetTouch(int i) => Touches[i];
-		public static bool GetMouseButtonDown(int b) => MouseDown && b == 0;
-		public static bool GetMouseButton(int b) => MouseDown && b == 0;
-		public static bool GetMouseButtonUp(int b) => false;
-		public static bool GetKeyDown(KeyCode k) => KeysDown.Contains(k);
-		public static bool GetKey(KeyCode k) => KeysDown.Contains(k);
-		public static bool GetKeyUp(KeyCode k) => false;
-		public static Vector3 acceleration => Vector3.zero;
-		internal static void Reset() { mousePosition = Vector3.zero; Touches.Clear(); KeysDown.Clear(); MouseDown = false; }
+		internal static void Reset() { mousePosition = Vector3.zero; }
 	}
 }
