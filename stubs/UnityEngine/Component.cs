@@ -16,7 +16,6 @@ namespace UnityEngine {
 
 		public Component GetComponent(Type t) => go.GetComponent(t);
 		public T GetComponent<T>() => go.GetComponent<T>();
-		public Component GetComponent(string type) => go.GetComponent(type);
 		public T[] GetComponents<T>() => go.GetComponents<T>();
 		public Component[] GetComponents(Type t) => go.GetComponents(t);
 		public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
@@ -35,7 +34,6 @@ namespace UnityEngine {
 		public void BroadcastMessage(string method, object value) { go.BroadcastMessage(method, value); }
 		public void BroadcastMessage(string method, object value, SendMessageOptions options) { go.BroadcastMessage(method, value, options); }
 		public void BroadcastMessage(string method, SendMessageOptions options) { go.BroadcastMessage(method, options); }
-		public void SendMessageUpwards(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { go.SendMessageUpwards(method, value, options); }
 
 		public Collider collider => go.GetComponent<Collider>();
 		public Rigidbody rigidbody => go.GetComponent<Rigidbody>();
@@ -57,9 +55,6 @@ namespace UnityEngine {
 	}
 
 	public partial class MonoBehaviour : Behaviour {
-		public bool useGUILayout = true;
-		public static void print(object message) { Debug.Log(message); }
-
 		public void Invoke(string method, float time) { Engine.invokes.Add(new Engine.PendingInvoke { target = this, method = method, due = Time.time + time, repeat = -1 }); }
 		public void InvokeRepeating(string method, float time, float repeatRate) { Engine.invokes.Add(new Engine.PendingInvoke { target = this, method = method, due = Time.time + time, repeat = repeatRate }); }
 		public void CancelInvoke() { Engine.invokes.RemoveAll(i => i.target == (object)this); }
@@ -74,11 +69,6 @@ namespace UnityEngine {
 			if (m == null) { Debug.LogError("Coroutine '" + method + "' couldn't be started!"); return null; }
 			return Engine.StartCoroutine(this, (IEnumerator)m.Invoke(this, m.GetParameters().Length == 1 ? new[] { value } : null), method);
 		}
-		public Coroutine StartCoroutine_Auto(IEnumerator routine) => StartCoroutine(routine);
-		public void StopCoroutine(IEnumerator routine) { Engine.coroutines.RemoveAll(c => c.owner == this && c.Holds(routine)); }
-		public void StopCoroutine(Coroutine routine) { Engine.coroutines.RemoveAll(c => c == routine); }
-		public void StopCoroutine(string method) { Engine.coroutines.RemoveAll(c => c.owner == this && c.method == method); }
-		public void StopAllCoroutines() { Engine.coroutines.RemoveAll(c => c.owner == this); }
 	}
 
 	public partial class YieldInstruction { }
@@ -97,6 +87,5 @@ namespace UnityEngine {
 		internal float resumeAt;
 		internal Func<bool> waitUntil;
 		internal bool done;
-		internal bool Holds(IEnumerator e) => stack.Contains(e);
 	}
 }

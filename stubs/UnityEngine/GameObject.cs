@@ -44,10 +44,6 @@ namespace UnityEngine {
 			Engine.AfterActiveChange(before);
 		}
 		internal void SetActiveQuiet(bool value) { activeSelfFlag = value; }
-		public void SetActiveRecursively(bool value) {
-			foreach (Transform t in transform.children.ToArray()) t.gameObject.SetActiveRecursively(value);
-			SetActive(value);
-		}
 		internal void ActivateTree() { Engine.AfterActiveChange(Engine.Snapshot(this, assumeInactive: true)); }
 
 		public bool CompareTag(string t) => tag == t;
@@ -73,7 +69,6 @@ namespace UnityEngine {
 			return placeholder && !destroyed && typeof(Component).IsAssignableFrom(t) ? AddComponent(t) : null;
 		}
 		public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
-		public Component GetComponent(string type) => components.FirstOrDefault(c => !c.destroyed && c.GetType().Name == type);
 		public T[] GetComponents<T>() => components.Where(c => !c.destroyed).OfType<T>().ToArray();
 		public Component[] GetComponents(Type t) => components.Where(c => !c.destroyed && t.IsInstanceOfType(c)).ToArray();
 
@@ -124,9 +119,6 @@ namespace UnityEngine {
 			foreach (MonoBehaviour mb in components.OfType<MonoBehaviour>().ToArray()) Engine.Call(mb, method, value);
 			foreach (Transform child in transform.children.ToArray()) child.gameObject.BroadcastMessage(method, value, SendMessageOptions.DontRequireReceiver);
 		}
-		public void SendMessageUpwards(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) {
-			for (Transform t = transform; t != null; t = t.parent) t.gameObject.SendMessage(method, value, SendMessageOptions.DontRequireReceiver);
-		}
 
 		// Finds among live, active objects; a name with '/' is a path from a root.
 		public static GameObject Find(string name) {
@@ -143,7 +135,6 @@ namespace UnityEngine {
 		}
 		public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
 		public static GameObject FindGameObjectWithTag(string tag) => Engine.LiveObjects().FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
-		public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.LiveObjects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
 
 		public Collider collider => GetComponent<Collider>();
 		public Rigidbody rigidbody => GetComponent<Rigidbody>();

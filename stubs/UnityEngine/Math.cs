@@ -112,12 +112,6 @@ namespace UnityEngine {
 			float m = (float)Math.Sqrt(r.x * r.x + r.y * r.y + r.z * r.z + r.w * r.w);
 			return new Quaternion(r.x / m, r.y / m, r.z / m, r.w / m);
 		}
-		public static Quaternion LookRotation(Vector3 forward) {
-			Vector3 f = forward.normalized;
-			float yaw = (float)(Math.Atan2(f.x, f.z) * Mathf.Rad2Deg);
-			float pitch = (float)(-Math.Asin(Mathf.Clamp(f.y, -1, 1)) * Mathf.Rad2Deg);
-			return Euler(pitch, yaw, 0);
-		}
 		public override string ToString() => $"({x:F1}, {y:F1}, {z:F1}, {w:F1})";
 	}
 

@@ -30,12 +30,6 @@ namespace UnityEngine {
 		public int childCount => children.Count;
 		// On a placeholder, placeholder children up to that index.
 		public Transform GetChild(int i) { while (go != null && go.placeholder && i >= children.Count) Engine.Placeholder("child" + children.Count, this); return children[i]; }
-		public int GetSiblingIndex() => parentTransform?.children.IndexOf(this) ?? 0;
-		public void SetAsLastSibling() { if (parentTransform != null) { parentTransform.children.Remove(this); parentTransform.children.Add(this); } }
-		public void SetAsFirstSibling() { if (parentTransform != null) { parentTransform.children.Remove(this); parentTransform.children.Insert(0, this); } }
-		public void SetSiblingIndex(int i) { if (parentTransform != null) { parentTransform.children.Remove(this); parentTransform.children.Insert(Mathf.Clamp(i, 0, parentTransform.children.Count), this); } }
-		public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.parentTransform) if (t == p) return true; return false; }
-		public void DetachChildren() { foreach (Transform c in children.ToArray()) c.SetParent(null); }
 		public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 
 		// A direct child by name, or a path of names; on a placeholder, a placeholder child.
@@ -72,8 +66,6 @@ namespace UnityEngine {
 			Vector3 s = lossyScale, local = Quaternion.Inverse(rotation) * (p - position);
 			return new Vector3(s.x == 0 ? 0 : local.x / s.x, s.y == 0 ? 0 : local.y / s.y, s.z == 0 ? 0 : local.z / s.z);
 		}
-		public Vector3 TransformDirection(Vector3 d) => rotation * d;
-		public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
 
 		public void Translate(Vector3 v) { Translate(v, Space.Self); }
 		public void Translate(Vector3 v, Space space) { position += space == Space.Self ? rotation * v : v; }
@@ -101,7 +93,5 @@ namespace UnityEngine {
 		// The old forms: about an axis through the object's own position.
 		public void RotateAround(Vector3 axis, float angle) { Rotate(axis, angle, Space.World); }
 		public void RotateAroundLocal(Vector3 axis, float angle) { Rotate(axis, angle, Space.Self); }
-		public void LookAt(Vector3 target) { if (target != position) rotation = Quaternion.LookRotation(target - position); }
-		public void LookAt(Transform target) { LookAt(target.position); }
 	}
 }

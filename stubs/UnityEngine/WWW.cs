@@ -56,8 +56,6 @@ namespace UnityEngine {
 			}
 		}
 		public static WWW LoadFromCacheOrDownload(string url, int version) => new WWW(url);
-		public static string EscapeURL(string s) => Uri.EscapeDataString(s);
-		public static string UnEscapeURL(string s) => Uri.UnescapeDataString(s);
 		public void Dispose() { }
 	}
 }

@@ -12,7 +12,6 @@ namespace UnityEngine.UI {
 		public bool raycastTarget = true;
 	}
 	public partial class Button : Behaviour {
-		public bool interactable = true;
 		public Button.ButtonClickedEvent onClick = new Button.ButtonClickedEvent();
 		public class ButtonClickedEvent : UnityEvent { }
 	}
@@ -22,8 +21,6 @@ namespace UnityEngine.Events {
 	public partial class UnityEvent {
 		readonly List<UnityAction> listeners = new List<UnityAction>();
 		public void AddListener(UnityAction a) { listeners.Add(a); }
-		public void RemoveListener(UnityAction a) { listeners.Remove(a); }
-		public void RemoveAllListeners() { listeners.Clear(); }
 		public void Invoke() { foreach (UnityAction a in listeners.ToArray()) a(); }
 	}
 }
