@@ -96,7 +96,7 @@ public static class Player {
 	}
 
 	static Transform OpenScreenRoot() {
-		string[] screens = Enum.GetNames(typeof(Scenes));
+		string[] screens = Engine.SceneNames;
 		GameObject root = Object.FindObjectsOfType<GameObject>().LastOrDefault(g => g.transform.parent == null && screens.Contains(g.name));
 		return root?.transform;
 	}

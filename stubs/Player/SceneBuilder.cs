@@ -30,9 +30,9 @@ public static class SceneBuilder {
 		for (int n = 1; n <= 8; n++) Engine.PlaceholderCounts["pQuestCellReferences.star" + n] = n;
 		Engine.SceneBuilder = Build;
 		// The store listener's prefab holds the listener that hands Google's store events to the shop.
-		// (added as a scene load adds it, so the prefab itself does not wake)
+		// (an asset never wakes, and AddComponent fills a placeholder's references itself)
 		var listener = (GameObject)Resources.Load("MSGoogleIABEventListenerPrefab");
-		Engine.Build(() => listener.AddComponent<MSGoogleIABEventListener>());
+		listener.AddComponent<MSGoogleIABEventListener>();
 	}
 
 	static GameObject Obj(string name, Transform parent, params Type[] components) {
@@ -80,10 +80,9 @@ public static class SceneBuilder {
 					state.id = id; state.color = c;
 				}
 			}
-			Obj("UIHudDialogReferences", null, typeof(pUIHudDialogReferences));
+			var hudDialogs = Obj("UIHudDialogReferences", null, typeof(pUIHudDialogReferences)).GetComponent<pUIHudDialogReferences>();
 			// The event's hidden box dialog, hidden until an event prize is banked: its box button,
 			// and the prize flashing under the box.
-			var hudDialogs = GameObject.Find("UIHudDialogReferences").GetComponent<pUIHudDialogReferences>();
 			Engine.FillPlaceholders(hudDialogs);
 			hudDialogs.HiddenBoxAndPrizesDlg.SetActive(false);
 			var hiddenBox = hudDialogs.HiddenBoxAndPrizesDlg.AddComponent<cPrizeAndHiddenBoxDialogue>();
