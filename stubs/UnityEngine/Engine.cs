@@ -26,7 +26,7 @@ namespace UnityEngine {
 		public static Action<string> SceneBuilder;
 		/// <summary>Scene names by build index, for LoadLevel(int).</summary>
 		public static string[] SceneNames = new string[0];
-		/// <summary>How many placeholders an array or list field gets, by "Type.field".</summary>
+		/// <summary>How many placeholders an array or list field gets, by "Type.field" (the type that declares it).</summary>
 		public static readonly Dictionary<string, int> PlaceholderCounts = new Dictionary<string, int>();
 		/// <summary>Exceptions that scripts threw inside messages (Unity logs them and goes on).</summary>
 		public static readonly List<Exception> Exceptions = new List<Exception>();
@@ -112,11 +112,7 @@ namespace UnityEngine {
 				}
 			}
 		}
-		static int Count(Type t, FieldInfo f) {
-			for (Type k = t; k != null; k = k.BaseType)
-				if (PlaceholderCounts.TryGetValue(k.Name + "." + f.Name, out int n)) return n;
-			return 0;
-		}
+		static int Count(Type t, FieldInfo f) => PlaceholderCounts.TryGetValue(t.Name + "." + f.Name, out int n) ? n : 0;
 		static object MakePlaceholder(Type ft, string name, Transform owner) {
 			if (ft == typeof(GameObject)) return Placeholder(name, owner);
 			if (ft == typeof(Transform)) return Placeholder(name, owner).transform;
