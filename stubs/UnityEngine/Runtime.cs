@@ -12,14 +12,10 @@ namespace UnityEngine {
 	public static partial class Time {
 		public static float time { get; private set; }
 		public static float deltaTime { get; private set; }
-		public static float fixedDeltaTime { get; set; } = 0.02f;
-		public static float unscaledTime { get; private set; }
-		public static float unscaledDeltaTime { get; private set; }
 		internal static void Advance(float dt) {
-			unscaledDeltaTime = dt; unscaledTime += dt;
-			deltaTime = dt; time += deltaTime; fixedDeltaTime = deltaTime;
+			deltaTime = dt; time += deltaTime;
 		}
-		internal static void Reset() { time = deltaTime = unscaledTime = unscaledDeltaTime = 0; }
+		internal static void Reset() { time = deltaTime = 0; }
 	}
 
 	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
