@@ -28,8 +28,7 @@ public class UIGrid : MonoBehaviour
 			Transform t = transform.GetChild(i);
 			if (!t.gameObject.activeSelf) continue;
 			float depth = t.localPosition.z;
-			// y is -0, as NGUI's -cellHeight * row gives on the first row.
-			t.localPosition = new Vector3(200f * x, -0f, depth);
+			t.localPosition = new Vector3(200f * x, 0f, depth);
 			x++;
 		}
 	}
