@@ -18,7 +18,7 @@ public static class Player {
 	public static int Main(string[] args) {
 		int i = Array.IndexOf(args, "--data");
 		string data = i >= 0 && i + 1 < args.Length ? args[i + 1] : Path.Combine(Environment.CurrentDirectory, "save");
-		Boot(data);
+		Boot(data, args.Contains("--development"));
 		string line;
 		while ((line = Console.ReadLine()) != null) {
 			string output = Execute(line);
@@ -30,9 +30,10 @@ public static class Player {
 	}
 
 	/// <summary>Starts the game as the host does: the save folder, the server stand-in, the scenes,
-	/// then frames until the table scene is up.</summary>
-	public static void Boot(string dataFolder) {
+	/// then frames until the table scene is up. A development build is the build's choice, made before the start.</summary>
+	public static void Boot(string dataFolder, bool development = false) {
 		Engine.Reset();
+		gSimulation.isDevelopmentBuild = development;
 		Directory.CreateDirectory(dataFolder);
 		Application.persistentDataPath = Path.GetFullPath(dataFolder);
 		int port = FreePort();
@@ -63,7 +64,8 @@ public static class Player {
 			Input.mousePosition = new Vector3(float.Parse(w[1], inv), float.Parse(w[2], inv), 0);
 			if (UICamera.fallThrough != null) UICamera.fallThrough.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 			break;
-		case "fall": Fall(w[1], output); break;
+		case "fall": Contact(w[1], Object.FindObjectOfType<eObjectCollected>(), "OnTriggerEnter", output); break;
+		case "land": Contact(w[1], Object.FindObjectOfType<eTableUpdate>(), "OnCollisionEnter", output); break;
 		case "wait": Engine.Run(float.Parse(w[1], inv)); break;
 		case "screen": Screen(output); break;
 		case "pause": Engine.Broadcast("OnApplicationPause", true); break;
@@ -75,24 +77,28 @@ public static class Player {
 		return output.ToString();
 	}
 
-	// The tap that NGUI delivers to a button: OnClick on the active object that carries TYPE,
-	// with the given inspector values set first. A button that the scene would hold but no scene
-	// file gives us is made then, on the open screen.
-	static void Click(string typeName, string[] values, StringBuilder output) {
-		Type type = typeof(cAppManager).Assembly.GetType(typeName);
-		if (type == null) { output.AppendLine("no such component: " + typeName); return; }
+	// The tap that NGUI delivers to a button: OnClick on the shown object that carries TYPE, or with
+	// TYPE.METHOD the method that the scene's button calls by name (UIButtonMessage), with the given
+	// inspector values set first. A button that the loaded scenes would hold but no scene file gives
+	// us is made then, on the open screen; one that they hold hidden or switched off takes no tap.
+	static void Click(string name, string[] values, StringBuilder output) {
+		string[] parts = name.Split('.');
+		Type type = typeof(cAppManager).Assembly.GetType(parts[0]);
+		if (type == null) { output.AppendLine("no such component: " + parts[0]); return; }
+		Component[] held = Engine.SceneComponents(type);
 		// NGUI reaches a button through its collider: one whose collider is off takes no tap.
-		var target = Object.FindObjectsOfType(type).Cast<Component>().FirstOrDefault(c => c.gameObject.GetComponents<Collider>().All(k => k.enabled));
+		Component target = held.FirstOrDefault(c => c.gameObject.activeInHierarchy && (!(c is Behaviour b) || b.enabled) && c.gameObject.GetComponents<Collider>().All(k => k.enabled));
+		if (target == null && (held.Length > 0 || parts.Length > 1)) { output.AppendLine("not shown: " + name); return; }
 		if (target == null) {
 			Transform parent = OpenScreenRoot();
 			Engine.Build(() => {
-				var go = new GameObject(typeName);
+				var go = new GameObject(name);
 				if (parent != null) go.transform.SetParent(parent, false);
 				target = go.AddComponent(type);
 				Set(target, values);
 			});
 		} else Set(target, values);
-		target.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+		target.gameObject.SendMessage(parts.Length > 1 ? parts[1] : "OnClick", SendMessageOptions.DontRequireReceiver);
 	}
 
 	static Transform OpenScreenRoot() {
@@ -111,14 +117,15 @@ public static class Player {
 		}
 	}
 
-	// Physics reports that a table object fell into the collector.
-	static void Fall(string name, StringBuilder output) {
+	// Physics reports a table object's contact: its fall into the collector (a trigger), or its
+	// landing on the table (a collision).
+	static void Contact(string name, Component with, string message, StringBuilder output) {
 		GameObject item = Object.FindObjectsOfType<GameObject>().FirstOrDefault(g => g.name == name)
 			?? Object.FindObjectsOfType<GameObject>().FirstOrDefault(g => g.tag == name && g.GetComponent<Rigidbody>() != null)
 			?? GameObject.FindWithTag(name);
-		var collector = Object.FindObjectOfType<eObjectCollected>();
-		if (item == null || collector == null) { output.AppendLine("nothing named " + name + " on the table"); return; }
-		collector.SendMessage("OnTriggerEnter", item.GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
+		if (item == null || with == null) { output.AppendLine("nothing named " + name + " on the table"); return; }
+		if (message == "OnTriggerEnter") with.SendMessage(message, item.GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
+		else item.SendMessage(message, new Collision { collider = with.GetComponent<Collider>(), contacts = new[] { new ContactPoint { point = item.transform.position } } }, SendMessageOptions.DontRequireReceiver);
 	}
 
 	// The open screens: the scene, then every active root that shows text, with its labels.

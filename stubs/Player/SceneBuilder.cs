@@ -6,15 +6,17 @@ using System;
 using UnityEngine;
 
 public static class SceneBuilder {
-	// The prefabs that the spawner clones, with their tags.
-	static readonly string[,] templateTags = {
-		{ "coinSmall", "smallCoin" }, { "coin25", "coin25" }, { "coinTypeBonus", "bonusCoin" }, { "coinTypeXP", "xpCoin" },
-		{ "coinTypeMagnet", "magnetCoin" }, { "coinTypeKarma", "karmaCoin" }, { "coinTypeBlitz", "blitzCoin" },
-		{ "coinTypeComet", "cometCoin" }, { "coinTypeSidePortal", "portalCoin" }, { "coinTypePrize", "prizeCoin" },
-		{ "coinTypePremium", "premiumCoin" }, { "coinTypeJoker", "jokerCoin" }, { "coinTypeBurnt", "burntCoin" },
-		{ "spinToken", "spinToken" }, { "potion", "potion" }, { "PrizeBox", "prize" }, { "prizeTrophy", "trophy" },
+	// The prefabs that the spawner clones: their field, the name that cSpawner.GetPrefab knows them
+	// by, and their tag (the prize box is untagged: the collector takes it as any untagged object).
+	static readonly string[,] templates = {
+		{ "coinSmall", "Basic", "smallCoin" }, { "coin25", "coins_25", "coin25" }, { "coinTypeBonus", "Bonus", "bonusCoin" }, { "coinTypeXP", "XP", "xpCoin" },
+		{ "coinTypeMagnet", "Magnet", "magnetCoin" }, { "coinTypeKarma", "Karma", "karmaCoin" }, { "coinTypeBlitz", "Blitz", "blitzCoin" },
+		{ "coinTypeComet", "Comet", "cometCoin" }, { "coinTypeSidePortal", "Portal", "portalCoin" }, { "coinTypePrize", "Prize", "prizeCoin" },
+		{ "coinTypePremium", "Premium", "premiumCoin" }, { "coinTypeJoker", "Jester", "jokerCoin" }, { "coinTypeBurnt", "Burnt", "burntCoin" },
+		{ "spinToken", "SpinToken", "spinToken" }, { "potion", "potion", "potion" }, { "PrizeBox", "PrizeBox", "Untagged" }, { "prizeTrophy", "Trophy", "trophy" },
 	};
 	static readonly string[] prizeArrays = { "prizeOne", "prizeTwo", "prizeThree", "prizeFour", "prizeFive", "prizeSix", "prizeSeven", "prizeEight", "prizeNine", "prizeTen" };
+	static readonly string[] prizeNames = { "1_candy", "2_puppy", "3_boomBox", "4_chocolates", "5_penguin", "6_clock", "7_panda", "8_car", "9_monkey", "10_jester" };
 
 	public static void Register() {
 		Engine.SceneNames = Enum.GetNames(typeof(Scenes));
@@ -67,15 +69,23 @@ public static class SceneBuilder {
 			break;
 		}
 		case "SceneJungle": {
-			Obj("UICommonReferences", null, typeof(pUICommonReferences));
+			var common = Obj("UICommonReferences", null, typeof(pUICommonReferences)).GetComponent<pUICommonReferences>();
+			Hud(common);
 			var inactive = Obj("InactiveReferences", null, typeof(pInactiveReferences)).GetComponent<pInactiveReferences>();
 			Engine.FillPlaceholders(inactive);
-			for (int i = 0; i < templateTags.GetLength(0); i++) Template((GameObject)typeof(pInactiveReferences).GetField(templateTags[i, 0]).GetValue(inactive), templateTags[i, 1]);
+			for (int i = 0; i < templates.GetLength(0); i++) Template((GameObject)typeof(pInactiveReferences).GetField(templates[i, 0]).GetValue(inactive), templates[i, 1], templates[i, 2]);
+			// The prize box lands, shakes (its animation), gives its prize and scales away (its tween
+			// ends in TweenFinish); its first child holds the box's mesh collider.
+			GameObject prizeBox = inactive.PrizeBox;
+			prizeBox.AddComponent<Rigidbody>(); prizeBox.AddComponent<Animation>(); prizeBox.AddComponent<eGiftBoxAnimation>();
+			var shrink = prizeBox.AddComponent<TweenScale>();
+			shrink.enabled = false; shrink.eventReceiver = prizeBox; shrink.callWhenFinished = "TweenFinish";
+			Obj("box", prizeBox.transform, typeof(MeshCollider));
 			// Each prize template knows its prize (1 to 10) and colour, as the prefab does.
 			for (int id = 1; id <= prizeArrays.Length; id++) {
 				var prizes = (GameObject[])typeof(pInactiveReferences).GetField(prizeArrays[id - 1]).GetValue(inactive);
 				for (int c = 0; c < prizes.Length; c++) {
-					Template(prizes[c], "prize");
+					Template(prizes[c], prizeNames[id - 1] + "_" + (char)('a' + c), "prize");
 					var state = prizes[c].GetComponent<pOriginalPrizeState>();
 					state.id = id; state.color = c;
 				}
@@ -89,6 +99,7 @@ public static class SceneBuilder {
 			hiddenBox.hiddenBoxPrize.SetActive(false);
 			hiddenBox.hiddenBoxPrize.AddComponent<HiddenBoxPrizeAnimation>();
 			Obj("boxButton", hudDialogs.HiddenBoxAndPrizesDlg.transform, typeof(eGetHiddenBoxPrize)).GetComponent<eGetHiddenBoxPrize>().controller = hiddenBox;
+			HudDialogs(hudDialogs);
 			Obj("FireworksReferences", null, typeof(pFireworksReferences));
 			// The camera the taps come through: straight down on the table; NGUI's tap target.
 			var camera = Obj("MainGameCamera", null, typeof(Camera)).GetComponent<Camera>();
@@ -104,7 +115,8 @@ public static class SceneBuilder {
 			var collector = Obj("Collector", null, typeof(BoxCollider), typeof(eObjectCollected)).GetComponent<BoxCollider>();
 			collector.isTrigger = true;
 			collector.center = new Vector3(-2.85f, -1f, -6f); collector.size = new Vector3(6f, 1f, 1f);
-			Obj("Table", null, typeof(eTableUpdate), typeof(eMainSceneHelper));
+			// The table top that what drops lands on (off the tap ray's layer).
+			Obj("Table", null, typeof(eTableUpdate), typeof(eMainSceneHelper), typeof(BoxCollider));
 			// The crash report dialog: the panel that holds its submit and cancel buttons.
 			Transform crash = Obj("CrashReportDialog", null).transform;
 			Obj("SubmitCrash", crash, typeof(eSubmitCrash));
@@ -140,6 +152,37 @@ public static class SceneBuilder {
 		}
 		default: Obj(scene, null); break;
 		}
+	}
+
+	// The table's HUD: what the game shows itself starts hidden, and the buttons that it shows and
+	// hides carry their taps.
+	static void Hud(pUICommonReferences common) {
+		Engine.FillPlaceholders(common);
+		var hud = common.uiMainHud.GetComponent<pUIMainHudReferences>();
+		hud.defaultDeactivationList.AddRange(new[] { hud.flyingBox, hud.rateUsFairy });
+		hud.flyingBox.AddComponent<eFlyingBoxClick>();
+		hud.rateUsFairy.AddComponent<eRateUsFairyClicked>();
+		hud.karmaBtn.AddComponent<eKarmaClicked>();
+		hud.devBtnEditor.AddComponent<eEditorClick>();
+		hud.devBtnSpawner.AddComponent<eSpawnerClick>();
+		hud.eventPrizeBtn.AddComponent<eSpawnEventReward>();
+		hud.eventOfferBtn.AddComponent<eBuyEventSaleOffer>();
+	}
+
+	// The HUD's dialogs that the game opens itself start hidden, each with the component whose
+	// methods its buttons call by name, or its button.
+	static void HudDialogs(pUIHudDialogReferences dialogs) {
+		foreach (GameObject d in new[] { dialogs.AdsConfirmationDlg, dialogs.PreRateUsDlg, dialogs.RateUsDlg, dialogs.GrantAWishEventRewardDlg, dialogs.BreakEggsEventRewardsDlg, dialogs.dlgNeedCoinsGroup, dialogs.changeUpcomingPrizeDlg })
+			d.SetActive(false);
+		dialogs.AdsConfirmationDlg.AddComponent<cAdsConfirmationDlg>();
+		Obj("btnWatch", dialogs.AdsConfirmationDlg.transform, typeof(eShowAdsOnFairyClick));
+		dialogs.PreRateUsDlg.AddComponent<ePreRateUs>();
+		dialogs.RateUsDlg.AddComponent<eRateUs>();
+		dialogs.GrantAWishEventRewardDlg.AddComponent<cGrantAWish>();
+		dialogs.BreakEggsEventRewardsDlg.AddComponent<cBreakEggsDlg>();
+		dialogs.dlgNeedCoinsGroup.AddComponent<cNeedMoreCoinsDailog>();
+		dialogs.dlgNeedCoinsGroup.AddComponent<eNeedCoinDialog>();
+		dialogs.changeUpcomingPrizeDlg.AddComponent<cuUpcomingPrize>();
 	}
 
 	static pShopTabRef[] Tabs(pUIShopReferences shop, eBuyShopItem.ItemTypes type, params (int amount, float price)[] cells) {
@@ -203,8 +246,8 @@ public static class SceneBuilder {
 		Obj("btnOk", dialogs.bucksDialog.transform, typeof(eQuestDialogOkClick)).GetComponent<eQuestDialogOkClick>().shopCameraSnap = ShopCameraSnapTabs.snapBucks;
 	}
 
-	static void Template(GameObject template, string tag) {
-		template.tag = tag;
+	static void Template(GameObject template, string name, string tag) {
+		template.name = name; template.tag = tag;
 		Engine.MakePrefab(template);
 	}
 

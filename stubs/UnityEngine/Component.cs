@@ -41,7 +41,7 @@ namespace UnityEngine {
 	}
 
 	public partial class Behaviour : Component {
-		bool enabledFlag = true;
+		internal bool enabledFlag = true;
 		internal bool awoken, started;
 		public bool enabled {
 			get => enabledFlag;

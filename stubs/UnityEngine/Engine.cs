@@ -37,13 +37,15 @@ namespace UnityEngine {
 		static readonly List<GameObject> buildingObjects = new List<GameObject>();
 		internal static IEnumerable<GameObject> AllObjects() => objects.Where(g => !g.destroyed).ToList();
 		internal static IEnumerable<GameObject> LiveObjects() => objects.Where(g => !g.destroyed && !g.isAsset).ToList();
+		/// <summary>The components of type t that the loaded scenes hold, shown or not (prefab assets left out).</summary>
+		public static Component[] SceneComponents(Type t) => LiveObjects().Where(g => !g.transform.root.gameObject.isAsset).SelectMany(g => g.GetComponents(t)).ToArray();
 
 		/// <summary>Clears every object, timer, scene and counter: a fresh engine (tests start from it).</summary>
 		public static void Reset() {
 			objects.Clear(); behaviours.Clear(); invokes.Clear(); coroutines.Clear(); destroys.Clear(); sceneLoads.Clear();
 			Exceptions.Clear(); PlaceholderCounts.Clear(); built.Clear(); buildingObjects.Clear(); building = false;
 			Time.Reset(); Application.Reset(); PlayerPrefs.Reset(); Resources.Reset(); Input.Reset();
-			Random.InitState(12345);
+			Random.InitState(Environment.TickCount);
 		}
 
 		// ---- scenes ----

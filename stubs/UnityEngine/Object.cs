@@ -85,6 +85,7 @@ namespace UnityEngine {
 			foreach (Component c in source.components) {
 				if (c is Transform) continue;
 				map[c] = go.AddComponentQuiet(c.GetType());
+				if (c is Behaviour b) ((Behaviour)map[c]).enabledFlag = b.enabledFlag;
 			}
 			foreach (Transform child in source.transform.children.ToArray())
 				CloneTree(child.gameObject, map).transform.SetParent(go.transform, false);

@@ -126,7 +126,12 @@ namespace UnityEngine {
 	}
 
 	public static partial class SystemInfo {
-		public static string deviceUniqueIdentifier => "local-" + Environment.MachineName.GetHashCode().ToString("x8");
+		// A device's id stays for its install: made once and kept in the data folder.
+		public static string deviceUniqueIdentifier { get {
+			string file = Path.Combine(Application.persistentDataPath, "device-id");
+			if (!File.Exists(file)) { Directory.CreateDirectory(Application.persistentDataPath); File.WriteAllText(file, Guid.NewGuid().ToString("N")); }
+			return File.ReadAllText(file);
+		} }
 		public static string operatingSystem => Environment.OSVersion.ToString();
 		public static string deviceModel => "Local Player";
 		public static string deviceName => Environment.MachineName;

@@ -8,7 +8,7 @@ public class BankerTests {
 		int coins = prefs.Coins, xp = prefs.XP;
 		game.Run("tap -3 -2");
 		Assert.Equal((coins - 1, 1), (prefs.Coins, prefs.PrizeDropperCoins));
-		string screen = game.Run("fall coinSmall(Clone)(Clone)", "screen");
+		string screen = game.Run("fall Basic(Clone)(Clone)", "screen");
 		Assert.Equal((coins, 1, xp + gEconomy.generalSettings.coinsToXP), (prefs.Coins, prefs.CoinScore, prefs.XP));
 		Assert.Equal(1f, cTableCurrentKarmas.GetKarmaFillForCurrentTable());
 		Assert.Contains("uiMainHud/coinText: " + coins, screen);

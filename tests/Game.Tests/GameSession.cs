@@ -15,15 +15,20 @@ using UnityEngine;
 public sealed class GameSession : IDisposable {
 	static readonly List<(FieldInfo field, object value)> firstValues = TakeFirstValues();
 	public readonly string DataFolder;
+	readonly bool development;
+	readonly Action calendar;
 
-	public GameSession(string dataFolder = null) {
+	/// <summary>A development build if asked; calendar sets the event days before the start, as the device's date does.</summary>
+	public GameSession(string dataFolder = null, bool development = false, Action calendar = null) {
+		this.development = development; this.calendar = calendar;
 		DataFolder = dataFolder ?? Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
 		ResetStatics();
 		// No holiday event runs unless a test sets its dates: the calendar would otherwise follow the day.
 		foreach (FieldInfo f in typeof(cEventSettings).GetFields(BindingFlags.Public | BindingFlags.Static))
 			f.SetValue(null, new DateTime(2000, 1, 1));
+		calendar?.Invoke();
 		SdkStandIns.SdkCallbacks.Reset();
-		Player.Boot(DataFolder);
+		Player.Boot(DataFolder, development);
 	}
 
 	/// <summary>Runs player commands, one a line, and returns what they print.</summary>
@@ -32,7 +37,7 @@ public sealed class GameSession : IDisposable {
 	/// <summary>Stops this run (keeping its save folder) and starts the game again on it.</summary>
 	public GameSession Restart() {
 		GameServerStandIn.GameServer.Stop();
-		return new GameSession(DataFolder);
+		return new GameSession(DataFolder, development, calendar);
 	}
 
 	/// <summary>Quits, moves the save's time back as if the game stayed closed that many seconds

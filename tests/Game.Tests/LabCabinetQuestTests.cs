@@ -213,7 +213,7 @@ public class LabCabinetQuestTests {
 		Assert.False(cHud.refs.tapHere.activeSelf);
 
 		// Banking coins gives XP, and the level-up dialog opens.
-		for (int i = 0; i < 12; i++) game.Run("tap -3 -2", "fall coinSmall(Clone)(Clone)");
+		for (int i = 0; i < 12; i++) game.Run("tap -3 -2", "fall Basic(Clone)(Clone)");
 		Assert.Equal(2, cMasterPrefs.Instance.Level);
 		Assert.Equal(mHudDialogs.DialogId.levelUp, cHudDialogs.currentDialogId);
 		game.Run("click eHudDialogOk", "click eHudDialogCancel", "click eHudDialogCancel");

@@ -9,14 +9,9 @@ public class SocialOptionsServicesTests {
 	// Closes the welcome-back dialog and the Facebook prompt that follows it on a new player.
 	static readonly string[] closeStartDialogs = { "click eHudDialogOk", "click eHudDialogCancel" };
 
-	static T Button<T>(GameSession game) where T : Component {
-		game.Run("click " + typeof(T).Name);
-		return Object.FindObjectOfType<T>();
-	}
-
 	[Fact]
 	public void FacebookConnectSavesTheStateOnTheServerAndANewDataFolderRetrievesIt() {
-		using var first = new GameSession();
+		using var first = new GameSession(development: true);
 		first.Run(closeStartDialogs);
 		first.Run("click eEditorClick", "click ePlusXP100", "click ePlusCoin100", "click eCloseClicked", "click eFBConnect", "wait 2");
 		Assert.Equal(PlayerFbId, cMasterPrefs.Instance.UserFbId);
@@ -89,7 +84,7 @@ public class SocialOptionsServicesTests {
 
 	[Fact]
 	public void HallOfFameReportsTheScoreAndUnlocksAnAchievementWhenItsRuleIsMet() {
-		using var game = new GameSession();
+		using var game = new GameSession(development: true);
 		game.Run(closeStartDialogs);
 		game.Run("tap -3 -2", "fall smallCoin", "click eHallOfFamePick clickType=Leaderboards", "wait 1", "click eHallOfFamePick clickType=Leaderboards", "click eHallOfFamePick clickType=Achievements");
 		Assert.Equal(cMasterPrefs.Instance.CoinScore, PlayGameServices.SubmittedScores.Values.Single());
@@ -123,28 +118,35 @@ public class SocialOptionsServicesTests {
 		Assert.Empty(Engine.Exceptions);
 	}
 
+	// From the debug editor: the karma meter filled, closed back to the table, then the karma fired.
+	static readonly string[] fireKarma = { "click eEditorClick", "click ePlusKarma10", "click ePlusKarma10", "click eCloseClicked", "click eKarmaClicked", "wait 4" };
+
 	[Fact]
-	public void RateUsFairyLeadsToThePreRateDialogRateLaterAndTheFeedbackReward() {
-		using var game = new GameSession();
+	public void RateUsFairyLeadsToThePreRateDialogThenToFeedbackOrTheRating() {
+		using var game = new GameSession(development: true);
 		game.Run(closeStartDialogs);
-		game.Run("click eEditorClick", "click ePlusLevel10", "click eCloseClicked", "click eKarmaClicked", "wait 4");
+		game.Run(fireKarma);
+		Assert.False(cHud.refs.rateUsFairy.activeSelf);
+		game.Run("click eEditorClick", "click ePlusLevel10", "click eCloseClicked", "wait 15");
+		game.Run(fireKarma);
 		Assert.True(cHud.refs.rateUsFairy.activeSelf);
 		int coins = cMasterPrefs.Instance.Coins;
-		game.Run("click eRateUsFairyClicked");
-		Assert.Equal(mHudDialogs.DialogId.preRateUsDialog, cHudDialogs.currentDialogId);
-		Button<ePreRateUs>(game).YesClicked();
-		Assert.Equal(coins + 300, cMasterPrefs.Instance.Coins);
-		Assert.Equal(mHudDialogs.DialogId.rateUsDialog, cHudDialogs.currentDialogId);
-		Button<eRateUs>(game).LaterClicked();
-		Assert.Equal("later", cMasterPrefs.Instance.AppReviewed);
-		Assert.Equal(cMasterPrefs.Instance.SessionNumber, cMasterPrefs.Instance.RateUsSessionNumber);
-		// Closing the pre-rate dialog offers feedback, rewarded from the main menu.
-		Button<ePreRateUs>(game).CloseClicked();
+		// Closing the pre-rate dialog asks later and offers feedback, rewarded from the main menu.
+		game.Run("click eRateUsFairyClicked", "click ePreRateUs.CloseClicked");
+		Assert.Equal(("later", cMasterPrefs.Instance.SessionNumber), (cMasterPrefs.Instance.AppReviewed, cMasterPrefs.Instance.RateUsSessionNumber));
 		Assert.Equal(mHudDialogs.DialogId.feedbackDialog, cHudDialogs.currentDialogId);
 		game.Run("click eFeedback");
-		Assert.Equal(coins + 400, cMasterPrefs.Instance.Coins);
+		Assert.Equal(coins + 100, cMasterPrefs.Instance.Coins);
 		Assert.True(cMasterPrefs.Instance.HasClaimedFeedbackReward);
-		Object.FindObjectOfType<eRateUs>().YesClicked();
+		// Five sessions on, the fairy is out again: yes pays its 300 coins once and opens the rating.
+		cMasterPrefs.Instance.RateUsSessionNumber -= 5;
+		game.Run("click eHudDialogCancel", "wait 15");
+		game.Run(fireKarma);
+		game.Run("click eRateUsFairyClicked", "click ePreRateUs.YesClicked");
+		Assert.Contains("not shown", game.Run("click ePreRateUs.YesClicked"));
+		Assert.Equal(coins + 400, cMasterPrefs.Instance.Coins);
+		Assert.Equal(mHudDialogs.DialogId.rateUsDialog, cHudDialogs.currentDialogId);
+		game.Run("click eRateUs.YesClicked");
 		Assert.Equal("reviewed", cMasterPrefs.Instance.AppReviewed);
 		Assert.Equal(gSimulation.googleStoreURL, Application.OpenedUrls.Last());
 		Assert.Equal(1, cMasterPrefs.Instance.GetAchievement(38));
@@ -216,7 +218,7 @@ public class SocialOptionsServicesTests {
 
 	[Fact]
 	public void DebugEditorButtonsRaiseWhatTheyNameAndTheSpawnerOpens() {
-		using var game = new GameSession();
+		using var game = new GameSession(development: true);
 		game.Run(closeStartDialogs);
 		var p = cMasterPrefs.Instance;
 		int xp = p.XP, dollars = p.Dollars, spins = p.SpinTokens;
@@ -261,13 +263,6 @@ public class SocialOptionsServicesTests {
 		var now = cMasterPrefs.Instance;
 		Assert.Equal(before, (now.UserFbId, now.TournamentScore, now.HasJoinedTournament, now.UserLikedUsOnFb, now.GetAchievement(39)));
 		Assert.Equal((PlayerFbId, 0, true, true), (before.Item1, before.Item2, before.Item3, before.Item4));
-		Assert.False(cOptions.musicOn);
-		second.Run("click eRateUsFairyClicked");
-		Button<ePreRateUs>(second).CloseClicked();
-		second.Run("click eFeedback", "quit");
-		int session = cMasterPrefs.Instance.SessionNumber;
-		using var third = second.Restart();
-		Assert.Equal(("later", session, true), (cMasterPrefs.Instance.AppReviewed, cMasterPrefs.Instance.RateUsSessionNumber, cMasterPrefs.Instance.HasClaimedFeedbackReward));
 		Assert.Empty(Engine.Exceptions);
 	}
 

@@ -5,6 +5,8 @@ using Xunit;
 
 public class TableJobsTests {
 	static GameObject[] Live(string name) => Object.FindObjectsOfType<GameObject>().Where(g => g.name == name).ToArray();
+	// What the table holds (a coin that the spawner morphs into a special counts once).
+	static int OnTable() => gSimulation.tableItems_Jungle.Count(t => t.instance != null);
 
 	// What the table holds that the game put there itself (a spawn by the game's own spawner).
 	static GameObject Spawn(GameObject prefab) {
@@ -16,18 +18,18 @@ public class TableJobsTests {
 	[Fact]
 	public void Job1_TapDropsACoinAndAnEmptyPurseOpensTheNeedCoinsDialog() {
 		using var game = new GameSession();
-		int coins = cMasterPrefs.Instance.Coins, onTable = Live("coinSmall(Clone)(Clone)").Length;
+		int coins = cMasterPrefs.Instance.Coins, onTable = OnTable();
 		game.Run("tap -3 -2");
 		Assert.Equal(coins - 1, cMasterPrefs.Instance.Coins);
-		Assert.Equal(onTable + 1, Live("coinSmall(Clone)(Clone)").Length);
+		Assert.Equal(onTable + 1, OnTable());
 		game.Run("tap 10 10", "wait 2");
 		Assert.Equal(coins - 1, cMasterPrefs.Instance.Coins);
-		Assert.Equal(onTable + 1, Live("coinSmall(Clone)(Clone)").Length);
+		Assert.Equal(onTable + 1, OnTable());
 		cMasterPrefs.Instance.Coins = 0;
 		game.Run("tap -3 -2");
 		Assert.Equal(mHudDialogs.DialogId.needCoins, cHudDialogs.currentDialogId);
 		Assert.True(cHudDialogs.refs.dlgNeedCoinsGroup.activeSelf);
-		Assert.Equal(onTable + 1, Live("coinSmall(Clone)(Clone)").Length);
+		Assert.Equal(onTable + 1, OnTable());
 		Assert.Empty(Engine.Exceptions);
 	}
 
@@ -172,9 +174,10 @@ public class TableJobsTests {
 		System.Action<RewardType> listen = raised.Add;
 		cFlyingBox.OnFlyingBoxRewardReceived += listen;
 		try {
-			game.Run("wait 301");
+			// The box is away for its interval first, then flies.
+			Assert.Contains("not shown", game.Run("wait 290", "click eFlyingBoxClick"));
+			game.Run("wait 20");
 			Assert.True(cHud.refs.flyingBox.activeSelf);
-			cHud.refs.flyingBox.GetComponent<eFlyingBoxClick>();
 			int coins = cMasterPrefs.Instance.Coins;
 			game.Run("click eFlyingBoxClick");
 			Assert.Equal(new[] { RewardType.Coins }, raised);
@@ -183,9 +186,18 @@ public class TableJobsTests {
 			Assert.False(cMasterPrefs.Instance.IsFairyClickedFirstTime);
 			for (int i = 0; i < 20 && cHudDialogs.currentDialogId != mHudDialogs.DialogId.adsConfirmationDialog; i++) {
 				cHud.flyingBoxInvisibleTime = 1;
-				game.Run("wait 1.5", "click eFlyingBoxClick");
+				game.Run("wait 2.5", "click eFlyingBoxClick");
 			}
 			Assert.True(cHudDialogs.refs.AdsConfirmationDlg.activeSelf);
+			// The ad offer names the bonus that its watched video pays.
+			string offer = cHudDialogs.refs.AdsConfirmationDlg.GetComponent<cAdsConfirmationDlg>().RewardText.text;
+			cMasterPrefs p = cMasterPrefs.Instance;
+			int[] before = { p.Coins, p.Dollars, p.GoldBars, p.SpinTokens, p.InstantKarmaCount };
+			game.Run("click eShowAdsOnFairyClick");
+			int[] gained = { p.Coins - before[0], p.Dollars - before[1], p.GoldBars - before[2], p.SpinTokens - before[3], p.InstantKarmaCount - before[4] };
+			string[] names = { "Coins", "Party Bucks", "Gold Bars", "Spin Token", "Potion" };
+			int k = System.Array.FindIndex(names, offer.EndsWith);
+			Assert.Equal("the fairy bonus : " + gained[k] + " " + names[k], offer);
 			game.Run("click eHudDialogOk");
 			Assert.False(cHudDialogs.refs.AdsConfirmationDlg.activeSelf);
 		} finally { cFlyingBox.OnFlyingBoxRewardReceived -= listen; }
@@ -227,7 +239,7 @@ public class TableJobsTests {
 	public void ATapIsRefusedWithoutChargeOrCoinsAndBeyondTheFarEdge() {
 		using var game = new GameSession();
 		Assert.Equal(mHudDialogs.DialogId.none, cHudDialogs.currentDialogId);
-		int coins = cMasterPrefs.Instance.Coins, onTable = Live("coinSmall(Clone)(Clone)").Length;
+		int coins = cMasterPrefs.Instance.Coins, onTable = OnTable();
 		gSimulation.limiterCount = 0;
 		game.Run("tap -3 -2");
 		Assert.Equal(coins, cMasterPrefs.Instance.Coins);
@@ -236,7 +248,7 @@ public class TableJobsTests {
 		Assert.Equal(coins, cMasterPrefs.Instance.Coins);
 		game.Run("tap -3 " + (gSimulation.dropMaxZ + 0.3f).ToString(System.Globalization.CultureInfo.InvariantCulture));
 		Assert.Equal(coins - 1, cMasterPrefs.Instance.Coins);
-		Assert.Equal(onTable + 1, Live("coinSmall(Clone)(Clone)").Length);
+		Assert.Equal(onTable + 1, OnTable());
 		// An empty purse with fewer than five charges only buzzes.
 		cMasterPrefs.Instance.Coins = 0;
 		gSimulation.limiterCount = 4;

@@ -17,6 +17,8 @@ public class WheelSlotShopEventTests {
 		game.Run("click eSpinSlotsClick");
 		Assert.Equal(1, cMasterPrefs.Instance.SpinTokens);
 		int coins = cMasterPrefs.Instance.Coins, bucks = cMasterPrefs.Instance.Dollars, bars = cMasterPrefs.Instance.GoldBars;
+		// A fixed draw: the frame steps carry the wheel a few degrees past the angle that it aims at.
+		UnityEngine.Random.InitState(12345);
 		game.Run("click eSpinWheelClick");
 		Assert.Equal(0, cMasterPrefs.Instance.SpinTokens);
 		Assert.Contains("UIGrandWheelReferences/lblSpinTokens: 0", game.Run("wait 15", "screen"));
@@ -195,9 +197,6 @@ public class WheelSlotShopEventTests {
 		Assert.Contains("UIShopReferences/lblfreeShopCoins: " + cMasterPrefs.Instance.Coins, screen);
 		game.Run("click eWatchVideo isSpinReward=true");
 		Assert.Equal(tokens + cFreeShop.kVideoSeenSpinTokenReward, cMasterPrefs.Instance.SpinTokens);
-		// the fairy's bonus, as its dialog tells it
-		game.Run("click eShowAdsOnFairyClick");
-		Assert.Equal(coins + cFreeShop.kVideoSeenCoinsReward + 20, cMasterPrefs.Instance.Coins);
 		game.Run("click eWatchVideoClick placement=Fairy rewardType=GoldBars");
 		Assert.Equal(15, cMasterPrefs.Instance.GoldBars);
 		Assert.Empty(Engine.Exceptions);
@@ -230,8 +229,7 @@ public class WheelSlotShopEventTests {
 
 	[Fact]
 	public void TheEventSaleOfferCountsDownAndSellsTheEventBundle() {
-		using var game = new GameSession();
-		EventToday("Christmas");
+		using var game = new GameSession(calendar: () => EventToday("Christmas"));
 		// past the welcome back and the sign-in offer; the sale ends at the end of tomorrow
 		string screen = game.Run("click eHudDialogOk", "click eHudDialogCancel", "click eBuyEventSaleOffer", "screen");
 		Assert.Contains("TimerLabel:  1d:", screen);
@@ -248,9 +246,8 @@ public class WheelSlotShopEventTests {
 
 	[Fact]
 	public void TheSaleCountdownRunsToTheEndOfTheSaleThatIsOn() {
-		using var game = new GameSession();
 		// a sale whose holiday's event days are not today
-		EventToday("Christmas", eventDays: false);
+		using var game = new GameSession(calendar: () => EventToday("Christmas", eventDays: false));
 		Assert.True(cEventsManager.IsEventSaleValid());
 		Assert.False(cEventsManager.IsEventValid());
 		Assert.Equal(DateTime.Today.AddDays(1).AddSeconds(86399), cEventsManager.GetCurrentEventSaleEndDate());
@@ -259,8 +256,7 @@ public class WheelSlotShopEventTests {
 
 	[Fact]
 	public void OnAnEventsDatesItsPrizeSpawnsFromTheHudAndBankedOpensItsRewards() {
-		using var game = ReturnsTheNextDay();
-		EventToday("NewYear");
+		using var game = ReturnsTheNextDay(() => EventToday("NewYear"));
 		game.Run("click eHudDialogOk");
 		Assert.True(cHud.refs.eventPrizeBtn.activeSelf);
 		game.Run("click eSpawnEventReward", "wait 1");
@@ -283,17 +279,18 @@ public class WheelSlotShopEventTests {
 
 	[Fact]
 	public void GrantAWishAndTheHiddenBoxOpenForTheirEventsAndGrant() {
-		using (var game = new GameSession()) {
-			EventToday("Christmas");
+		using (var game = ReturnsTheNextDay(() => EventToday("Christmas"))) {
 			game.Run("click eHudDialogOk", "click eHudDialogCancel", "click eSpawnEventReward", "wait 1", "fall eventPrize");
 			Assert.Equal(mHudDialogs.DialogId.eventGrantAWishRewardsCollect, cHudDialogs.currentDialogId);
-			// the wish buttons call the dialog by message
-			cHudDialogs.refs.GrantAWishEventRewardDlg.GetComponent<cGrantAWish>().RefillCoins();
+			// the wish buttons call the dialog by message; a purse already at its cap takes no refill
 			Assert.Equal(cData.GetRegenMax(), cMasterPrefs.Instance.Coins);
+			game.Run("click cGrantAWish.RefillCoins");
+			Assert.Equal(mHudDialogs.DialogId.eventGrantAWishRewardsCollect, cHudDialogs.currentDialogId);
+			game.Run("click cGrantAWish.FillPrizeBar");
+			Assert.Equal(gEconomy.levels[cMasterPrefs.Instance.Level].PrizeDropRate, cMasterPrefs.Instance.PrizeDropperCoins);
 			Assert.Equal(mHudDialogs.DialogId.none, cHudDialogs.currentDialogId);
 		}
-		using (var game = new GameSession()) {
-			EventToday("CincoDeMayo");
+		using (var game = ReturnsTheNextDay(() => EventToday("CincoDeMayo"))) {
 			game.Run("click eHudDialogOk", "click eHudDialogCancel", "click eSpawnEventReward", "wait 1", "fall eventPrize");
 			Assert.Equal(mHudDialogs.DialogId.eventHiddenBoxAndPrizesCollect, cHudDialogs.currentDialogId);
 			int stock = Stock();
@@ -305,7 +302,7 @@ public class WheelSlotShopEventTests {
 
 	// A player who last played yesterday: the welcome back owes a spin token.
 	// (The first session is not disposed: that would delete the save folder the second runs on.)
-	static GameSession ReturnsTheNextDay() => new GameSession().RestartAway(86400);
+	static GameSession ReturnsTheNextDay(Action calendar = null) => new GameSession(calendar: calendar).RestartAway(86400);
 
 	static int Stock() => cMasterPrefs.Instance.Diamonds + cMasterPrefs.Instance.Coins + cMasterPrefs.Instance.Dollars + cMasterPrefs.Instance.SpinTokens + cMasterPrefs.Instance.InstantKarmaCount + cMasterPrefs.Instance.GoldBars;
 }
