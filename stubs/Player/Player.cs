@@ -2,6 +2,7 @@
 // frames, and reads one command a line from standard input (see README): the taps that NGUI
 // delivers, physics contacts at the collector, time passing, the app's pause and quit.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -33,6 +34,7 @@ public static class Player {
 	/// then frames until the table scene is up. A development build is the build's choice, made before the start.</summary>
 	public static void Boot(string dataFolder, bool development = false) {
 		Engine.Reset();
+		made.Clear();
 		gSimulation.isDevelopmentBuild = development;
 		Directory.CreateDirectory(dataFolder);
 		Application.persistentDataPath = Path.GetFullPath(dataFolder);
@@ -77,24 +79,27 @@ public static class Player {
 		return output.ToString();
 	}
 
-	// The tap that NGUI delivers to a button: OnClick on the shown object that carries TYPE, or with
-	// TYPE.METHOD the method that the scene's button calls by name (UIButtonMessage), with the given
-	// inspector values set first. A button that the loaded scenes would hold but no scene file gives
-	// us is made then, on the open screen; one that they hold hidden or switched off takes no tap.
+	// The tap that NGUI delivers to a button: OnClick on the shown object that carries TYPE with
+	// those inspector values, or with TYPE.METHOD the method that the scene's button calls by name
+	// (UIButtonMessage). A button that the loaded scenes would hold but no scene file gives us is
+	// made then, on the open screen, and takes the values given; one that the scenes hold hidden,
+	// switched off or with other values takes no tap.
+	static readonly HashSet<Component> made = new HashSet<Component>();
 	static void Click(string name, string[] values, StringBuilder output) {
 		string[] parts = name.Split('.');
 		Type type = typeof(cAppManager).Assembly.GetType(parts[0]);
 		if (type == null) { output.AppendLine("no such component: " + parts[0]); return; }
 		Component[] held = Engine.SceneComponents(type);
 		// NGUI reaches a button through its collider: one whose collider is off takes no tap.
-		Component target = held.FirstOrDefault(c => c.gameObject.activeInHierarchy && (!(c is Behaviour b) || b.enabled) && c.gameObject.GetComponents<Collider>().All(k => k.enabled));
-		if (target == null && (held.Length > 0 || parts.Length > 1)) { output.AppendLine("not shown: " + name); return; }
+		Component target = held.FirstOrDefault(c => c.gameObject.activeInHierarchy && (!(c is Behaviour b) || b.enabled)
+			&& c.gameObject.GetComponents<Collider>().All(k => k.enabled) && (made.Contains(c) || Fields(c, values).All(f => Equals(f.field.GetValue(c), f.value))));
+		if (target == null && (parts.Length > 1 || held.Any(c => !made.Contains(c)))) { output.AppendLine("not shown: " + name); return; }
 		if (target == null) {
 			Transform parent = OpenScreenRoot();
 			Engine.Build(() => {
 				var go = new GameObject(name);
 				if (parent != null) go.transform.SetParent(parent, false);
-				target = go.AddComponent(type);
+				made.Add(target = go.AddComponent(type));
 				Set(target, values);
 			});
 		} else Set(target, values);
@@ -108,12 +113,14 @@ public static class Player {
 	}
 
 	static void Set(Component target, string[] values) {
+		foreach (var (field, value) in Fields(target, values)) field.SetValue(target, value);
+	}
+
+	static IEnumerable<(FieldInfo field, object value)> Fields(Component target, string[] values) {
 		foreach (string pair in values) {
 			string[] kv = pair.Split(new[] { '=' }, 2);
 			FieldInfo f = target.GetType().GetField(kv[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			if (f == null) continue;
-			object v = f.FieldType.IsEnum ? Enum.Parse(f.FieldType, kv[1]) : Convert.ChangeType(kv[1], f.FieldType, inv);
-			f.SetValue(target, v);
+			if (f != null) yield return (f, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, kv[1]) : Convert.ChangeType(kv[1], f.FieldType, inv));
 		}
 	}
 

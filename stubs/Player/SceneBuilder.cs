@@ -117,6 +117,16 @@ public static class SceneBuilder {
 			collector.center = new Vector3(-2.85f, -1f, -6f); collector.size = new Vector3(6f, 1f, 1f);
 			// The table top that what drops lands on (off the tap ray's layer).
 			Obj("Table", null, typeof(eTableUpdate), typeof(eMainSceneHelper), typeof(BoxCollider));
+			// The table's decorations: a wheel, lollipops and spirals that spin, balloons, the
+			// conveyor belt, the door and the water.
+			Engine.PlaceholderCounts["pWaterAnimationController.waterAnimations"] = 4;
+			Obj("wheel", null, typeof(eRotate)).GetComponent<eRotate>().speed = 2;
+			Obj("lollipop", null, typeof(eRotateLolliPops)).GetComponent<eRotateLolliPops>().speed = 30;
+			Obj("spiral", null, typeof(eRotateTableSpirals)).GetComponent<eRotateTableSpirals>().speed = 30;
+			Obj("balloon", null, typeof(moveBaloons));
+			Obj("conveyor", null, typeof(MeshRenderer), typeof(eRotateConvayer));
+			Obj("door", null, typeof(TweenRotation), typeof(eAnimateDoor));
+			Obj("water", null, typeof(pWaterAnimationController));
 			// The crash report dialog: the panel that holds its submit and cancel buttons.
 			Transform crash = Obj("CrashReportDialog", null).transform;
 			Obj("SubmitCrash", crash, typeof(eSubmitCrash));
@@ -243,6 +253,12 @@ public static class SceneBuilder {
 		var dialogs = GameObject.Find("quest_dialogs_references").GetComponent<pQuestDialogReferences>();
 		Engine.FillPlaceholders(dialogs);
 		dialogs.bucksDialog.tag = "bucksDialog";
+		// The other dialogs' buttons, each to where its dialog sends the player.
+		dialogs.upgradeNowClickScript.transform.SetParent(dialogs.upgradesDialog.transform, false);
+		dialogs.upgradeNowClickScript.type = eDialogPrizeClick.PrizeType.chip;
+		var kinds = new[] { (dialogs.prizesDialog, eDialogPrizeClick.PrizeType.prize), (dialogs.diamondDialog, eDialogPrizeClick.PrizeType.Diamond), (dialogs.CoinDialog, eDialogPrizeClick.PrizeType.CoinScore),
+			(dialogs.wheelDialog, eDialogPrizeClick.PrizeType.SpinWheel), (dialogs.slotDialog, eDialogPrizeClick.PrizeType.SpinSlot), (dialogs.PotionDialog, eDialogPrizeClick.PrizeType.Potion) };
+		foreach (var (dialog, type) in kinds) Obj("btnGo", dialog.transform, typeof(eDialogPrizeClick)).GetComponent<eDialogPrizeClick>().type = type;
 		Obj("btnOk", dialogs.bucksDialog.transform, typeof(eQuestDialogOkClick)).GetComponent<eQuestDialogOkClick>().shopCameraSnap = ShopCameraSnapTabs.snapBucks;
 	}
 

@@ -222,6 +222,8 @@ public class LabCabinetQuestTests {
 		// The prize swap is free once; the menu and the potion dialog each end their step.
 		game.Run("click eChangePrize");
 		Assert.True(cHudDialogs.refs.changeUpcomingPrizeDlg.GetComponent<cuUpcomingPrize>().FreeBtn.activeSelf);
+		game.Run("click cuUpcomingPrize.ChangeToFreeQuestPrizeClicked", "click cuUpcomingPrize.CloseClicked");
+		Assert.False(cTutorialData.ShouldShowTutorial(TutorialSteps.tStepUpcomingPrizeChange));
 		Assert.True(cTutorialData.ShouldShowTutorial(TutorialSteps.tStepMainMenu));
 		game.Run("click eMenuClick");
 		Assert.False(cTutorialData.ShouldShowTutorial(TutorialSteps.tStepMainMenu));

@@ -22,6 +22,7 @@ public class SaveAndEconomyTests {
 		Assert.Equal(2, prefs.SessionNumber);
 		Assert.Equal(gEconomy.generalSettings.defaultCoins - 1, prefs.Coins);
 		Assert.Equal(defaultItems + 1, prefs.JungleTableItems.Count);
+		Assert.Equal(defaultItems + 1, gSimulation.tableItems_Jungle.Count(t => t.instance != null));
 		// the ocean table was not in play: its saved items stay
 		Assert.Equal(defaultItems, prefs.OceanTableItems.Count);
 		string screen = second.Run("screen");

@@ -99,29 +99,44 @@ public class TableJobsTests {
 	}
 
 	[Fact]
-	public void Job5_TheFullPrizeBarDropsItsPrizeAndTheDialogChangesTheNextPrize() {
+	public void Job5_TheDialogChangesTheNextPrizeAndTheFullBarDropsItInABoxThatOpensOnLanding() {
 		using var game = new GameSession();
 		int rate = gEconomy.levels[cMasterPrefs.Instance.Level].PrizeDropRate;
 		for (int i = 0; i < rate - 1; i++) game.Run("tap -3 -2", "wait 0.3");
 		Assert.Equal((rate - 1) / (float)rate, cHud.refs.prizeDropperFill.fillAmount, 3);
 		Assert.Empty(Live("PrizeBox(Clone)"));
-		game.Run("tap -3 -2");
-		Assert.Single(Live("PrizeBox(Clone)"));
-		Assert.Equal(0, cHud.refs.prizeDropperFill.fillAmount);
 
+		// The dialog's buttons call it by message: a swap for 3 bucks, refused when they are short.
+		Assert.Contains("not shown", game.Run("click cuUpcomingPrize.ChangeBucksClicked"));
 		game.Run("click eChangePrize");
 		Assert.Equal(mHudDialogs.DialogId.changeUpcomingPrize, cHudDialogs.currentDialogId);
-		GameObject dialog = cHudDialogs.refs.changeUpcomingPrizeDlg;
+		var dialog = cHudDialogs.refs.changeUpcomingPrizeDlg.GetComponent<cuUpcomingPrize>();
 		int bucks = cMasterPrefs.Instance.Dollars;
-		dialog.SendMessage("ChangeBucksClicked");
+		game.Run("click cuUpcomingPrize.ChangeBucksClicked");
 		Assert.Equal(bucks - 3, cMasterPrefs.Instance.Dollars);
+		cMasterPrefs.Instance.Dollars = 2;
+		game.Run("click cuUpcomingPrize.ChangeBucksClicked");
+		Assert.Equal(2, cMasterPrefs.Instance.Dollars);
+		Assert.True(dialog.notEnoughDlg.activeSelf);
+		game.Run("click cuUpcomingPrize.NeedMoreCloseClicked");
 		cMasterPrefs.Instance.Dollars = 100;
-		dialog.SendMessage("ChangeToQuestPrizeClicked");
+		game.Run("click cuUpcomingPrize.ChangeToQuestPrizeClicked");
 		mNextPrize next = cNextBarPrize.GetNextPrize();
 		Assert.True(cPrizeData.IsImportantPrize(cMasterPrefs.Instance.TableId, next.prizeId, next.prizeColor));
 		Assert.Equal(90, cMasterPrefs.Instance.Dollars);
-		dialog.SendMessage("CloseClicked");
+		game.Run("click cuUpcomingPrize.CloseClicked");
 		Assert.Equal(mHudDialogs.DialogId.none, cHudDialogs.currentDialogId);
+
+		// The last tap fills the bar and drops the box; on landing it gives the prize, which banks.
+		game.Run("tap -3 -2");
+		Assert.Single(Live("PrizeBox(Clone)"));
+		Assert.Equal(0, cHud.refs.prizeDropperFill.fillAmount);
+		game.Run("land PrizeBox(Clone)", "wait 2.5");
+		Assert.Empty(Live("PrizeBox(Clone)"));
+		GameObject prize = Object.FindObjectsOfType<GameObject>().Single(g => g.tag == "prize" && g.GetComponent<pOriginalPrizeState>().id == next.prizeId);
+		game.Run("fall " + prize.name);
+		Assert.Equal(1, cPrizeData.GetCountForPrizeWithColor(cMasterPrefs.Instance.TableId, next.prizeId, next.prizeColor));
+		Assert.Equal("1", cHud.refs.questCounterLabel.text);
 		Assert.Empty(Engine.Exceptions);
 	}
 
@@ -214,24 +229,24 @@ public class TableJobsTests {
 		Assert.False(cHudDialogs.refs.dlgZombieGroup.activeSelf);
 
 		// The table's decorations, as the scene holds them.
-		Engine.PlaceholderCounts["pWaterAnimationController.waterAnimations"] = 4;
-		var spinners = new List<GameObject>();
-		GameObject belt = null, door = null, water = null;
-		Engine.Build(() => {
-			spinners.Add(new GameObject("wheel")); spinners[0].AddComponent<eRotate>().speed = 2;
-			spinners.Add(new GameObject("lollipop")); spinners[1].AddComponent<eRotateLolliPops>().speed = 30;
-			spinners.Add(new GameObject("spiral")); spinners[2].AddComponent<eRotateTableSpirals>().speed = 30;
-			spinners.Add(new GameObject("balloon")); spinners[3].AddComponent<moveBaloons>();
-			belt = new GameObject("conveyor"); belt.AddComponent<MeshRenderer>(); belt.AddComponent<eRotateConvayer>();
-			door = new GameObject("door"); door.AddComponent<TweenRotation>(); door.AddComponent<eAnimateDoor>();
-			water = new GameObject("water"); water.AddComponent<pWaterAnimationController>();
-		});
+		var spinners = new[] { "wheel", "lollipop", "spiral", "balloon" }.Select(GameObject.Find).ToList();
+		GameObject belt = GameObject.Find("conveyor"), door = GameObject.Find("door"), water = GameObject.Find("water");
+		var turned = spinners.Select(g => g.transform.rotation).ToList();
 		game.Run("wait 0.5");
-		Assert.All(spinners, g => Assert.NotEqual(Quaternion.identity, g.transform.rotation));
+		Assert.All(spinners, g => Assert.NotEqual(turned[spinners.IndexOf(g)], g.transform.rotation));
 		Assert.NotEqual(Vector2.zero, belt.GetComponent<Renderer>().material.mainTextureOffset);
 		game.Run("wait 2");
 		Assert.NotEqual(Vector3.zero, door.GetComponent<TweenRotation>().to);
 		Assert.True(water.GetComponent<pWaterAnimationController>().IsInvoking("playWater_3_Animation"));
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void AMinuteOfTappingMorphsSomePlainCoinsIntoSpecials() {
+		using var game = new GameSession();
+		Random.InitState(1);
+		for (int i = 0; i < 60; i++) game.Run("tap -3 -2", "wait 0.8");
+		Assert.Contains(gSimulation.tableItems_Jungle, t => t.instance != null && cSpawner.isSpecialCoin(t.tag));
 		Assert.Empty(Engine.Exceptions);
 	}
 
