@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
@@ -43,11 +44,17 @@ public static class cUtils
 	}
 
 	/// <summary>
-	/// The current UTC time. No time server is reachable from here, so the device clock answers.
+	/// The current UTC time by the game server's clock (the Date header of its answer), waited for
+	/// as the callers need it at once. With no answer it is 1970-01-01, before any stored time.
 	/// </summary>
 	public static DateTime GetInternetTime()
 	{
-		return DateTime.UtcNow;
+		WWW www = new WWW(cServerController.serverURL);
+		while (!www.isDone) { }
+		string date;
+		if (!www.responseHeaders.TryGetValue("DATE", out date))
+			return kEpoch;
+		return DateTime.Parse(date, CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal);
 	}
 
 	/// <summary>

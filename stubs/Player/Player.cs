@@ -18,7 +18,8 @@ public static class Player {
 	public static int Main(string[] args) {
 		int i = Array.IndexOf(args, "--data");
 		string data = i >= 0 && i + 1 < args.Length ? args[i + 1] : Path.Combine(Environment.CurrentDirectory, "save");
-		Boot(data);
+		int k = Array.IndexOf(args, "--server");
+		Boot(data, k >= 0 && k + 1 < args.Length ? args[k + 1] : Path.Combine(Environment.CurrentDirectory, "server"));
 		string line;
 		while ((line = Console.ReadLine()) != null) {
 			string output = Execute(line);
@@ -29,15 +30,17 @@ public static class Player {
 		return 0;
 	}
 
-	/// <summary>Starts the game as the host does: the save folder, the server stand-in, the scenes,
-	/// then frames until the table scene is up.</summary>
-	public static void Boot(string dataFolder) {
+	/// <summary>Starts the game as the host does: the save folder, the server stand-in on its folder
+	/// (the game's server and the product-management server), the scenes, then frames until the
+	/// table scene is up.</summary>
+	public static void Boot(string dataFolder, string serverFolder) {
 		Engine.Reset();
 		Directory.CreateDirectory(dataFolder);
 		Application.persistentDataPath = Path.GetFullPath(dataFolder);
 		int port = FreePort();
-		GameServerStandIn.GameServer.Start(port);
+		GameServerStandIn.GameServer.Start(port, serverFolder);
 		cServerController.serverURL = "http://127.0.0.1:" + port + "/";
+		ProductManagementSDK.ServerConnector.PMSServerConnector.serverUrl = cServerController.serverURL + "pms/";
 		SceneBuilder.Register();
 		Application.LoadLevel(Scenes.SceneLoading.ToString());
 		for (int f = 0; f < 300 && Application.loadedLevelName != Scenes.SceneJungle.ToString(); f++) Engine.Step();

@@ -1,10 +1,12 @@
 // Stands in for Prime31's Google Play Game Services plugin (PlayGameServices, GPGManager and its
 // events). No Google account and no network: authenticate signs in the local player; submitted
-// scores (the best per leaderboard) and unlocked achievements are kept in memory; the
-// leaderboard and achievement screens are written to the log. Results arrive as GPGManager
-// events on the next frame.
+// scores (the best per leaderboard) and unlocked achievements are kept by the "account" (a file in
+// the data folder) across restarts; the leaderboard and achievement screens are written to the
+// log. Results arrive as GPGManager events on the next frame.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using Newtonsoft.Json;
 using SdkStandIns;
 using UnityEngine;
 
@@ -14,21 +16,22 @@ public static class PlayGameServices
 	public const string LocalPlayerId = "local-player";
 
 	/// <summary>Best score submitted, by leaderboard id.</summary>
-	public static readonly Dictionary<string, long> SubmittedScores = new Dictionary<string, long>();
+	public static Dictionary<string, long> SubmittedScores => Load().scores;
 
 	/// <summary>Achievement ids unlocked, in order.</summary>
-	public static readonly List<string> UnlockedAchievements = new List<string>();
+	public static List<string> UnlockedAchievements => Load().achievements;
+
+	class Account { public Dictionary<string, long> scores = new Dictionary<string, long>(); public List<string> achievements = new List<string>(); }
+
+	static string AccountFile => Path.Combine(Application.persistentDataPath, "playgames.json");
+	static Account Load() => File.Exists(AccountFile) ? JsonConvert.DeserializeObject<Account>(File.ReadAllText(AccountFile)) : new Account();
+	static void Save(Account account) => File.WriteAllText(AccountFile, JsonConvert.SerializeObject(account));
 
 	static bool signedIn;
 
 	static PlayGameServices()
 	{
-		SdkCallbacks.OnReset(() =>
-		{
-			signedIn = false;
-			SubmittedScores.Clear();
-			UnlockedAchievements.Clear();
-		});
+		SdkCallbacks.OnReset(() => signedIn = false);
 	}
 
 	public static bool isSignedIn()
@@ -54,11 +57,13 @@ public static class PlayGameServices
 			SdkCallbacks.Post(() => GPGManager.RaiseSubmitScoreFailed(leaderboardId, "{\"error\":\"not signed in\"}"));
 			return;
 		}
+		Account account = Load();
 		long best;
-		bool newBest = !SubmittedScores.TryGetValue(leaderboardId, out best) || score > best;
+		bool newBest = !account.scores.TryGetValue(leaderboardId, out best) || score > best;
 		if (newBest)
 		{
-			SubmittedScores[leaderboardId] = score;
+			account.scores[leaderboardId] = score;
+			Save(account);
 		}
 		Dictionary<string, object> info = new Dictionary<string, object>
 		{
@@ -78,10 +83,12 @@ public static class PlayGameServices
 			SdkCallbacks.Post(() => GPGManager.RaiseUnlockAchievementFailed(achievementId, "not signed in"));
 			return;
 		}
-		bool isNew = !UnlockedAchievements.Contains(achievementId);
+		Account account = Load();
+		bool isNew = !account.achievements.Contains(achievementId);
 		if (isNew)
 		{
-			UnlockedAchievements.Add(achievementId);
+			account.achievements.Add(achievementId);
+			Save(account);
 		}
 		SdkCallbacks.Post(() => GPGManager.RaiseUnlockAchievementSucceeded(achievementId, isNew));
 	}

@@ -1,10 +1,13 @@
 // Stands in for the game's server (what cServerController talks to): an HttpListener on
-// 127.0.0.1 that keeps, in memory, each user's saved state, XP, level and tournament score, and
-// answers from them; purchase and bad-data reports are answered ok and not kept. The tournament is
-// the current week (Monday 00:00 UTC to the next Monday). Requests are form posts to /<call>;
-// answers are JSON.
+// 127.0.0.1 that keeps each user's saved state, XP, level and tournament score in a file of its
+// folder (users.json), and answers from them; purchase and bad-data reports are answered ok and not
+// kept. The tournament is the week of the server's clock (Monday 00:00 UTC to the next Monday); a
+// player who took part in a week that has ended is answered that week once, so that its end can be
+// claimed. Requests are form posts to /<call>; answers are JSON and carry the server's clock in
+// their Date header. Calls under /pms/ go to the product-management stand-in (PmsServer).
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -25,17 +28,29 @@ namespace GameServerStandIn
             public int level;
             public string tournamentId = string.Empty;
             public int tournamentScore = -1;
+            public string endSynced = string.Empty;
         }
 
         static readonly object sync = new object();
-        static readonly Dictionary<string, User> users = new Dictionary<string, User>();
+        static Dictionary<string, User> users;
+        static string folder;
         static HttpListener listener;
 
+        /// <summary>How far the server's clock runs ahead of this machine's (a test moves it).</summary>
+        public static TimeSpan ClockShift;
+
+        static string UsersFile => Path.Combine(folder, "users.json");
+
         /// <summary>Starts answering on http://127.0.0.1:port/ (instead of the port it answered on, if
-        /// it runs: the users it keeps stay, as for a device that starts anew).</summary>
-        public static void Start(int port)
+        /// it runs) with the users kept in the folder.</summary>
+        public static void Start(int port, string serverFolder)
         {
             if (listener != null) listener.Close();
+            lock (sync)
+            {
+                folder = Directory.CreateDirectory(serverFolder).FullName;
+                users = File.Exists(UsersFile) ? JsonConvert.DeserializeObject<Dictionary<string, User>>(File.ReadAllText(UsersFile)) : new Dictionary<string, User>();
+            }
             listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
@@ -45,16 +60,12 @@ namespace GameServerStandIn
             thread.Start();
         }
 
-        /// <summary>Stops answering and forgets every user.</summary>
+        /// <summary>Stops answering; the users stay in the folder's file.</summary>
         public static void Stop()
         {
             if (listener == null) return;
             listener.Close();
             listener = null;
-            lock (sync)
-            {
-                users.Clear();
-            }
         }
 
         static void Serve(HttpListener current)
@@ -69,7 +80,8 @@ namespace GameServerStandIn
                 try
                 {
                     Dictionary<string, string> form = ReadForm(context.Request);
-                    lock (sync) answer = Answer(context.Request.Url.AbsolutePath.Trim('/'), form, out status);
+                    string call = context.Request.Url.AbsolutePath.Trim('/');
+                    lock (sync) answer = call.StartsWith("pms/") ? PmsServer.Answer(folder, call.Substring(4), form, out status) : Answer(call, form, out status);
                 }
                 catch (Exception e)
                 {
@@ -79,6 +91,7 @@ namespace GameServerStandIn
                 byte[] body = Encoding.UTF8.GetBytes(answer);
                 context.Response.StatusCode = status;
                 context.Response.ContentType = "application/json";
+                context.Response.Headers["Date"] = (DateTime.UtcNow + ClockShift).ToString("r");
                 context.Response.ContentLength64 = body.Length;
                 context.Response.OutputStream.Write(body, 0, body.Length);
                 context.Response.Close();
@@ -129,6 +142,7 @@ namespace GameServerStandIn
                     user.level = int.Parse(Field(form, "level"));
                     user.tournamentId = Field(form, "tournament_id");
                     user.tournamentScore = int.Parse(Field(form, "tournament_score"));
+                    Save();
                     return JsonConvert.SerializeObject(new { result = "ok" });
 
                 case "get_state":
@@ -140,12 +154,22 @@ namespace GameServerStandIn
                     return user.state;
 
                 case "get_tournament_lb":
-                    Dictionary<string, object> tournament = CurrentTournament();
+                    DateTime week = Week(DateTime.UtcNow + ClockShift), joined;
+                    // The week that a player took part in has ended: it is answered until the player has synced its end.
+                    if (user != null && user.tournamentScore >= 0 && user.tournamentId != user.endSynced && DateTime.TryParseExact(user.tournamentId, "'week-'yyyy-MM-dd",
+                        CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal, out joined) && joined < week)
+                    {
+                        week = joined;
+                        user.endSynced = user.tournamentId;
+                        Save();
+                    }
+                    Dictionary<string, object> tournament = Tournament(week);
                     return JsonConvert.SerializeObject(new Dictionary<string, object> {
                         { "tournamentSettings", tournament },
                         { "leaderboard", Leaderboard((string)tournament["tournamentId"]) }
                     });
 
+                case "":
                 case "set_iap":
                 case "bad_data":
                     return JsonConvert.SerializeObject(new { result = "ok" });
@@ -156,11 +180,20 @@ namespace GameServerStandIn
             }
         }
 
-        /// <summary>The weekly trophy tournament: three reward tiers and a consolation prize.</summary>
-        static Dictionary<string, object> CurrentTournament()
+        static void Save()
         {
-            DateTime now = DateTime.UtcNow;
-            DateTime start = now.Date.AddDays(-(((int)now.DayOfWeek + 6) % 7));
+            File.WriteAllText(UsersFile, JsonConvert.SerializeObject(users));
+        }
+
+        /// <summary>The Monday that starts the week of the given UTC time.</summary>
+        static DateTime Week(DateTime now)
+        {
+            return now.Date.AddDays(-(((int)now.DayOfWeek + 6) % 7));
+        }
+
+        /// <summary>The weekly trophy tournament from the given Monday: three reward tiers and a consolation prize.</summary>
+        static Dictionary<string, object> Tournament(DateTime start)
+        {
             DateTime end = start.AddDays(7);
             return new Dictionary<string, object> {
                 { "isActive", true },

@@ -8,31 +8,35 @@ using System.Runtime.CompilerServices;
 using UnityEngine;
 
 /// <summary>
-/// Starts the game the way the player does, on a fresh engine, fresh game statics and a
-/// temporary save folder. The game keeps its state in statics: their first values are taken once,
-/// before any test runs, and put back for each session.
+/// Starts the game the way the player does, on a fresh engine, fresh game statics, a temporary
+/// save folder and a temporary server folder (unless a test gives one to share). The game keeps
+/// its state in statics: their first values are taken once, before any test runs, and put back
+/// for each session.
 /// </summary>
 public sealed class GameSession : IDisposable {
 	static readonly List<(FieldInfo field, object value)> firstValues = TakeFirstValues();
-	public readonly string DataFolder;
+	public readonly string DataFolder, ServerFolder;
 
-	public GameSession(string dataFolder = null) {
+	public GameSession(string dataFolder = null, string serverFolder = null) {
 		DataFolder = dataFolder ?? Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+		ServerFolder = serverFolder ?? Path.Combine(Path.GetTempPath(), "game-server-" + Guid.NewGuid().ToString("N"));
+		// A new run of the player: the server of the run before stops (what it keeps stays in its folder).
+		GameServerStandIn.GameServer.Stop();
 		ResetStatics();
 		// No holiday event runs unless a test sets its dates: the calendar would otherwise follow the day.
 		foreach (FieldInfo f in typeof(cEventSettings).GetFields(BindingFlags.Public | BindingFlags.Static))
 			f.SetValue(null, new DateTime(2000, 1, 1));
 		SdkStandIns.SdkCallbacks.Reset();
-		Player.Boot(DataFolder);
+		Player.Boot(DataFolder, ServerFolder);
 	}
 
 	/// <summary>Runs player commands, one a line, and returns what they print.</summary>
 	public string Run(params string[] commands) => string.Concat(commands.Select(Player.Execute));
 
-	/// <summary>Stops this run (keeping its save folder) and starts the game again on it.</summary>
+	/// <summary>Stops this run (keeping its save and server folders) and starts the game again on them.</summary>
 	public GameSession Restart() {
 		GameServerStandIn.GameServer.Stop();
-		return new GameSession(DataFolder);
+		return new GameSession(DataFolder, ServerFolder);
 	}
 
 	/// <summary>Quits, moves the save's time back as if the game stayed closed that many seconds
@@ -49,7 +53,9 @@ public sealed class GameSession : IDisposable {
 
 	public void Dispose() {
 		GameServerStandIn.GameServer.Stop();
+		GameServerStandIn.GameServer.ClockShift = TimeSpan.Zero;
 		if (Directory.Exists(DataFolder)) Directory.Delete(DataFolder, true);
+		if (Directory.Exists(ServerFolder)) Directory.Delete(ServerFolder, true);
 	}
 
 	static IEnumerable<Type> GameTypes() {

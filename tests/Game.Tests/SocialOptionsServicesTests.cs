@@ -18,14 +18,14 @@ public class SocialOptionsServicesTests {
 	public void FacebookConnectSavesTheStateOnTheServerAndANewDataFolderRetrievesIt() {
 		using var first = new GameSession();
 		first.Run(closeStartDialogs);
-		first.Run("click eEditorClick", "click ePlusXP100", "click ePlusCoin100", "click eCloseClicked", "click eFBConnect", "wait 2");
+		first.Run("click eEditorClick", "click ePlusXP100", "click ePlusCoin100", "click eCloseClicked", "click eFBConnect", "wait 2", "quit");
 		Assert.Equal(PlayerFbId, cMasterPrefs.Instance.UserFbId);
 		Assert.Equal("Pat Tester", cFBStateManager.fbUserName);
 		Assert.True(cFBStateManager.UserLoggedInThisSession);
 		int xp = cMasterPrefs.Instance.XP, coins = cMasterPrefs.Instance.Coins;
 
-		// A new device: a new data folder, the same server (still running: only Restart and Dispose stop it).
-		using var second = new GameSession();
+		// A new device: a new data folder, a new run of the server on the same server folder.
+		using var second = new GameSession(serverFolder: first.ServerFolder);
 		second.Run(closeStartDialogs);
 		second.Run("click eFBConnect", "wait 2");
 		Assert.Equal(mHudDialogs.DialogId.fbRetrieve, cHudDialogs.currentDialogId);
@@ -99,6 +99,12 @@ public class SocialOptionsServicesTests {
 		Assert.Equal(new[] { gConstants.achievementIds[0] }, PlayGameServices.UnlockedAchievements);
 		Assert.Equal(2, cMasterPrefs.Instance.GetAchievement(0));
 		Assert.Equal(0, cMasterPrefs.Instance.GetAchievement(1));
+		// The account keeps them across a restart.
+		long score = PlayGameServices.SubmittedScores.Values.Single();
+		game.Run("quit");
+		using var next = game.Restart();
+		Assert.Equal(new[] { gConstants.achievementIds[0] }, PlayGameServices.UnlockedAchievements);
+		Assert.Equal(score, PlayGameServices.SubmittedScores.Values.Single());
 		Assert.Empty(Engine.Exceptions);
 	}
 
@@ -288,6 +294,36 @@ public class SocialOptionsServicesTests {
 		} finally {
 			FB.TestUsersPath = users;
 		}
+	}
+
+	[Fact]
+	public void TheTournamentClockFollowsTheServersClockNotAMovedDeviceClock() {
+		// The device's date is two days ahead of the server's.
+		GameServerStandIn.GameServer.ClockShift = System.TimeSpan.FromDays(-2);
+		using var game = new GameSession();
+		game.Run("wait 3");
+		int server = cUtils.ConvertFromTimeToUnixInUTC(System.DateTime.UtcNow.AddDays(-2));
+		Assert.InRange(cMasterPrefs.Instance.TournamentSyncTimeStamp, server - 10, server);
+		// With no answer from the server the stamp stays.
+		int stamp = cMasterPrefs.Instance.TournamentSyncTimeStamp;
+		GameServerStandIn.GameServer.Stop();
+		game.Run("wait 3");
+		Assert.Equal(stamp, cMasterPrefs.Instance.TournamentSyncTimeStamp);
+	}
+
+	[Fact]
+	public void ARankedPlayerIsOfferedTheClaimOnceTheServersWeekHasEnded() {
+		using var game = new GameSession();
+		game.Run(closeStartDialogs);
+		game.Run("click eFBConnect", "wait 3", "click eTournamentClick clickType=Join", "wait 2");
+		// A week later by the server's clock: the end is synced, and the joined week's final board comes back.
+		GameServerStandIn.GameServer.ClockShift = System.TimeSpan.FromDays(7);
+		game.Run("wait 5", "click eTournamentClick clickType=Leaderboard");
+		// The claim shows in place of the timer.
+		var board = cUI.refs.tournamentLBRefs;
+		Assert.True(board.claimRewardBtn.activeSelf);
+		Assert.False(board.timer.gameObject.activeSelf);
+		Assert.Empty(Engine.Exceptions);
 	}
 
 	[Fact]

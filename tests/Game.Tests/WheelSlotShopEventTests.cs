@@ -229,6 +229,18 @@ public class WheelSlotShopEventTests {
 	}
 
 	[Fact]
+	public void TheShopShowsSalePricesWhenTheProductManagementServerHoldsTheSale() {
+		using var game = new GameSession();
+		EventToday("Christmas", eventDays: false);
+		Assert.Contains("UIShopReferences/coinsCell3/priceLbl: $49.99", game.Run("click eShopClick", "wait 1", "screen"));
+		File.WriteAllText(Path.Combine(game.ServerFolder, "pms.json"), "{ \"saleEnabled\": true }");
+		using var next = game.Restart();
+		EventToday("Christmas", eventDays: false);
+		Assert.Contains("UIShopReferences/coinsCell3/priceLbl: $39.99", next.Run("click eShopClick", "wait 1", "screen"));
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
 	public void TheEventSaleOfferCountsDownAndSellsTheEventBundle() {
 		using var game = new GameSession();
 		EventToday("Christmas");

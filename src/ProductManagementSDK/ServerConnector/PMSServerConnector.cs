@@ -1,5 +1,8 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using Newtonsoft.Json;
+using UnityEngine;
 
 namespace ProductManagementSDK.ServerConnector
 {
@@ -16,21 +19,60 @@ namespace ProductManagementSDK.ServerConnector
     }
 
     /// <summary>
-    /// Talks to the product-management server. No address of that server is known to this game,
-    /// so it finds no server: the config comes back null and reports are not sent.
+    /// Talks to the product-management server at serverUrl: the config is fetched from "config"
+    /// (null when it cannot be had), reports are posted to their path.
     /// </summary>
     public static class PMSServerConnector
     {
+        /// <summary>
+        /// Address of the product-management server, ending in "/".
+        /// </summary>
+        public static string serverUrl = "http://127.0.0.1:8095/pms/";
+
         public static void FetchConfig(Action<PMSServerConfig> done)
         {
-            done(null);
+            GameObject go = new GameObject("PMSServerConnector");
+            UnityEngine.Object.DontDestroyOnLoad(go);
+            go.AddComponent<PMSRequestRunner>().StartCoroutine(Fetch(new WWW(serverUrl + "config"), done, go));
+        }
+
+        static IEnumerator Fetch(WWW www, Action<PMSServerConfig> done, GameObject runner)
+        {
+            yield return www;
+            PMSServerConfig config = null;
+            if (string.IsNullOrEmpty(www.error))
+            {
+                try
+                {
+                    config = JsonConvert.DeserializeObject<PMSServerConfig>(www.text);
+                }
+                catch (JsonException e)
+                {
+                    Debug.Log("PMS config unreadable: " + e.Message);
+                }
+            }
+            UnityEngine.Object.Destroy(runner);
+            done(config);
         }
 
         /// <summary>
-        /// Would post a report (the fields come as name, value pairs); there is no server to take it.
+        /// Posts a report; the fields come as name, value pairs.
         /// </summary>
         public static void Send(string path, params string[] fields)
         {
+            WWWForm form = new WWWForm();
+            for (int i = 0; i + 1 < fields.Length; i += 2)
+            {
+                form.AddField(fields[i], fields[i + 1]);
+            }
+            new WWW(serverUrl + path, form);
         }
+    }
+
+    /// <summary>
+    /// Runs the connector's requests.
+    /// </summary>
+    public class PMSRequestRunner : MonoBehaviour
+    {
     }
 }
