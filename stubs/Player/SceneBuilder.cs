@@ -134,8 +134,9 @@ public static class SceneBuilder {
 			var wheel = GameObject.Find("UIGrandWheelReferences").GetComponent<pUIGrandWheelReferences>();
 			Engine.FillPlaceholders(wheel);
 			wheel.btnBuyTokens.transform.SetParent(Obj("buyTokensFrame", wheel.transform, typeof(BoxCollider)).transform, false);
-			// The dialogs that the wheel hides when it opens.
+			// The dialogs that the wheel hides when it opens, and the buy-more-tokens dialog's close.
 			wheel.defaultDeactivationList.AddRange(new[] { wheel.GetMoreDialog, wheel.dlg_shade, wheel.diamondDialog });
+			Obj("btnClose", wheel.GetMoreDialog.transform, typeof(eGetMoreDlgClose));
 			break;
 		}
 		default: Obj(scene, null); break;

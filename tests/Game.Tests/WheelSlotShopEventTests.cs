@@ -35,6 +35,11 @@ public class WheelSlotShopEventTests {
 		game.Run("click eSpinWheelClick", "wait 1");
 		Assert.True(wheel.GetMoreDialog.activeSelf);
 		Assert.Equal(0, cMasterPrefs.Instance.SpinTokens);
+		// closed, a token won by a video spins and pays again
+		game.Run("click eGetMoreDlgClose", "click eWatchVideo isSpinReward=true", "click eSpinWheelClick", "wait 15");
+		Assert.False(wheel.GetMoreDialog.activeSelf);
+		Assert.Equal(0, cMasterPrefs.Instance.SpinTokens);
+		Assert.Equal(2, cMasterPrefs.Instance.SpinWheelUsedCount);
 		Assert.Empty(Engine.Exceptions);
 	}
 
