@@ -64,7 +64,12 @@ public static class cFreeShop
 		cShop.RefreshLabels();
 		cSlot.RefreshLabels();
 		cWheel.RefreshTokenDisplay();
-		if (cUI.activeId == cUI.UI.mainMenu) cHud.SetCoinText(cMasterPrefs.Instance.Coins.ToString());
+		if (cUI.activeId == cUI.UI.mainMenu)
+		{
+			cHud.SetCoinText(cMasterPrefs.Instance.Coins.ToString());
+			cHud.UpdatePotionCount();
+			cHudDialogs.UpdateKarmaDlgBuyBtn();
+		}
 	}
 	
 	public static void NoVideoAvailable()

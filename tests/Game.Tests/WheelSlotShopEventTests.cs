@@ -211,8 +211,9 @@ public class WheelSlotShopEventTests {
 	[Fact]
 	public void APotionVideoStartsTheFortyEightHourWait() {
 		using var game = new GameSession();
-		game.Run("click eWatchVideoClick rewardType=Potions");
+		string hud = game.Run("click eWatchVideoClick rewardType=Potions", "screen");
 		Assert.Equal(1, cMasterPrefs.Instance.InstantKarmaCount);
+		Assert.Contains("uiMainHud/karmaPotionCount: 1", hud);
 		Assert.NotEqual(mHudDialogs.DialogId.videoNotAvailable, cHudDialogs.currentDialogId);
 		game.Run("click eWatchVideoClick rewardType=Potions");
 		Assert.Equal(1, cMasterPrefs.Instance.InstantKarmaCount);
