@@ -582,6 +582,11 @@ public static class cQuestCard
 		
 		SetDescrption ();
 		SetKarmaType ();
+		// The card pays the reward that it shows (cQuestCardBuilder.SetReward).
+		mQuestCard card = gEconomy.questCardsList [gSimulation.currentTier];
+		if (card.rewardType == QuestRewardTypes.Coins) cData.AddCoins (card.rewardQuantity);
+		else if (card.rewardType == QuestRewardTypes.Potion) cData.AddPotions (card.rewardQuantity);
+		else if (card.rewardType == QuestRewardTypes.Token) cData.AddSpinTokens (card.rewardQuantity);
 		cLeaderboards.ValidateQuestCardsAchievement ();
 		cAudio.PlaySound(cAudio.Sound.questUnlock);
 

@@ -16,13 +16,15 @@ public sealed class GameSession : IDisposable {
 	static readonly List<(FieldInfo field, object value)> firstValues = TakeFirstValues();
 	public readonly string DataFolder;
 
-	public GameSession(string dataFolder = null) {
+	/// <param name="development">A development build (its debug editor and spawner buttons show).</param>
+	public GameSession(string dataFolder = null, bool development = false) {
 		DataFolder = dataFolder ?? Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
 		ResetStatics();
 		// No holiday event runs unless a test sets its dates: the calendar would otherwise follow the day.
 		foreach (FieldInfo f in typeof(cEventSettings).GetFields(BindingFlags.Public | BindingFlags.Static))
 			f.SetValue(null, new DateTime(2000, 1, 1));
 		SdkStandIns.SdkCallbacks.Reset();
+		gSimulation.isDevelopmentBuild = development;
 		Player.Boot(DataFolder);
 	}
 

@@ -163,6 +163,25 @@ public class LabCabinetQuestTests {
 	}
 
 	[Fact]
+	public void ACompletedQuestCardPaysTheRewardItShowsOnce() {
+		using var game = new GameSession(development: true);
+		// Prizes and gold bars from the debug editor. Card 1 pays a spin token, card 3 130 coins.
+		game.Run("click eEditorClick", "click ePrizeMaxOut", "click ePlusBonus count=100", "click eCloseClicked");
+		int tokens = cMasterPrefs.Instance.SpinTokens;
+		game.Run("click eQuestClicked", "click eQuestIslandClick QuestID=1");
+		for (int i = 0; i < 3; i++) game.Run("click eQuestCellClick", "wait 2.5");
+		Assert.True(cQuestData.IsQuestCardRevealed(1));
+		Assert.Equal(tokens + 1, cMasterPrefs.Instance.SpinTokens);
+		ReachQuestCell(3, 2);
+		int coins = cMasterPrefs.Instance.Coins;
+		game.Run("click eQuestCardCloseClick", "click eQuestIslandClick QuestID=3", "click eQuestCellClick", "wait 2.5");
+		Assert.True(cQuestData.IsQuestCardRevealed(3));
+		Assert.Equal(coins + 130, cMasterPrefs.Instance.Coins);
+		Assert.Equal(tokens + 1, cMasterPrefs.Instance.SpinTokens);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
 	public void LockedCardsStayShutAndTheBucksAndBronzeKeyPathsGoWhereTheySay() {
 		using var game = new GameSession();
 		game.Run("click eQuestClicked", "click eQuestIslandClick QuestID=5");
