@@ -22,12 +22,12 @@ public class cFBFriends : Singleton<cFBFriends>
 	}
 
 	/// <summary>
-	/// Runs once per friends response and only appends: the local player is added first and then
-	/// every friend, so a second call without clearing the list leaves duplicate entries, the
-	/// player included.
+	/// Runs once per friends response and fills the list afresh: the local player first, then
+	/// every friend.
 	/// </summary>
 	public void GetFBFriendsResult(IGraphResult result)
 	{
+		friendsList.Clear();
 		mFBFriend localPlayer = new mFBFriend();
 		localPlayer.Name = cFBStateManager.fbName;
 		localPlayer.FirstName = cFBStateManager.fbFirstName;
@@ -135,6 +135,7 @@ public class cFBFriends : Singleton<cFBFriends>
 						// A missing "data" key throws here, and the catch below only logs it.
 						List<object> responceDataList = JsonConvert.DeserializeObject<List<object>>(responceDic["data"].ToString());
 						Debug.Log ("data List dic retrvd" + responceDataList.Count);
+						invitableFriendsList.Clear();
 
 						for (int i=0; i<responceDataList.Count; i++)
 						{
@@ -144,8 +145,6 @@ public class cFBFriends : Singleton<cFBFriends>
 								invitableFriendsList.Add(new mFBFriend(frndDic));
 							}
 						}
-						// Results are appended, so each callback adds to any friends already
-						// listed.
 						invitableFriendsList = SortOnName(invitableFriendsList);
 					}
 					else

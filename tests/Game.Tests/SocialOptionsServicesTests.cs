@@ -34,6 +34,10 @@ public class SocialOptionsServicesTests {
 		Assert.Equal(xp, cMasterPrefs.Instance.XP);
 		Assert.Equal(coins, cMasterPrefs.Instance.Coins);
 		Assert.Contains("uiMainHud/coinText: " + coins, second.Run("screen"));
+		// The reloaded scene logs in again: each friend is listed once, on the board and to invite.
+		string board = second.Run("click eFBFriendsLB", "screen"), invite = second.Run("click eFBUIClose", "click eInviteFriends", "screen");
+		Assert.Equal(4, board.Split('\n').Count(l => l.Contains("cell(Clone)/name:")));
+		Assert.Equal(2, invite.Split('\n').Count(l => l.Contains("inviteCell(Clone)/name:")));
 		Assert.Empty(Engine.Exceptions);
 	}
 
