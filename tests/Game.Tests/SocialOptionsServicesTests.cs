@@ -64,6 +64,20 @@ public class SocialOptionsServicesTests {
 	}
 
 	[Fact]
+	public void TheHudFriendsBoardMovesOnWhenTheCoinScorePassesTheFriendAhead() {
+		using var game = new GameSession(development: true);
+		game.Run(closeStartDialogs);
+		Assert.Contains("FBUIRefs/top/name: Sam Ortiz", game.Run("click eFBConnect", "wait 2", "screen"));
+		// Sam has scored 950: the debug editor brings the score up to his, and a banked coin passes him.
+		game.Run("click eEditorClick", "click ePlusCoins1 coinsToAward=" + (950 - cMasterPrefs.Instance.CoinScore), "click eCloseClicked", "fall smallCoin", "wait 1.5");
+		string hud = game.Run("screen");
+		Assert.Contains("FBUIRefs/top/score: 5400", hud);
+		Assert.Contains("FBUIRefs/mid/score: 951", hud);
+		Assert.Contains("FBUIRefs/bottom/name: Sam Ortiz", hud);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
 	public void TournamentJoinedScoresTrophiesAndShowsTheServerLeaderboard() {
 		using var game = new GameSession();
 		game.Run(closeStartDialogs);
