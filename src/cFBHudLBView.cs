@@ -179,7 +179,7 @@ public class cFBHudLBView : Singleton<cFBHudLBView>
 		return returnList;
 	}
 
-	//method called by game level success screen
+	//called by cBanker when a banked coin lifts the coin score past the friend ahead
 	public void OvertakeFriend()
 	{
 		//if user not logged in and groomed data then return
