@@ -46,12 +46,13 @@ public static class cDevSpawner
 	}
 
 	public static void ResetTable(){
-		// Destroys each item's instance before replacing the list, so the old list holds no live
-		// objects when dropped.
-		foreach (mTableInstance instance in gSimulation.tableItems_Ocean) {
+		// Destroys the items of the table that is played and empties its list, before the default
+		// table is spawned.
+		System.Collections.Generic.List<mTableInstance> tableItems = cTable.IsOceanTable() ? gSimulation.tableItems_Ocean : gSimulation.tableItems_Jungle;
+		foreach (mTableInstance instance in tableItems) {
 			Object.Destroy(instance.instance);
 		}
-		gSimulation.tableItems_Ocean = new System.Collections.Generic.List<mTableInstance>();
+		tableItems.Clear();
 		cSpawner.SpawnDefaultTable();
 	}
 }

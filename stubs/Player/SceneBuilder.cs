@@ -139,6 +139,8 @@ public static class SceneBuilder {
 			Obj("btnClose", wheel.GetMoreDialog.transform, typeof(eGetMoreDlgClose));
 			break;
 		}
+		// The dev spawner screen's button, set to the item and the spawn that it makes.
+		case "SceneSpawner": Obj("spawnButton", Obj(scene, null).transform, typeof(eDevSpawnClick)); break;
 		default: Obj(scene, null); break;
 		}
 	}

@@ -224,6 +224,23 @@ public class TableJobsTests {
 	}
 
 	[Fact]
+	public void TheDevSpawnerSpawnsThePickedItemAndResetsThePlayedTable() {
+		using var game = new GameSession(development: true);
+		game.Run("click eSpawnerClick", "wait 1");
+		int items = gSimulation.tableItems_Jungle.Count, prizes = Object.FindObjectsOfType<GameObject>().Count(g => g.tag == "prize");
+		game.Run("click eDevSpawnClick item=Bonus spawn=Random", "click eDevSpawnClick spawn=Edge", "click eDevSpawnClick item=Prize_2_0 spawn=Prize");
+		Assert.Equal(new[] { "bonusCoin", "bonusCoin" }, gSimulation.tableItems_Jungle.Skip(items).Select(t => t.tag));
+		// the prize comes in its box
+		Assert.Equal(prizes + 1, Object.FindObjectsOfType<GameObject>().Count(g => g.tag == "prize"));
+		GameObject bonus = gSimulation.tableItems_Jungle[items].instance;
+		// The jungle table is played: its items go, and the default table's 50 coins come.
+		game.Run("click eDevSpawnClick spawn=Reset");
+		Assert.Equal(50, gSimulation.tableItems_Jungle.Count);
+		Assert.False(bonus);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
 	public void ATapIsRefusedWithoutChargeOrCoinsAndBeyondTheFarEdge() {
 		using var game = new GameSession();
 		Assert.Equal(mHudDialogs.DialogId.none, cHudDialogs.currentDialogId);
