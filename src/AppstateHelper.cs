@@ -4,7 +4,7 @@ using UnityEngine;
 /// The start of the game, on "permanentUI" in the loading scene: it hands the economy data to
 /// cAppManager, stays across scene loads, and passes the app's pause and quit on. It also holds
 /// the overlays that any screen may show: the loading view, the shop's purchase dialogs and
-/// their blockers.
+/// their blockers, and the crash report dialog.
 /// </summary>
 public class AppstateHelper : MonoBehaviour
 {
@@ -23,6 +23,8 @@ public class AppstateHelper : MonoBehaviour
 	public GameObject purchaseTxtLoginGoogle;
 	public GameObject purchaseTxtError;
 
+	public GameObject crashReportDlg;
+
 	void Awake()
 	{
 		DontDestroyOnLoad(gameObject);
@@ -33,6 +35,7 @@ public class AppstateHelper : MonoBehaviour
 	/// </summary>
 	void Start()
 	{
+		cCrashController.GameLaunched(crashReportDlg);
 		cAppManager.GameLaunched(economyData);
 	}
 
@@ -47,6 +50,7 @@ public class AppstateHelper : MonoBehaviour
 	void OnApplicationQuit()
 	{
 		cAppManager.GameQuit();
+		cCrashController.GameQuit();
 	}
 
 	public static void GamePaused()

@@ -48,6 +48,7 @@ public static class SceneBuilder {
 			// The permanent UI and what hangs under it stay for the whole run.
 			Transform perm = Obj("permanentUI", null, typeof(AppstateHelper)).transform;
 			perm.GetComponent<AppstateHelper>().economyData = Resources.Load<TextAsset>("economy");
+			CrashReportDialog(perm.GetComponent<AppstateHelper>());
 			Obj("AudioReferences", null, typeof(pAudioReferences));
 			Obj("GameServices", perm, typeof(cGameServiceGoogle));
 			var events = Obj("EventsRefs", perm, typeof(eventsRefs)).GetComponent<eventsRefs>();
@@ -105,10 +106,6 @@ public static class SceneBuilder {
 			collector.isTrigger = true;
 			collector.center = new Vector3(-2.85f, -1f, -6f); collector.size = new Vector3(6f, 1f, 1f);
 			Obj("Table", null, typeof(eTableUpdate), typeof(eMainSceneHelper));
-			// The crash report dialog: the panel that holds its submit and cancel buttons.
-			Transform crash = Obj("CrashReportDialog", null).transform;
-			Obj("SubmitCrash", crash, typeof(eSubmitCrash));
-			Obj("CancelCrash", crash, typeof(eCancelCrash));
 			break;
 		}
 		case "SceneShop": {
@@ -143,6 +140,15 @@ public static class SceneBuilder {
 		case "SceneSpawner": Obj("spawnButton", Obj(scene, null).transform, typeof(eDevSpawnClick)); break;
 		default: Obj(scene, null); break;
 		}
+	}
+
+	// The crash report dialog, hidden until the game shows it: the panel that holds its submit and
+	// cancel buttons.
+	static void CrashReportDialog(AppstateHelper app) {
+		Engine.FillPlaceholders(app);
+		app.crashReportDlg.SetActive(false);
+		Obj("SubmitCrash", app.crashReportDlg.transform, typeof(eSubmitCrash));
+		Obj("CancelCrash", app.crashReportDlg.transform, typeof(eCancelCrash));
 	}
 
 	static pShopTabRef[] Tabs(pUIShopReferences shop, eBuyShopItem.ItemTypes type, params (int amount, float price)[] cells) {

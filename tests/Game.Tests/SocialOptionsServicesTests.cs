@@ -213,7 +213,7 @@ public class SocialOptionsServicesTests {
 	}
 
 	[Fact]
-	public void ServicesRecordAnalyticsAndTheCrashReportSubmitsOrCancels() {
+	public void ServicesRecordAnalyticsAndTheCrashReportShowsAfterAnEndWithoutQuit() {
 		using var game = new GameSession();
 		game.Run(closeStartDialogs);
 		game.Run("click eOptionsClick", "click eOptionsClose", "click eMenuClick");
@@ -221,14 +221,22 @@ public class SocialOptionsServicesTests {
 		Assert.Equal(new[] { "Platform", "Game Open", "Play Area Start" }, events.Take(3));
 		Assert.Contains("Options UI Open", events);
 		Assert.Contains("Menu UI Open", events);
-		GameObject dialog = GameObject.Find("CrashReportDialog");
-		game.Run("click eSubmitCrash");
+		static GameObject Dialog() => Object.FindObjectOfType<AppstateHelper>().crashReportDlg;
+		Assert.False(Dialog().activeSelf);
+		// Each start after an end without quit offers the report: cancelled, then submitted.
+		using var second = game.Restart();
+		Assert.True(Dialog().activeSelf);
+		second.Run("click eCancelCrash");
+		Assert.Empty(Application.OpenedUrls);
+		Assert.False(Dialog().activeSelf);
+		using var third = second.Restart();
+		Assert.True(Dialog().activeSelf);
+		third.Run("click eSubmitCrash");
 		Assert.Equal("mailto:support@example.com?subject=Error%20Report&body=Version%20" + gSimulation.releaseVersion + "%20Level%201", Application.OpenedUrls.Single());
-		Assert.False(dialog.activeSelf);
-		dialog.SetActive(true);
-		game.Run("click eCancelCrash");
-		Assert.Single(Application.OpenedUrls);
-		Assert.False(dialog.activeSelf);
+		Assert.False(Dialog().activeSelf);
+		third.Run("quit");
+		using var fourth = third.Restart();
+		Assert.False(Dialog().activeSelf);
 		Assert.Empty(Engine.Exceptions);
 	}
 
