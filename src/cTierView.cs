@@ -89,6 +89,18 @@ public class cTierView : MonoBehaviour {
         grid.repositionNow = true;
     }
 
+    /// <summary>
+    /// Credits the items that this tier shows.
+    /// </summary>
+    public void Credit() {
+        cData.AddCoins(tierInfo.coins);
+        cData.AddSpinTokens(tierInfo.spinTokens);
+        cData.AddDollars(tierInfo.bucks);
+        cData.AddPotions(tierInfo.potions);
+        cData.AddDiamond(tierInfo.diamonds);
+        cData.AddGoldbars(tierInfo.goldBars);
+    }
+
     void UpdateTierInfo() {
         // Tier1 to Tier3 map to tiersInfo indexes 0 to 2; this needs at least three configured
         // tiers.

@@ -106,6 +106,7 @@ public static class SceneBuilder {
 			collector.isTrigger = true;
 			collector.center = new Vector3(-2.85f, -1f, -6f); collector.size = new Vector3(6f, 1f, 1f);
 			Obj("Table", null, typeof(eTableUpdate), typeof(eMainSceneHelper));
+			TournamentReward();
 			break;
 		}
 		case "SceneShop": {
@@ -149,6 +150,23 @@ public static class SceneBuilder {
 		app.crashReportDlg.SetActive(false);
 		Obj("SubmitCrash", app.crashReportDlg.transform, typeof(eSubmitCrash));
 		Obj("CancelCrash", app.crashReportDlg.transform, typeof(eCancelCrash));
+	}
+
+	// The tournament leaderboard's claim button, shown with the board, and the reward dialog,
+	// hidden until the claim: its tier layouts (three tiers and the consolation) and its OK.
+	static void TournamentReward() {
+		var common = GameObject.Find("UICommonReferences").GetComponent<pUICommonReferences>();
+		Engine.FillPlaceholders(common);
+		rTournamentLBUI board = common.tournamentLBRefs;
+		board.UI.SetActive(false);
+		board.claimRewardBtn.transform.SetParent(board.UI.transform, false);
+		board.claimRewardBtn.AddComponent<eClaimTournamentReward>();
+		GameObject dialog = GameObject.Find("UIHudDialogReferences").GetComponent<pUIHudDialogReferences>().tournamentRewardDialog;
+		dialog.SetActive(false);
+		var view = dialog.AddComponent<cTournamentRewardView>();
+		GameObject[] layouts = { view.Tier1Layout, view.Tier2Layout, view.Tier3Layout, view.ConsolationLayout };
+		for (int i = 0; i < layouts.Length; i++) layouts[i].AddComponent<cTierView>().tierView = (cTierView.TierView)i;
+		Obj("btnOk", dialog.transform, typeof(eTournamentRewardOk));
 	}
 
 	static pShopTabRef[] Tabs(pUIShopReferences shop, eBuyShopItem.ItemTypes type, params (int amount, float price)[] cells) {

@@ -106,6 +106,32 @@ public class SocialOptionsServicesTests {
 	}
 
 	[Fact]
+	public void TheClaimOfAnEndedTournamentPaysTheTierOfTheRankOnce() {
+		using var game = new GameSession();
+		game.Run(closeStartDialogs);
+		game.Run("click eFBConnect", "wait 3", "click eTournamentClick clickType=Join", "wait 2");
+		// The tournament ends with the player first, alone on the board: tier 1.
+		var settings = cTournamentSettings.Instance.Settings;
+		settings.endTime = cMasterPrefs.Instance.TournamentSyncTimeStamp - 1;
+		game.Run("wait 2", "click eTournamentClick clickType=Leaderboard", "click eClaimTournamentReward");
+		GameObject dialog = cHudDialogs.refs.tournamentRewardDialog;
+		Assert.True(dialog.GetComponent<cTournamentRewardView>().Tier1Layout.activeSelf);
+		var p = cMasterPrefs.Instance;
+		(int, int, int, int, int, int) Stock() => (p.Coins, p.SpinTokens, p.Dollars, p.InstantKarmaCount, p.Diamonds, p.GoldBars);
+		var before = Stock();
+		mTournamentTierInfo tier = settings.tiersInfo[0];
+		game.Run("click eTournamentRewardOk");
+		Assert.Equal((before.Item1 + tier.coins, before.Item2 + tier.spinTokens, before.Item3 + tier.bucks, before.Item4 + tier.potions, before.Item5 + tier.diamonds, before.Item6 + tier.goldBars), Stock());
+		Assert.Contains("uiMainHud/coinText: " + p.Coins, game.Run("screen"));
+		Assert.False(dialog.activeSelf);
+		// A second claim pays nothing.
+		var paid = Stock();
+		game.Run("click eTournamentClick clickType=Leaderboard", "click eClaimTournamentReward", "click eTournamentRewardOk");
+		Assert.Equal(paid, Stock());
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
 	public void HallOfFameReportsTheScoreAndUnlocksAnAchievementWhenItsRuleIsMet() {
 		using var game = new GameSession();
 		game.Run(closeStartDialogs);

@@ -1,0 +1,21 @@
+using UnityEngine;
+/// <summary>
+/// The tournament reward dialog's OK: pays what the tier it shows holds, once, closes the
+/// tournament and then the dialog.
+/// </summary>
+public class eTournamentRewardOk : MonoBehaviour
+{
+	void OnClick()
+	{
+		if (!cMasterPrefs.Instance.TournamentRewardGiven)
+		{
+			foreach (cTierView tier in cHudDialogs.refs.tournamentRewardDialog.GetComponentsInChildren<cTierView>())
+			{
+				tier.Credit();
+			}
+			cTournamentController.SetTournamentDefaultState();
+			cHud.OnOpen();
+		}
+		cHudDialogs.CloseTournamentRewardDialog();
+	}
+}
