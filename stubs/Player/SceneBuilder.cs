@@ -3,6 +3,7 @@
 // of the arrays that the code indexes, and the inspector values it cannot run without.
 // Everything else is a blank placeholder that the engine makes.
 using System;
+using System.Linq;
 using UnityEngine;
 
 public static class SceneBuilder {
@@ -50,6 +51,7 @@ public static class SceneBuilder {
 			// The permanent UI and what hangs under it stay for the whole run.
 			Transform perm = Obj("permanentUI", null, typeof(AppstateHelper)).transform;
 			perm.GetComponent<AppstateHelper>().economyData = Resources.Load<TextAsset>("economy");
+			CrashReportDialog(perm.GetComponent<AppstateHelper>());
 			Obj("AudioReferences", null, typeof(pAudioReferences));
 			Obj("GameServices", perm, typeof(cGameServiceGoogle));
 			var events = Obj("EventsRefs", perm, typeof(eventsRefs)).GetComponent<eventsRefs>();
@@ -127,10 +129,7 @@ public static class SceneBuilder {
 			Obj("conveyor", null, typeof(MeshRenderer), typeof(eRotateConvayer));
 			Obj("door", null, typeof(TweenRotation), typeof(eAnimateDoor));
 			Obj("water", null, typeof(pWaterAnimationController));
-			// The crash report dialog: the panel that holds its submit and cancel buttons.
-			Transform crash = Obj("CrashReportDialog", null).transform;
-			Obj("SubmitCrash", crash, typeof(eSubmitCrash));
-			Obj("CancelCrash", crash, typeof(eCancelCrash));
+			TournamentReward();
 			break;
 		}
 		case "SceneShop": {
@@ -156,10 +155,13 @@ public static class SceneBuilder {
 			var wheel = GameObject.Find("UIGrandWheelReferences").GetComponent<pUIGrandWheelReferences>();
 			Engine.FillPlaceholders(wheel);
 			wheel.btnBuyTokens.transform.SetParent(Obj("buyTokensFrame", wheel.transform, typeof(BoxCollider)).transform, false);
-			// The dialogs that the wheel hides when it opens.
+			// The dialogs that the wheel hides when it opens, and the buy-more-tokens dialog's close.
 			wheel.defaultDeactivationList.AddRange(new[] { wheel.GetMoreDialog, wheel.dlg_shade, wheel.diamondDialog });
+			Obj("btnClose", wheel.GetMoreDialog.transform, typeof(eGetMoreDlgClose));
 			break;
 		}
+		// The dev spawner screen's button, set to the item and the spawn that it makes.
+		case "SceneSpawner": SpawnerButtons(Obj(scene, null).transform); break;
 		default: Obj(scene, null); break;
 		}
 	}
@@ -193,6 +195,41 @@ public static class SceneBuilder {
 		dialogs.dlgNeedCoinsGroup.AddComponent<cNeedMoreCoinsDailog>();
 		dialogs.dlgNeedCoinsGroup.AddComponent<eNeedCoinDialog>();
 		dialogs.changeUpcomingPrizeDlg.AddComponent<cuUpcomingPrize>();
+	}
+
+	// The crash report dialog, hidden until the game shows it: the panel that holds its submit and
+	// cancel buttons.
+	static void CrashReportDialog(AppstateHelper app) {
+		Engine.FillPlaceholders(app);
+		app.crashReportDlg.SetActive(false);
+		Obj("SubmitCrash", app.crashReportDlg.transform, typeof(eSubmitCrash));
+		Obj("CancelCrash", app.crashReportDlg.transform, typeof(eCancelCrash));
+	}
+
+	// The tournament leaderboard's claim button, shown with the board, and the reward dialog,
+	// hidden until the claim: its tier layouts (three tiers and the consolation) and its OK.
+	static void TournamentReward() {
+		var common = GameObject.Find("UICommonReferences").GetComponent<pUICommonReferences>();
+		Engine.FillPlaceholders(common);
+		rTournamentLBUI board = common.tournamentLBRefs;
+		board.UI.SetActive(false);
+		board.claimRewardBtn.transform.SetParent(board.UI.transform, false);
+		board.claimRewardBtn.AddComponent<eClaimTournamentReward>();
+		GameObject dialog = GameObject.Find("UIHudDialogReferences").GetComponent<pUIHudDialogReferences>().tournamentRewardDialog;
+		dialog.SetActive(false);
+		var view = dialog.AddComponent<cTournamentRewardView>();
+		GameObject[] layouts = { view.Tier1Layout, view.Tier2Layout, view.Tier3Layout, view.ConsolationLayout };
+		for (int i = 0; i < layouts.Length; i++) layouts[i].AddComponent<cTierView>().tierView = (cTierView.TierView)i;
+		Obj("btnOk", dialog.transform, typeof(eTournamentRewardOk));
+	}
+
+	// The debug spawner's buttons: one to pick each item that the spawner knows by name, and one
+	// for each way to spawn it.
+	static void SpawnerButtons(Transform screen) {
+		var items = Enumerable.Range(0, templates.GetLength(0)).Select(i => templates[i, 1]).Concat(prizeNames.SelectMany(p => new[] { p + "_a", p + "_b", p + "_c" }));
+		foreach (string item in items) Obj("pick" + item, screen, typeof(eDevSpawnClick)).GetComponent<eDevSpawnClick>().item = item;
+		foreach (eDevSpawnClick.Spawn spawn in new[] { eDevSpawnClick.Spawn.Random, eDevSpawnClick.Spawn.Edge, eDevSpawnClick.Spawn.Prize, eDevSpawnClick.Spawn.Reset })
+			Obj(spawn + "Spawn", screen, typeof(eDevSpawnClick)).GetComponent<eDevSpawnClick>().spawn = spawn;
 	}
 
 	static pShopTabRef[] Tabs(pUIShopReferences shop, eBuyShopItem.ItemTypes type, params (int amount, float price)[] cells) {

@@ -29,6 +29,10 @@ public class SocialOptionsServicesTests {
 		Assert.Equal(xp, cMasterPrefs.Instance.XP);
 		Assert.Equal(coins, cMasterPrefs.Instance.Coins);
 		Assert.Contains("uiMainHud/coinText: " + coins, second.Run("screen"));
+		// The reloaded scene logs in again: each friend is listed once, on the board and to invite.
+		string board = second.Run("click eFBFriendsLB", "screen"), invite = second.Run("click eFBUIClose", "click eInviteFriends", "screen");
+		Assert.Equal(4, board.Split('\n').Count(l => l.Contains("cell(Clone)/name:")));
+		Assert.Equal(2, invite.Split('\n').Count(l => l.Contains("inviteCell(Clone)/name:")));
 		Assert.Empty(Engine.Exceptions);
 	}
 
@@ -51,6 +55,20 @@ public class SocialOptionsServicesTests {
 		Assert.Equal(mHudDialogs.DialogId.FBPostScreenshotDlg, cHudDialogs.currentDialogId);
 		game.Run("click eHudDialogOk", "wait 1");
 		Assert.Single(FB.SharedLinks);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void TheHudFriendsBoardMovesOnWhenTheCoinScorePassesTheFriendAhead() {
+		using var game = new GameSession(development: true);
+		game.Run(closeStartDialogs);
+		Assert.Contains("FBUIRefs/top/name: Sam Ortiz", game.Run("click eFBConnect", "wait 2", "screen"));
+		// Sam has scored 950: the debug editor brings the score up to his, and a banked coin passes him.
+		game.Run("click eEditorClick", "click ePlusCoins1 coinsToAward=" + (950 - cMasterPrefs.Instance.CoinScore), "click eCloseClicked", "fall smallCoin", "wait 1.5");
+		string hud = game.Run("screen");
+		Assert.Contains("FBUIRefs/top/score: 5400", hud);
+		Assert.Contains("FBUIRefs/mid/score: 951", hud);
+		Assert.Contains("FBUIRefs/bottom/name: Sam Ortiz", hud);
 		Assert.Empty(Engine.Exceptions);
 	}
 
@@ -79,6 +97,35 @@ public class SocialOptionsServicesTests {
 		cTournamentSettings.Instance.Settings.endTime = cMasterPrefs.Instance.TournamentSyncTimeStamp - 1;
 		game.Run("click eHudDialogCancel", "wait 2");
 		Assert.Equal(cMasterPrefs.Instance.CoinScore, FB.PostedScores[PlayerFbId]);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void TheClaimOfAnEndedTournamentPaysTheTierOfTheRankOnce() {
+		using var game = new GameSession();
+		game.Run(closeStartDialogs);
+		game.Run("click eFBConnect", "wait 3", "click eTournamentClick clickType=Join", "wait 2");
+		// A week later by the server's clock the tournament has ended, the player first, alone on the
+		// board (tier 1): the joined week's final board comes back with the claim in place of the timer.
+		var settings = cTournamentSettings.Instance.Settings;
+		GameServerStandIn.GameServer.ClockShift = System.TimeSpan.FromDays(7);
+		game.Run("wait 5", "click eTournamentClick clickType=Leaderboard");
+		Assert.False(cUI.refs.tournamentLBRefs.timer.gameObject.activeSelf);
+		game.Run("click eClaimTournamentReward");
+		GameObject dialog = cHudDialogs.refs.tournamentRewardDialog;
+		Assert.True(dialog.GetComponent<cTournamentRewardView>().Tier1Layout.activeSelf);
+		var p = cMasterPrefs.Instance;
+		(int, int, int, int, int, int) Stock() => (p.Coins, p.SpinTokens, p.Dollars, p.InstantKarmaCount, p.Diamonds, p.GoldBars);
+		var before = Stock();
+		mTournamentTierInfo tier = settings.tiersInfo[0];
+		game.Run("click eTournamentRewardOk");
+		Assert.Equal((before.Item1 + tier.coins, before.Item2 + tier.spinTokens, before.Item3 + tier.bucks, before.Item4 + tier.potions, before.Item5 + tier.diamonds, before.Item6 + tier.goldBars), Stock());
+		Assert.Contains("uiMainHud/coinText: " + p.Coins, game.Run("screen"));
+		Assert.False(dialog.activeSelf);
+		// A second claim pays nothing.
+		var paid = Stock();
+		game.Run("click eTournamentClick clickType=Leaderboard", "click eClaimTournamentReward", "click eTournamentRewardOk");
+		Assert.Equal(paid, Stock());
 		Assert.Empty(Engine.Exceptions);
 	}
 
@@ -203,7 +250,7 @@ public class SocialOptionsServicesTests {
 	}
 
 	[Fact]
-	public void ServicesRecordAnalyticsAndTheCrashReportSubmitsOrCancels() {
+	public void ServicesRecordAnalyticsAndTheCrashReportShowsAfterAnEndWithoutQuit() {
 		using var game = new GameSession();
 		game.Run(closeStartDialogs);
 		game.Run("click eOptionsClick", "click eOptionsClose", "click eMenuClick");
@@ -211,14 +258,22 @@ public class SocialOptionsServicesTests {
 		Assert.Equal(new[] { "Platform", "Game Open", "Play Area Start" }, events.Take(3));
 		Assert.Contains("Options UI Open", events);
 		Assert.Contains("Menu UI Open", events);
-		GameObject dialog = GameObject.Find("CrashReportDialog");
-		game.Run("click eSubmitCrash");
+		static GameObject Dialog() => Object.FindObjectOfType<AppstateHelper>().crashReportDlg;
+		Assert.False(Dialog().activeSelf);
+		// Each start after an end without quit offers the report: cancelled, then submitted.
+		using var second = game.Restart();
+		Assert.True(Dialog().activeSelf);
+		second.Run("click eCancelCrash");
+		Assert.Empty(Application.OpenedUrls);
+		Assert.False(Dialog().activeSelf);
+		using var third = second.Restart();
+		Assert.True(Dialog().activeSelf);
+		third.Run("click eSubmitCrash");
 		Assert.Equal("mailto:support@example.com?subject=Error%20Report&body=Version%20" + gSimulation.releaseVersion + "%20Level%201", Application.OpenedUrls.Single());
-		Assert.False(dialog.activeSelf);
-		dialog.SetActive(true);
-		game.Run("click eCancelCrash");
-		Assert.Single(Application.OpenedUrls);
-		Assert.False(dialog.activeSelf);
+		Assert.False(Dialog().activeSelf);
+		third.Run("quit");
+		using var fourth = third.Restart();
+		Assert.False(Dialog().activeSelf);
 		Assert.Empty(Engine.Exceptions);
 	}
 
@@ -304,21 +359,6 @@ public class SocialOptionsServicesTests {
 		GameServerStandIn.GameServer.Stop();
 		game.Run("wait 3");
 		Assert.Equal(stamp, cMasterPrefs.Instance.TournamentSyncTimeStamp);
-	}
-
-	[Fact]
-	public void ARankedPlayerIsOfferedTheClaimOnceTheServersWeekHasEnded() {
-		using var game = new GameSession();
-		game.Run(closeStartDialogs);
-		game.Run("click eFBConnect", "wait 3", "click eTournamentClick clickType=Join", "wait 2");
-		// A week later by the server's clock: the end is synced, and the joined week's final board comes back.
-		GameServerStandIn.GameServer.ClockShift = System.TimeSpan.FromDays(7);
-		game.Run("wait 5", "click eTournamentClick clickType=Leaderboard");
-		// The claim shows in place of the timer.
-		var board = cUI.refs.tournamentLBRefs;
-		Assert.True(board.claimRewardBtn.activeSelf);
-		Assert.False(board.timer.gameObject.activeSelf);
-		Assert.Empty(Engine.Exceptions);
 	}
 
 	[Fact]

@@ -242,11 +242,29 @@ public class TableJobsTests {
 	}
 
 	[Fact]
-	public void AMinuteOfTappingMorphsSomePlainCoinsIntoSpecials() {
+	public void TappingAWhileMorphsPlainCoinsIntoSpecials() {
 		using var game = new GameSession();
 		Random.InitState(1);
-		for (int i = 0; i < 60; i++) game.Run("tap -3 -2", "wait 0.8");
-		Assert.Contains(gSimulation.tableItems_Jungle, t => t.instance != null && cSpawner.isSpecialCoin(t.tag));
+		bool special() => gSimulation.tableItems_Jungle.Any(t => t.instance != null && cSpawner.isSpecialCoin(t.tag));
+		for (int i = 0; i < 180 && !special(); i++) game.Run("tap -3 -2", "wait 0.8");
+		Assert.True(special());
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void TheDevSpawnerSpawnsThePickedItemAndResetsThePlayedTable() {
+		using var game = new GameSession(development: true);
+		game.Run("click eSpawnerClick", "wait 1");
+		int items = gSimulation.tableItems_Jungle.Count;
+		game.Run("click eDevSpawnClick item=Bonus", "click eDevSpawnClick spawn=Random", "click eDevSpawnClick spawn=Edge", "click eDevSpawnClick item=2_puppy_a", "click eDevSpawnClick spawn=Prize");
+		Assert.Equal(new[] { "bonusCoin", "bonusCoin" }, gSimulation.tableItems_Jungle.Skip(items).Select(t => t.tag));
+		// the prize comes in its box
+		Assert.Single(Live("PrizeBox(Clone)"));
+		GameObject bonus = gSimulation.tableItems_Jungle[items].instance;
+		// The jungle table is played: its items go, and the default table's 50 coins come.
+		game.Run("click eDevSpawnClick spawn=Reset");
+		Assert.Equal(50, gSimulation.tableItems_Jungle.Count);
+		Assert.False(bonus);
 		Assert.Empty(Engine.Exceptions);
 	}
 

@@ -37,6 +37,11 @@ public class WheelSlotShopEventTests {
 		game.Run("click eSpinWheelClick", "wait 1");
 		Assert.True(wheel.GetMoreDialog.activeSelf);
 		Assert.Equal(0, cMasterPrefs.Instance.SpinTokens);
+		// closed, a token won by a video spins and pays again
+		game.Run("click eGetMoreDlgClose", "click eWatchVideo isSpinReward=true", "click eSpinWheelClick", "wait 15");
+		Assert.False(wheel.GetMoreDialog.activeSelf);
+		Assert.Equal(0, cMasterPrefs.Instance.SpinTokens);
+		Assert.Equal(2, cMasterPrefs.Instance.SpinWheelUsedCount);
 		Assert.Empty(Engine.Exceptions);
 	}
 
@@ -205,8 +210,9 @@ public class WheelSlotShopEventTests {
 	[Fact]
 	public void APotionVideoStartsTheFortyEightHourWait() {
 		using var game = new GameSession();
-		game.Run("click eWatchVideoClick rewardType=Potions");
+		string hud = game.Run("click eWatchVideoClick rewardType=Potions", "screen");
 		Assert.Equal(1, cMasterPrefs.Instance.InstantKarmaCount);
+		Assert.Contains("uiMainHud/karmaPotionCount: 1", hud);
 		Assert.NotEqual(mHudDialogs.DialogId.videoNotAvailable, cHudDialogs.currentDialogId);
 		game.Run("click eWatchVideoClick rewardType=Potions");
 		Assert.Equal(1, cMasterPrefs.Instance.InstantKarmaCount);
