@@ -72,7 +72,7 @@ public class SaveAndEconomyTests {
 		foreach (UpgradeType type in new[] { UpgradeType.Chip, UpgradeType.Karma, UpgradeType.Special })
 			foreach (int id in type == UpgradeType.Special ? new[] { 1, 2, 4, 5 } : Enumerable.Range(1, 10).ToArray())
 				for (int level = 1; level < cUpgradesData.kMaxLevel; level++) {
-					cData.GetRecipeForUpgrade(type, id, level);
+					Assert.NotNull(cData.GetRecipeForUpgrade(type, id, level));
 					Assert.True(gEconomy.researchSpeedups.ContainsKey(level + 1));
 				}
 		// coins regenerate at a pace at every Coin Regen level

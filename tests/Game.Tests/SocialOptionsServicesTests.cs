@@ -82,11 +82,9 @@ public class SocialOptionsServicesTests {
 		Assert.True(cMasterPrefs.Instance.HasJoinedTournament);
 		Assert.Contains(cMasterPrefs.Instance.TournamentLBPlayers, p => p.fbId == PlayerFbId && p.score == 0);
 		game.Run("wait " + (cTournamentSettings.Instance.Settings.trophyFrequency + 3));
-		// The trophies dropped on the table (the table job's scene builder lets template clones
-		// come out active; here they are woken by hand).
+		// The trophies dropped on the table.
 		var trophies = gSimulation.tableItems_Jungle.Where(t => t.tag == "trophy").ToList();
 		Assert.Equal(cTournamentSettings.Instance.Settings.trophyCluster, trophies.Count);
-		trophies[0].instance.SetActive(true);
 		game.Run("fall " + trophies[0].instance.name);
 		Assert.Equal(1, cMasterPrefs.Instance.TournamentScore);
 		string lb = game.Run("click eTournamentClick clickType=Leaderboard", "screen");
@@ -317,7 +315,7 @@ public class SocialOptionsServicesTests {
 	public void CountersSurvivePauseAndQuit() {
 		using var first = new GameSession();
 		first.Run(closeStartDialogs);
-		first.Run("click eFBConnect", "wait 3", "click eTournamentClick clickType=Join", "click eOptionsClick", "click eMusicOff", "click eOptionsClose", "click eLikeFb", "pause");
+		first.Run("click eFBConnect", "wait 3", "click eTournamentClick clickType=Join", "click eLikeFb", "pause");
 		var saved = cMasterPrefs.Instance;
 		(string, int, bool, bool, int) before = (saved.UserFbId, saved.TournamentScore, saved.HasJoinedTournament, saved.UserLikedUsOnFb, saved.GetAchievement(39));
 		using var second = first.Restart();

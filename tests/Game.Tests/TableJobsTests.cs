@@ -38,8 +38,12 @@ public class TableJobsTests {
 		using var game = new GameSession();
 		cMasterPrefs prefs = cMasterPrefs.Instance;
 		int coins = prefs.Coins, xp = prefs.XP;
-		game.Run("fall smallCoin");
-		Assert.Equal((coins + 1, xp + 1), (prefs.Coins, prefs.XP));
+		// A dropped coin that falls pays back its coin, XP, coin score and karma.
+		game.Run("tap -3 -2");
+		string screen = game.Run("fall smallCoin", "screen");
+		Assert.Equal((coins, xp + gEconomy.generalSettings.coinsToXP, 1), (prefs.Coins, prefs.XP, prefs.CoinScore));
+		Assert.Equal(1f, cTableCurrentKarmas.GetKarmaFillForCurrentTable());
+		Assert.Contains("uiMainHud/coinText: " + coins, screen);
 		int potions = prefs.InstantKarmaCount, bars = prefs.GoldBars, bucks = prefs.Dollars;
 		game.Run("fall " + Spawn(cSpawner.coinRefData.potion).name, "fall " + Spawn(cSpawner.coinRefData.coinTypeBonus).name,
 			"fall " + Spawn(cSpawner.coinRefData.coinTypePremium).name);
@@ -57,10 +61,12 @@ public class TableJobsTests {
 	}
 
 	[Fact]
-	public void Job3_EnoughXPOpensTheLevelUpDialogAndOkDropsItsTwoRewards() {
+	public void Job3_BankedXpLevelsUpOneLevelAtATimeBehindTheDialogWhoseOkDropsItsTwoRewards() {
 		using var game = new GameSession();
-		for (int i = 0; i < 500 && cMasterPrefs.Instance.Level == 1; i++) game.Run("fall smallCoin");
-		game.Run("wait 1");
+		cMasterPrefs prefs = cMasterPrefs.Instance;
+		prefs.XP = gEconomy.levels[3].exp - 1;
+		game.Run("fall smallCoin", "wait 1");
+		Assert.Equal(2, prefs.Level);
 		Assert.Equal(mHudDialogs.DialogId.levelUp, cHudDialogs.currentDialogId);
 		pUIHudDialogReferences refs = cHudDialogs.refs;
 		Assert.True(refs.dlgLevelUpGroup.activeSelf);
@@ -68,12 +74,18 @@ public class TableJobsTests {
 		Assert.Single(new[] { refs.reward2Potion, refs.reward2Coin, refs.reward2Token, refs.reward2Chip.gameObject }, g => g.activeSelf);
 		Assert.Contains(Object.FindObjectsOfType<GameObject>(), g => g.name.EndsWith("Fireworks(Clone)"));
 		Assert.Equal("2", cHud.refs.levelText.text);
+		// while the dialog is up, XP counts but levels wait
+		game.Run("fall smallCoin");
+		Assert.Equal((2, gEconomy.levels[3].exp + 1), (prefs.Level, prefs.XP));
 		int items = gSimulation.tableItems_Jungle.Count;
 		game.Run("click eHudDialogOk");
 		Assert.NotEqual(mHudDialogs.DialogId.levelUp, cHudDialogs.currentDialogId);
 		Assert.False(refs.dlgLevelUpGroup.activeSelf);
 		Assert.Equal(items + 2, gSimulation.tableItems_Jungle.Count);
 		Assert.All(gSimulation.tableItems_Jungle.Skip(items), t => Assert.True(t.instance.activeInHierarchy));
+		game.Run("fall smallCoin");
+		Assert.Equal(3, prefs.Level);
+		Assert.Equal(2f / (gEconomy.levels[4].exp - gEconomy.levels[3].exp), cHud.refs.xpFill.fillAmount, 4);
 		Assert.Empty(Engine.Exceptions);
 	}
 

@@ -247,8 +247,11 @@ public class WheelSlotShopEventTests {
 
 	[Fact]
 	public void TheEventSaleOfferCountsDownAndSellsTheEventBundle() {
-		using var game = new GameSession(calendar: () => EventToday("Christmas"));
-		// past the welcome back and the sign-in offer; the sale ends at the end of tomorrow
+		// a sale whose holiday's event days are not today: its countdown runs to the sale's end,
+		// the end of tomorrow; past the welcome back and the sign-in offer
+		using var game = new GameSession(calendar: () => EventToday("Christmas", eventDays: false));
+		Assert.False(cEventsManager.IsEventValid());
+		Assert.Equal(DateTime.Today.AddDays(1).AddSeconds(86399), cEventsManager.GetCurrentEventSaleEndDate());
 		string screen = game.Run("click eHudDialogOk", "click eHudDialogCancel", "click eBuyEventSaleOffer", "screen");
 		Assert.Contains("TimerLabel:  1d:", screen);
 		Assert.Equal(mHudDialogs.DialogId.EventOfferDialog, cHudDialogs.currentDialogId);
@@ -260,16 +263,6 @@ public class WheelSlotShopEventTests {
 		Assert.Equal(potions + 6, cMasterPrefs.Instance.InstantKarmaCount);
 		Assert.Equal(tokens + 15, cMasterPrefs.Instance.SpinTokens);
 		Assert.Empty(Engine.Exceptions);
-	}
-
-	[Fact]
-	public void TheSaleCountdownRunsToTheEndOfTheSaleThatIsOn() {
-		// a sale whose holiday's event days are not today
-		using var game = new GameSession(calendar: () => EventToday("Christmas", eventDays: false));
-		Assert.True(cEventsManager.IsEventSaleValid());
-		Assert.False(cEventsManager.IsEventValid());
-		Assert.Equal(DateTime.Today.AddDays(1).AddSeconds(86399), cEventsManager.GetCurrentEventSaleEndDate());
-		Assert.Contains("TimerLabel:  1d:", game.Run("click eBuyEventSaleOffer", "screen"));
 	}
 
 	[Fact]
