@@ -129,7 +129,7 @@ public static class SceneBuilder {
 			Obj("conveyor", null, typeof(MeshRenderer), typeof(eRotateConvayer));
 			Obj("door", null, typeof(TweenRotation), typeof(eAnimateDoor));
 			Obj("water", null, typeof(pWaterAnimationController));
-			TournamentReward();
+			TournamentReward(common.tournamentLBRefs, hudDialogs.tournamentRewardDialog);
 			break;
 		}
 		case "SceneShop": {
@@ -208,14 +208,10 @@ public static class SceneBuilder {
 
 	// The tournament leaderboard's claim button, shown with the board, and the reward dialog,
 	// hidden until the claim: its tier layouts (three tiers and the consolation) and its OK.
-	static void TournamentReward() {
-		var common = GameObject.Find("UICommonReferences").GetComponent<pUICommonReferences>();
-		Engine.FillPlaceholders(common);
-		rTournamentLBUI board = common.tournamentLBRefs;
+	static void TournamentReward(rTournamentLBUI board, GameObject dialog) {
 		board.UI.SetActive(false);
 		board.claimRewardBtn.transform.SetParent(board.UI.transform, false);
 		board.claimRewardBtn.AddComponent<eClaimTournamentReward>();
-		GameObject dialog = GameObject.Find("UIHudDialogReferences").GetComponent<pUIHudDialogReferences>().tournamentRewardDialog;
 		dialog.SetActive(false);
 		var view = dialog.AddComponent<cTournamentRewardView>();
 		GameObject[] layouts = { view.Tier1Layout, view.Tier2Layout, view.Tier3Layout, view.ConsolationLayout };
