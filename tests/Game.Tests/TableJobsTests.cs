@@ -211,6 +211,10 @@ public class TableJobsTests {
 			Assert.Equal(coins + 20, cMasterPrefs.Instance.Coins);
 			Assert.False(cHud.refs.flyingBox.activeSelf);
 			Assert.False(cMasterPrefs.Instance.IsFairyClickedFirstTime);
+			// After a claim it stays away for its interval again (counted once its flight is over), then comes back.
+			Assert.Contains("not shown", game.Run("wait 290", "click eFlyingBoxClick"));
+			game.Run("wait 60");
+			Assert.True(cHud.refs.flyingBox.activeSelf);
 			for (int i = 0; i < 20 && cHudDialogs.currentDialogId != mHudDialogs.DialogId.adsConfirmationDialog; i++) {
 				cHud.flyingBoxInvisibleTime = 1;
 				game.Run("wait 2.5", "click eFlyingBoxClick");
