@@ -160,7 +160,6 @@ public static class SceneBuilder {
 			Obj("btnClose", wheel.GetMoreDialog.transform, typeof(eGetMoreDlgClose));
 			break;
 		}
-		// The dev spawner screen's button, set to the item and the spawn that it makes.
 		case "SceneSpawner": SpawnerButtons(Obj(scene, null).transform); break;
 		default: Obj(scene, null); break;
 		}

@@ -19,13 +19,12 @@ public sealed class GameSession : IDisposable {
 	readonly bool development;
 	readonly Action calendar;
 
-	/// <summary>A development build if asked; calendar sets the event days before the start, as the device's date does.</summary>
+	/// <summary>A new run of the player (its Boot starts the server anew on its folder, in place of the
+	/// run before's). A development build if asked; calendar sets the event days before the start, as the device's date does.</summary>
 	public GameSession(string dataFolder = null, string serverFolder = null, bool development = false, Action calendar = null) {
 		this.development = development; this.calendar = calendar;
 		DataFolder = dataFolder ?? Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
 		ServerFolder = serverFolder ?? Path.Combine(Path.GetTempPath(), "game-server-" + Guid.NewGuid().ToString("N"));
-		// A new run of the player: the server of the run before stops (what it keeps stays in its folder).
-		GameServerStandIn.GameServer.Stop();
 		ResetStatics();
 		// No holiday event runs unless a test sets its dates: the calendar would otherwise follow the day.
 		foreach (FieldInfo f in typeof(cEventSettings).GetFields(BindingFlags.Public | BindingFlags.Static))
@@ -40,7 +39,6 @@ public sealed class GameSession : IDisposable {
 
 	/// <summary>Stops this run (keeping its save and server folders) and starts the game again on them.</summary>
 	public GameSession Restart() {
-		GameServerStandIn.GameServer.Stop();
 		return new GameSession(DataFolder, ServerFolder, development, calendar);
 	}
 
