@@ -83,20 +83,28 @@ public static class Player {
 	}
 
 	// The tap that NGUI delivers to a button: OnClick on the shown object that carries TYPE with
-	// those inspector values, or with TYPE.METHOD the method that the scene's button calls by name
-	// (UIButtonMessage). A button that the loaded scenes would hold but no scene file gives us is
-	// made then, on the open screen, and takes the values given; one that the scenes hold hidden,
-	// switched off or with other values takes no tap.
+	// those inspector values, or with TYPE.METHOD on the shown button that the scene wires to METHOD
+	// of the object carrying TYPE (UIButtonMessage). A button that the loaded scenes would hold but
+	// no scene file gives us is made then, on the open screen, and takes the values given; one that
+	// the scenes hold hidden, switched off or with other values takes no tap. TYPE is the whole
+	// name when the game has such a type (namespaced ones too).
 	static readonly HashSet<Component> made = new HashSet<Component>();
 	static void Click(string name, string[] values, StringBuilder output) {
-		string[] parts = name.Split('.');
-		Type type = typeof(cAppManager).Assembly.GetType(parts[0]);
-		if (type == null) { output.AppendLine("no such component: " + parts[0]); return; }
+		Assembly game = typeof(cAppManager).Assembly;
+		Type type = game.GetType(name);
+		string method = type == null && name.Contains('.') ? name.Substring(name.LastIndexOf('.') + 1) : null;
+		if (method != null) type = game.GetType(name.Remove(name.LastIndexOf('.')));
+		if (type == null) { output.AppendLine("no such component: " + name); return; }
+		if (method != null) {
+			Component button = Engine.SceneComponents(typeof(UIButtonMessage)).Cast<UIButtonMessage>()
+				.FirstOrDefault(b => b.functionName == method && b.target != null && b.target.GetComponents(type).Length > 0 && Shown(b));
+			if (button == null) output.AppendLine("not shown: " + name);
+			else button.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			return;
+		}
 		Component[] held = Engine.SceneComponents(type);
-		// NGUI reaches a button through its collider: one whose collider is off takes no tap.
-		Component target = held.FirstOrDefault(c => c.gameObject.activeInHierarchy && (!(c is Behaviour b) || b.enabled)
-			&& c.gameObject.GetComponents<Collider>().All(k => k.enabled) && (made.Contains(c) || Fields(c, values).All(f => Equals(f.field.GetValue(c), f.value))));
-		if (target == null && (parts.Length > 1 || held.Any(c => !made.Contains(c)))) { output.AppendLine("not shown: " + name); return; }
+		Component target = held.FirstOrDefault(c => Shown(c) && (made.Contains(c) || Fields(c, values).All(f => Equals(f.field.GetValue(c), f.value))));
+		if (target == null && held.Any(c => !made.Contains(c))) { output.AppendLine("not shown: " + name); return; }
 		if (target == null) {
 			Transform parent = OpenScreenRoot();
 			Engine.Build(() => {
@@ -106,8 +114,12 @@ public static class Player {
 				Set(target, values);
 			});
 		} else Set(target, values);
-		target.gameObject.SendMessage(parts.Length > 1 ? parts[1] : "OnClick", SendMessageOptions.DontRequireReceiver);
+		target.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 	}
+
+	// NGUI reaches a button through its collider: one that is hidden, switched off or whose
+	// collider is off takes no tap.
+	static bool Shown(Component c) => c.gameObject.activeInHierarchy && (!(c is Behaviour b) || b.enabled) && c.gameObject.GetComponents<Collider>().All(k => k.enabled);
 
 	static Transform OpenScreenRoot() {
 		string[] screens = Engine.SceneNames;

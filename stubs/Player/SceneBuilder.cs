@@ -181,19 +181,55 @@ public static class SceneBuilder {
 	}
 
 	// The HUD's dialogs that the game opens itself start hidden, each with the component whose
-	// methods its buttons call by name, or its button.
+	// methods its buttons call by name (a button per method), or its button.
 	static void HudDialogs(pUIHudDialogReferences dialogs) {
 		foreach (GameObject d in new[] { dialogs.AdsConfirmationDlg, dialogs.PreRateUsDlg, dialogs.RateUsDlg, dialogs.GrantAWishEventRewardDlg, dialogs.BreakEggsEventRewardsDlg, dialogs.dlgNeedCoinsGroup, dialogs.changeUpcomingPrizeDlg })
 			d.SetActive(false);
 		dialogs.AdsConfirmationDlg.AddComponent<cAdsConfirmationDlg>();
 		Obj("btnWatch", dialogs.AdsConfirmationDlg.transform, typeof(eShowAdsOnFairyClick));
 		dialogs.PreRateUsDlg.AddComponent<ePreRateUs>();
+		Buttons(dialogs.PreRateUsDlg, dialogs.PreRateUsDlg, "YesClicked", "CloseClicked");
 		dialogs.RateUsDlg.AddComponent<eRateUs>();
+		Buttons(dialogs.RateUsDlg, dialogs.RateUsDlg, "YesClicked", "NoClicked", "LaterClicked");
 		dialogs.GrantAWishEventRewardDlg.AddComponent<cGrantAWish>();
+		Buttons(dialogs.GrantAWishEventRewardDlg, dialogs.GrantAWishEventRewardDlg, "FillKarmaBar", "RefillCoins", "FillPrizeBar");
+		// The eggs dialog's OK, which the game shows once two eggs are broken.
 		dialogs.BreakEggsEventRewardsDlg.AddComponent<cBreakEggsDlg>();
-		dialogs.dlgNeedCoinsGroup.AddComponent<cNeedMoreCoinsDailog>();
+		Wire(dialogs.BreakEggsEventRewardsDlg.AddComponent<pEventRefs>().OkBtn, dialogs.BreakEggsEventRewardsDlg, "HalloweenOkClicked");
+		// The need-coins dialog shows one of its offers, each with its buttons.
+		var needCoins = dialogs.dlgNeedCoinsGroup.AddComponent<cNeedMoreCoinsDailog>();
 		dialogs.dlgNeedCoinsGroup.AddComponent<eNeedCoinDialog>();
-		dialogs.changeUpcomingPrizeDlg.AddComponent<cuUpcomingPrize>();
+		Buttons(needCoins.video_dlg, dialogs.dlgNeedCoinsGroup, "WatchVideo");
+		Buttons(needCoins.wheel_dlg, dialogs.dlgNeedCoinsGroup, "VisitWheel");
+		Buttons(needCoins.slot_dlg, dialogs.dlgNeedCoinsGroup, "VisitSlot");
+		Buttons(needCoins.buy_Coins_dlg, dialogs.dlgNeedCoinsGroup, "buyCoins", "VisitShop");
+		// The upcoming prize dialog: the top bar's swap for bucks (on the non-quest prize's widget),
+		// the paid quest-prize buy (its enabled and disabled faces, in the paid button that the free
+		// one replaces during the tutorial), the free one, the close, and the need-more dialog's buttons.
+		GameObject upcoming = dialogs.changeUpcomingPrizeDlg;
+		var prize = upcoming.AddComponent<cuUpcomingPrize>();
+		prize.topNonQuestPrizeBuyBtn.transform.SetParent(prize.topNonQuestPrizeWidParent.transform, false);
+		prize.buyBtnGoldBarE.transform.SetParent(prize.normalBtn.transform, false);
+		prize.buyBtnGoldBarD.transform.SetParent(prize.normalBtn.transform, false);
+		prize.notEnoughDlg.SetActive(false);
+		Wire(prize.topNonQuestPrizeBuyBtn, upcoming, "ChangeBucksClicked");
+		Wire(prize.buyBtnGoldBarE, upcoming, "ChangeToQuestPrizeClicked");
+		Wire(prize.FreeBtn, upcoming, "ChangeToFreeQuestPrizeClicked");
+		Buttons(upcoming, upcoming, "CloseClicked");
+		Buttons(prize.notEnoughDlg, upcoming, "NeedMoreCloseClicked", "BuyMoreClicked");
+	}
+
+	// A button that sends its method to target by name (NGUI's UIButtonMessage) and takes taps
+	// through its collider.
+	static void Wire(GameObject button, GameObject target, string method) {
+		var message = button.AddComponent<UIButtonMessage>();
+		message.target = target; message.functionName = method;
+		button.AddComponent<BoxCollider>();
+	}
+
+	// A button in parent for each method that it sends to target.
+	static void Buttons(GameObject parent, GameObject target, params string[] methods) {
+		foreach (string method in methods) Wire(Obj("btn" + method, parent.transform), target, method);
 	}
 
 	// The crash report dialog, hidden until the game shows it: the panel that holds its submit and
@@ -218,10 +254,10 @@ public static class SceneBuilder {
 		Obj("btnOk", dialog.transform, typeof(eTournamentRewardOk));
 	}
 
-	// The debug spawner's buttons: one to pick each item that the spawner knows by name, and one
-	// for each way to spawn it.
+	// The debug spawner's buttons: one to pick each item that the spawner knows by name (the prize
+	// box, which it drops itself, is not one), and one for each way to spawn it.
 	static void SpawnerButtons(Transform screen) {
-		var items = Enumerable.Range(0, templates.GetLength(0)).Select(i => templates[i, 1]).Concat(prizeNames.SelectMany(p => new[] { p + "_a", p + "_b", p + "_c" }));
+		var items = Enumerable.Range(0, templates.GetLength(0)).Select(i => templates[i, 1]).Where(i => i != "PrizeBox").Concat(prizeNames.SelectMany(p => new[] { p + "_a", p + "_b", p + "_c" }));
 		foreach (string item in items) Obj("pick" + item, screen, typeof(eDevSpawnClick)).GetComponent<eDevSpawnClick>().item = item;
 		foreach (eDevSpawnClick.Spawn spawn in new[] { eDevSpawnClick.Spawn.Random, eDevSpawnClick.Spawn.Edge, eDevSpawnClick.Spawn.Prize, eDevSpawnClick.Spawn.Reset })
 			Obj(spawn + "Spawn", screen, typeof(eDevSpawnClick)).GetComponent<eDevSpawnClick>().spawn = spawn;
@@ -273,6 +309,9 @@ public static class SceneBuilder {
 				sell.prizeId = i + 1; sell.colorId = c; sell.tableId = 1;
 			}
 		}
+		// The sell dialog and its blocker show when a sell button is tapped.
+		refs.sellDialog.SetActive(false);
+		refs.dialogBlocker.SetActive(false);
 		Obj("btnYes", refs.sellDialog.transform, typeof(eDialogClick));
 	}
 

@@ -111,6 +111,9 @@ public class LabCabinetQuestTests {
 		cPrizeData.AddPrize(Jungle, 2, 0);
 		cPrizeData.AddPrize(Jungle, 2, 1);
 		string screen = game.Run("click ePrizeCabinetClick", "screen");
+		// the sell dialog shows only once a sell button is tapped
+		Assert.False(cPrizeCabinet.pcRefs.sellDialog.activeSelf || cPrizeCabinet.pcRefs.dialogBlocker.activeSelf);
+		game.Run("click eDialogClick");
 		Assert.Contains("Vodooslots1/countYellow: x 2", screen);
 		Assert.Contains("Vodooslots1/countBlue: x 1", screen);
 		mPrizeValues price = gEconomy.prizeValuesJungle["2"];

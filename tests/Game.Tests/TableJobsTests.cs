@@ -30,6 +30,10 @@ public class TableJobsTests {
 		Assert.Equal(mHudDialogs.DialogId.needCoins, cHudDialogs.currentDialogId);
 		Assert.True(cHudDialogs.refs.dlgNeedCoinsGroup.activeSelf);
 		Assert.Equal(onTable + 1, OnTable());
+		// it offers the video (one is always ready), whose end pays the coins
+		game.Run("click eNeedCoinDialog.WatchVideo", "wait 1");
+		Assert.Equal(cFreeShop.kVideoSeenCoinsReward, cMasterPrefs.Instance.Coins);
+		Assert.False(cHudDialogs.refs.dlgNeedCoinsGroup.activeSelf);
 		Assert.Empty(Engine.Exceptions);
 	}
 
@@ -112,20 +116,55 @@ public class TableJobsTests {
 
 	[Fact]
 	public void Job5_TheDialogChangesTheNextPrizeAndTheFullBarDropsItInABoxThatOpensOnLanding() {
-		using var game = new GameSession();
+		var first = new GameSession();
 		int rate = gEconomy.levels[cMasterPrefs.Instance.Level].PrizeDropRate;
-		for (int i = 0; i < rate - 1; i++) game.Run("tap -3 -2", "wait 0.3");
+		for (int i = 0; i < rate - 1; i++) first.Run("tap -3 -2", "wait 0.3");
 		Assert.Equal((rate - 1) / (float)rate, cHud.refs.prizeDropperFill.fillAmount, 3);
 		Assert.Empty(Live("PrizeBox(Clone)"));
 
-		// The dialog's buttons call it by message: a swap for 3 bucks, refused when they are short.
-		Assert.Contains("not shown", game.Run("click cuUpcomingPrize.ChangeBucksClicked"));
-		game.Run("click eChangePrize");
+		// The dialog's buttons call it by message. A new player's change is the tutorial's: its free
+		// button takes the paid buy's place, once, and the quest prize then shows the buy disabled.
+		Assert.Contains("not shown", first.Run("click cuUpcomingPrize.ChangeToFreeQuestPrizeClicked"));
+		first.Run("click eChangePrize");
 		Assert.Equal(mHudDialogs.DialogId.changeUpcomingPrize, cHudDialogs.currentDialogId);
-		var dialog = cHudDialogs.refs.changeUpcomingPrizeDlg.GetComponent<cuUpcomingPrize>();
 		int bucks = cMasterPrefs.Instance.Dollars;
-		game.Run("click cuUpcomingPrize.ChangeBucksClicked");
+		Assert.Contains("not shown", first.Run("click cuUpcomingPrize.ChangeToQuestPrizeClicked"));
+		first.Run("click cuUpcomingPrize.ChangeToFreeQuestPrizeClicked");
+		mNextPrize next = cNextBarPrize.GetNextPrize();
+		Assert.True(cPrizeData.IsImportantPrize(cMasterPrefs.Instance.TableId, next.prizeId, next.prizeColor));
+		Assert.Equal(bucks, cMasterPrefs.Instance.Dollars);
+		Assert.Contains("not shown", first.Run("click cuUpcomingPrize.ChangeToFreeQuestPrizeClicked"));
+		Assert.Contains("not shown", first.Run("click cuUpcomingPrize.ChangeToQuestPrizeClicked"));
+		first.Run("click cuUpcomingPrize.CloseClicked");
+		Assert.Equal(mHudDialogs.DialogId.none, cHudDialogs.currentDialogId);
+
+		// The free change filled the bar: the next tap drops the box; on landing it gives the prize, which banks.
+		first.Run("tap -3 -2");
+		Assert.Single(Live("PrizeBox(Clone)"));
+		Assert.Equal(0, cHud.refs.prizeDropperFill.fillAmount);
+		first.Run("land PrizeBox(Clone)", "wait 2.5");
+		Assert.Empty(Live("PrizeBox(Clone)"));
+		GameObject prize = Object.FindObjectsOfType<GameObject>().Single(g => g.tag == "prize" && g.GetComponent<pOriginalPrizeState>().id == next.prizeId);
+		first.Run("fall " + prize.name);
+		Assert.Equal(1, cPrizeData.GetCountForPrizeWithColor(cMasterPrefs.Instance.TableId, next.prizeId, next.prizeColor));
+		Assert.Equal("1", cHud.refs.questCounterLabel.text);
+
+		// After a restart the change is paid: a swap for 3 bucks, refused when they are short, and
+		// the quest prize's buy while the next prize is a filler.
+		first.Run("quit");
+		using var game = first.Restart();
+		int table = cMasterPrefs.Instance.TableId;
+		void FillerNext() => cMasterPrefs.Instance.SetNextPrize(table, Enumerable.Range(1, 10).Select(id => new mNextPrize { prizeId = id }).First(p => !cPrizeData.IsImportantPrize(table, p.prizeId, 0)));
+		FillerNext();
+		game.Run("click eChangePrize");
+		Assert.Contains("not shown", game.Run("click cuUpcomingPrize.ChangeToFreeQuestPrizeClicked"));
+		bucks = cMasterPrefs.Instance.Dollars;
+		game.Run("click cuUpcomingPrize.ChangeBucksClicked", "wait 3");
 		Assert.Equal(bucks - 3, cMasterPrefs.Instance.Dollars);
+		game.Run("click cuUpcomingPrize.CloseClicked");
+		FillerNext();
+		game.Run("click eChangePrize");
+		var dialog = cHudDialogs.refs.changeUpcomingPrizeDlg.GetComponent<cuUpcomingPrize>();
 		cMasterPrefs.Instance.Dollars = 2;
 		game.Run("click cuUpcomingPrize.ChangeBucksClicked");
 		Assert.Equal(2, cMasterPrefs.Instance.Dollars);
@@ -133,22 +172,10 @@ public class TableJobsTests {
 		game.Run("click cuUpcomingPrize.NeedMoreCloseClicked");
 		cMasterPrefs.Instance.Dollars = 100;
 		game.Run("click cuUpcomingPrize.ChangeToQuestPrizeClicked");
-		mNextPrize next = cNextBarPrize.GetNextPrize();
-		Assert.True(cPrizeData.IsImportantPrize(cMasterPrefs.Instance.TableId, next.prizeId, next.prizeColor));
+		next = cNextBarPrize.GetNextPrize();
+		Assert.True(cPrizeData.IsImportantPrize(table, next.prizeId, next.prizeColor));
 		Assert.Equal(90, cMasterPrefs.Instance.Dollars);
-		game.Run("click cuUpcomingPrize.CloseClicked");
-		Assert.Equal(mHudDialogs.DialogId.none, cHudDialogs.currentDialogId);
-
-		// The last tap fills the bar and drops the box; on landing it gives the prize, which banks.
-		game.Run("tap -3 -2");
-		Assert.Single(Live("PrizeBox(Clone)"));
-		Assert.Equal(0, cHud.refs.prizeDropperFill.fillAmount);
-		game.Run("land PrizeBox(Clone)", "wait 2.5");
-		Assert.Empty(Live("PrizeBox(Clone)"));
-		GameObject prize = Object.FindObjectsOfType<GameObject>().Single(g => g.tag == "prize" && g.GetComponent<pOriginalPrizeState>().id == next.prizeId);
-		game.Run("fall " + prize.name);
-		Assert.Equal(1, cPrizeData.GetCountForPrizeWithColor(cMasterPrefs.Instance.TableId, next.prizeId, next.prizeColor));
-		Assert.Equal("1", cHud.refs.questCounterLabel.text);
+		Assert.Contains("not shown", game.Run("click cuUpcomingPrize.ChangeToQuestPrizeClicked"));
 		Assert.Empty(Engine.Exceptions);
 	}
 
@@ -272,7 +299,7 @@ public class TableJobsTests {
 		using var game = new GameSession(development: true);
 		game.Run("click eSpawnerClick", "wait 1");
 		int items = gSimulation.tableItems_Jungle.Count;
-		game.Run("click eDevSpawnClick item=Bonus", "click eDevSpawnClick spawn=Random", "click eDevSpawnClick spawn=Edge", "click eDevSpawnClick item=2_puppy_a", "click eDevSpawnClick spawn=Prize");
+		game.Run("click eDevSpawnClick item=Bonus", "click eDevSpawnClick item=PrizeBox", "click eDevSpawnClick spawn=Random", "click eDevSpawnClick spawn=Edge", "click eDevSpawnClick item=2_puppy_a", "click eDevSpawnClick spawn=Prize");
 		Assert.Equal(new[] { "bonusCoin", "bonusCoin" }, gSimulation.tableItems_Jungle.Skip(items).Select(t => t.tag));
 		// the prize comes in its box
 		Assert.Single(Live("PrizeBox(Clone)"));

@@ -234,14 +234,21 @@ public class WheelSlotShopEventTests {
 	}
 
 	[Fact]
-	public void TheShopShowsSalePricesWhenTheProductManagementServerHoldsTheSale() {
+	public void TheProductManagementServerSetsTheSaleAndItsTaggedButtonBuysTheOffer() {
 		using var game = new GameSession();
 		EventToday("Christmas", eventDays: false);
 		Assert.Contains("UIShopReferences/coinsCell3/priceLbl: $49.99", game.Run("click eShopClick", "wait 1", "screen"));
-		File.WriteAllText(Path.Combine(game.ServerFolder, "pms.json"), "{ \"saleEnabled\": true }");
+		const string pack = "com.mss.zombie.dozer.coin.monster.gp.coins_d0_v300";
+		File.WriteAllText(Path.Combine(game.ServerFolder, "pms.json"), "{ \"saleEnabled\": true, \"products\": [{ \"productId\": \"" + pack + "\", \"rewards\": [{ \"rewardName\": \"Coins\", \"rewardAmount\": 300 }] }], \"offers\": { \"OFFER\": \"" + pack + "\" } }");
 		using var next = game.Restart();
 		EventToday("Christmas", eventDays: false);
 		Assert.Contains("UIShopReferences/coinsCell3/priceLbl: $39.99", next.Run("click eShopClick", "wait 1", "screen"));
+		// a tap on the button tagged OFFER is reported and buys the pack that the server maps to it
+		int coins = cMasterPrefs.Instance.Coins;
+		GoogleIAB.TestPurchasesPaid = true;
+		next.Run("click ProductManagementSDK.Internal.PMSButtonController buttonTag=OFFER", "wait 1");
+		Assert.Equal(coins + 300, cMasterPrefs.Instance.Coins);
+		Assert.Contains("tap tag=OFFER", File.ReadAllText(Path.Combine(game.ServerFolder, "pms-reports.txt")));
 		Assert.Empty(Engine.Exceptions);
 	}
 
@@ -279,12 +286,16 @@ public class WheelSlotShopEventTests {
 		Assert.Equal(mHudDialogs.DialogId.eventBreakEggsRewardsCollect, cHudDialogs.currentDialogId);
 		var eggs = cHudDialogs.refs.BreakEggsEventRewardsDlg.GetComponent<pEventRefs>();
 		int stock = Stock();
+		// its OK shows once two eggs are broken
+		game.Run("click cBreakEggsDlg.HalloweenOkClicked");
+		Assert.Equal(mHudDialogs.DialogId.eventBreakEggsRewardsCollect, cHudDialogs.currentDialogId);
 		game.Run("click eEggClicked index=0", "click eEggClicked index=2", "click eEggClicked index=1");
 		// two eggs break, each granting what it shows; the third stays whole (a coin may regenerate meanwhile)
 		int won = int.Parse(eggs.prizeAmount[0].text.Substring(1)) + int.Parse(eggs.prizeAmount[2].text.Substring(1));
 		Assert.InRange(Stock() - stock, won, won + 1);
-		Assert.True(eggs.OkBtn.activeSelf);
 		Assert.False(eggs.prizes[1].activeSelf);
+		game.Run("click cBreakEggsDlg.HalloweenOkClicked");
+		Assert.Equal(mHudDialogs.DialogId.none, cHudDialogs.currentDialogId);
 		Assert.Empty(Engine.Exceptions);
 	}
 
