@@ -174,7 +174,9 @@ public static class cBanker
 			cMasterPrefs.Instance.CoinScore += count;
 			// Passing the friend ahead moves the HUD's friends board on.
 			if (cFBStateManager.IsUserLoggedIn() && Singleton<cFBHudLBView>.Instance.scoreFriendAhead >= 0 && cMasterPrefs.Instance.CoinScore > Singleton<cFBHudLBView>.Instance.scoreFriendAhead)
+			{
 				Singleton<cFBHudLBView>.Instance.OvertakeFriend();
+			}
 		}
 		cTableCurrentKarmas.UpdateKarmaFillForCurrentTable(count);
 		AddXP(count * gEconomy.generalSettings.coinsToXP);

@@ -129,7 +129,7 @@ namespace UnityEngine {
 		// A device's id stays for its install: made once and kept in the data folder.
 		public static string deviceUniqueIdentifier { get {
 			string file = Path.Combine(Application.persistentDataPath, "device-id");
-			if (!File.Exists(file)) { Directory.CreateDirectory(Application.persistentDataPath); File.WriteAllText(file, Guid.NewGuid().ToString("N")); }
+			if (!File.Exists(file)) File.WriteAllText(file, Guid.NewGuid().ToString("N"));
 			return File.ReadAllText(file);
 		} }
 		public static string operatingSystem => Environment.OSVersion.ToString();

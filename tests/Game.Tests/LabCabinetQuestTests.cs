@@ -116,6 +116,8 @@ public class LabCabinetQuestTests {
 		game.Run("click eDialogClick");
 		Assert.Contains("Vodooslots1/countYellow: x 2", screen);
 		Assert.Contains("Vodooslots1/countBlue: x 1", screen);
+		// a prize not held can't be sold: its button's collider is off
+		Assert.False(cPrizeCabinet.pcRefs.Vodooslots[1].GetComponent<pUIPrizeCabinetSlotReferences>().btnSellRed.GetComponent<BoxCollider>().enabled);
 		mPrizeValues price = gEconomy.prizeValuesJungle["2"];
 		int coins = cMasterPrefs.Instance.Coins, dollars = cMasterPrefs.Instance.Dollars;
 

@@ -68,11 +68,12 @@ public class SaveAndEconomyTests {
 		Assert.Equal(Enumerable.Range(0, 1000), gEconomy.levels.Keys.OrderBy(l => l));
 		Assert.True(gEconomy.levels[1].exp <= 1 && gEconomy.levels[2].exp > 1);
 		Assert.All(Enumerable.Range(2, 998), l => Assert.True(gEconomy.levels[l].exp > gEconomy.levels[l - 1].exp));
-		// each upgrade the lab shows has a recipe and a research cost up to the max level
+		// each upgrade the lab shows has a recipe that asks for prizes, and a research cost, up to the max level
 		foreach (UpgradeType type in new[] { UpgradeType.Chip, UpgradeType.Karma, UpgradeType.Special })
 			foreach (int id in type == UpgradeType.Special ? new[] { 1, 2, 4, 5 } : Enumerable.Range(1, 10).ToArray())
 				for (int level = 1; level < cUpgradesData.kMaxLevel; level++) {
-					Assert.NotNull(cData.GetRecipeForUpgrade(type, id, level));
+					mRecipe recipe = cData.GetRecipeForUpgrade(type, id, level);
+					Assert.True(recipe.prize1Count + recipe.prize2Count + recipe.prize3Count > 0);
 					Assert.True(gEconomy.researchSpeedups.ContainsKey(level + 1));
 				}
 		// coins regenerate at a pace at every Coin Regen level

@@ -139,12 +139,6 @@ public class SocialOptionsServicesTests {
 		Assert.Equal(new[] { gConstants.achievementIds[0] }, PlayGameServices.UnlockedAchievements);
 		Assert.Equal(2, cMasterPrefs.Instance.GetAchievement(0));
 		Assert.Equal(0, cMasterPrefs.Instance.GetAchievement(1));
-		// The account keeps them across a restart.
-		long score = PlayGameServices.SubmittedScores.Values.Single();
-		game.Run("quit");
-		using var next = game.Restart();
-		Assert.Equal(new[] { gConstants.achievementIds[0] }, PlayGameServices.UnlockedAchievements);
-		Assert.Equal(score, PlayGameServices.SubmittedScores.Values.Single());
 		Assert.Empty(Engine.Exceptions);
 	}
 

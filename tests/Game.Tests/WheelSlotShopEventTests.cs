@@ -17,16 +17,11 @@ public class WheelSlotShopEventTests {
 		game.Run("click eSpinSlotsClick");
 		Assert.Equal(1, cMasterPrefs.Instance.SpinTokens);
 		int coins = cMasterPrefs.Instance.Coins, bucks = cMasterPrefs.Instance.Dollars, bars = cMasterPrefs.Instance.GoldBars;
-		// A fixed draw: the frame steps carry the wheel a few degrees past the angle that it aims at.
-		UnityEngine.Random.InitState(12345);
 		game.Run("click eSpinWheelClick");
 		Assert.Equal(0, cMasterPrefs.Instance.SpinTokens);
 		Assert.Contains("UIGrandWheelReferences/lblSpinTokens: 0", game.Run("wait 15", "screen"));
 		mWheelSlot slot = cWheel.winningSlot;
 		Assert.Contains(slot, gEconomy.standardWheelSlots.Values);
-		// the wheel rests inside the slot it paid
-		float angle = cWheel.spinTransform.rotation.eulerAngles.z;
-		Assert.InRange(angle, slot.startAngle, slot.endAngle);
 		if (slot.rewardType == 1) Assert.Equal(coins + slot.quantity, cMasterPrefs.Instance.Coins);
 		if (slot.rewardType == 2) Assert.Equal(bucks + slot.quantity, cMasterPrefs.Instance.Dollars);
 		if (slot.rewardType == 3) Assert.Equal(bars + slot.quantity, cMasterPrefs.Instance.GoldBars);

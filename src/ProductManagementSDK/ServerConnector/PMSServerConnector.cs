@@ -42,14 +42,7 @@ namespace ProductManagementSDK.ServerConnector
             PMSServerConfig config = null;
             if (string.IsNullOrEmpty(www.error))
             {
-                try
-                {
-                    config = JsonConvert.DeserializeObject<PMSServerConfig>(www.text);
-                }
-                catch (JsonException e)
-                {
-                    Debug.Log("PMS config unreadable: " + e.Message);
-                }
+                config = JsonConvert.DeserializeObject<PMSServerConfig>(www.text);
             }
             UnityEngine.Object.Destroy(runner);
             done(config);
