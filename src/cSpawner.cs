@@ -30,6 +30,7 @@ public static class cSpawner
     // zombie support
     public static float                     zombieCheckStamp = 0;
     public static bool                      zombieWarningShown = false;
+    public static bool                      zombiesWarned = false;
 
     public static ZombieHelper              helper = null;
     // prize spawn zones
@@ -1051,8 +1052,8 @@ public static class cSpawner
 		int totalTableCount = 0;
 		
 		
-		// cache all the smalls
-		foreach(mTableInstance item in gSimulation.tableItems_Ocean)
+		// cache all the smalls of the table that is played
+		foreach(mTableInstance item in cTable.IsOceanTable() ? gSimulation.tableItems_Ocean : gSimulation.tableItems_Jungle)
 		{
 			if(item.instance != null)
 			{
@@ -1066,7 +1067,18 @@ public static class cSpawner
 		
 		// exit - have we really got the magic amount of total coins?
 		if(totalTableCount < gSimulation.zombieTrigger)
+		{
+			zombiesWarned = false;
 			return;
+		}
+		
+		// the first crowded check warns; the zombies pass at the next one that still finds it crowded
+		zombiesWarned = !zombiesWarned;
+		if(zombiesWarned)
+		{
+			ShowZombieWarning();
+			return;
+		}
 		
 		
 		// For example, 120 small coins with zombieLeaveCoins of 80 selects 40.

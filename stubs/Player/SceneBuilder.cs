@@ -76,6 +76,9 @@ public static class SceneBuilder {
 			var inactive = Obj("InactiveReferences", null, typeof(pInactiveReferences)).GetComponent<pInactiveReferences>();
 			Engine.FillPlaceholders(inactive);
 			for (int i = 0; i < templates.GetLength(0); i++) Template((GameObject)typeof(pInactiveReferences).GetField(templates[i, 0]).GetValue(inactive), templates[i, 1], templates[i, 2]);
+			// The zombie warning, hidden until a crowded table shows it; a tap on it opens the zombie dialog.
+			GameObject zombieWarning = inactive.zombieHelper.AddComponent<ZombieHelper>().zombieWarning;
+			zombieWarning.AddComponent<eZombieWarningClicked>(); zombieWarning.SetActive(false);
 			// The prize box lands, shakes (its animation), gives its prize and scales away (its tween
 			// ends in TweenFinish); its first child holds the box's mesh collider.
 			GameObject prizeBox = inactive.PrizeBox;
