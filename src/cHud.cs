@@ -188,13 +188,16 @@ public static class cHud
 
 	#region tap hint and buzzes
 	/// <summary>
-	/// Shows the tap hint while the tap tutorial is not done yet.
+	/// Shows the tap hint while the tap tutorial is not done yet, and the menu and karma potion
+	/// arrows while their own steps are not.
 	/// </summary>
 	public static void EnableTapHere()
 	{
 		bool show = cTutorialData.ShouldShowTutorial(TutorialSteps.tStepTapHere);
 		NGUITools.SetActive(refs.tapHere, show);
 		NGUITools.SetActive(refs.tutorialArrow, show);
+		NGUITools.SetActive(refs.tutorialArrowMenu, cTutorialData.ShouldShowTutorial(TutorialSteps.tStepMainMenu));
+		NGUITools.SetActive(refs.tutorialArrowKarma, cTutorialData.ShouldShowTutorial(TutorialSteps.tStepKarmaPortion));
 	}
 
 	public static void DisableTapHere()

@@ -227,6 +227,8 @@ public class LabCabinetQuestTests {
 	public void TutorialStepsAdvanceAsANewPlayerTapsBanksAndLevelsUp() {
 		using var game = new GameSession();
 		Assert.True(cHud.refs.tapHere.activeSelf);
+		Assert.True(cHud.refs.tutorialArrowMenu.activeSelf);
+		Assert.True(cHud.refs.tutorialArrowKarma.activeSelf);
 		game.Run("tap -3 -2");
 		Assert.False(cTutorialData.ShouldShowTutorial(TutorialSteps.tStepTapHere));
 		Assert.False(cHud.refs.tapHere.activeSelf);
@@ -246,8 +248,15 @@ public class LabCabinetQuestTests {
 		Assert.True(cTutorialData.ShouldShowTutorial(TutorialSteps.tStepMainMenu));
 		game.Run("click eMenuClick");
 		Assert.False(cTutorialData.ShouldShowTutorial(TutorialSteps.tStepMainMenu));
-		game.Run("click eHudInstantKarmaClick");
+		Assert.False(cHud.refs.tutorialArrowMenu.activeSelf);
+		// The potion's arrow still shows after a restart, until the potion dialog ends its step.
+		game.Run("quit");
+		using var again = game.Restart();
+		Assert.False(cHud.refs.tutorialArrowMenu.activeSelf);
+		Assert.True(cHud.refs.tutorialArrowKarma.activeSelf);
+		again.Run("click eHudInstantKarmaClick");
 		Assert.False(cTutorialData.ShouldShowTutorial(TutorialSteps.tStepKarmaPortion));
+		Assert.False(cHud.refs.tutorialArrowKarma.activeSelf);
 		Assert.Empty(Engine.Exceptions);
 	}
 }
