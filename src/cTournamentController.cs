@@ -20,7 +20,7 @@ public static class cTournamentController {
 
         // Refresh the sync timestamp at once, since IsTournamentValid compares against it and
         // would otherwise use a stale stored time.
-        refs.StartCoroutine(UpdateTournamentSyncTime());
+        refs.StartCoroutine(UpdateTournamentSyncTime(true));
     }
 
     public static void Tick() {
@@ -122,7 +122,7 @@ public static class cTournamentController {
         Singleton<cServerController>.Instance.GetTournamentLB();
     }
 
-    static IEnumerator UpdateTournamentSyncTime() {
+    static IEnumerator UpdateTournamentSyncTime(bool atStart = false) {
         yield return new WaitForSeconds(1);
 
         int currentTime = cUtils.ConvertFromTimeToUnixInUTC(DateTime.UtcNow);
@@ -141,6 +141,12 @@ public static class cTournamentController {
             if (time > cMasterPrefs.Instance.TournamentSyncTimeStamp) {
                 cMasterPrefs.Instance.TournamentSyncTimeStamp = time;
             }
+        }
+
+        // At the start, a saved week that has ended with no reward left to claim gives way to
+        // the running week.
+        if (atStart && cMasterPrefs.Instance.TournamentRewardGiven && !IsTournamentValid()) {
+            Singleton<cServerController>.Instance.GetTournamentLB();
         }
     }
 }

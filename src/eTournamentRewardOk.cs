@@ -1,7 +1,7 @@
 using UnityEngine;
 /// <summary>
 /// The tournament reward dialog's OK: pays what the tier it shows holds, once, closes the
-/// tournament and then the dialog.
+/// tournament, fetches the running one and then closes the dialog.
 /// </summary>
 public class eTournamentRewardOk : MonoBehaviour
 {
@@ -14,6 +14,7 @@ public class eTournamentRewardOk : MonoBehaviour
 				tier.Credit();
 			}
 			cTournamentController.SetTournamentDefaultState();
+			Singleton<cServerController>.Instance.GetTournamentLB();
 			cHud.OnOpen();
 		}
 		cHudDialogs.CloseTournamentRewardDialog();

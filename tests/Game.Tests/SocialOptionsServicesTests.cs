@@ -124,6 +124,20 @@ public class SocialOptionsServicesTests {
 		var paid = Stock();
 		game.Run("click eTournamentClick clickType=Leaderboard", "click eClaimTournamentReward", "click eTournamentRewardOk");
 		Assert.Equal(paid, Stock());
+		// The running week comes after the claim; a player who lets it pass is offered the next one
+		// at the next start, and a join there sticks: trophies come and the board shows the player.
+		game.Run("click eHudDialogCancel", "wait 3");
+		Assert.True(cTournamentController.IsTournamentValid());
+		GameServerStandIn.GameServer.ClockShift = System.TimeSpan.FromDays(14);
+		game.Run("quit");
+		using var again = game.Restart();
+		again.Run(closeStartDialogs);
+		again.Run("wait 3");
+		Assert.True(cTournamentController.IsTournamentValid());
+		again.Run("click eTournamentClick clickType=Join", "wait " + (cTournamentSettings.Instance.Settings.trophyFrequency + 3));
+		Assert.True(cMasterPrefs.Instance.HasJoinedTournament);
+		Assert.Contains(gSimulation.tableItems_Jungle, t => t.tag == "trophy");
+		Assert.Contains("cell(Clone)/name: Pat Tester", again.Run("click eTournamentClick clickType=Leaderboard", "screen"));
 		Assert.Empty(Engine.Exceptions);
 	}
 
