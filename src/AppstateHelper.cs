@@ -41,6 +41,7 @@ public class AppstateHelper : MonoBehaviour
 
 	void OnApplicationPause(bool paused)
 	{
+		cCrashController.GamePaused(paused);
 		if (paused)
 		{
 			GamePaused();

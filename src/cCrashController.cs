@@ -1,11 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// The crash report dialog: it shows at a launch after a run that ended without a clean quit;
-/// cancel closes it, submit sends the report through the feedback mail and closes it.
+/// The crash report dialog: it shows at a launch after a run that ended neither with a clean quit
+/// nor while paused; cancel closes it, submit sends the report through the feedback mail and
+/// closes it.
 /// </summary>
 public static class cCrashController {
-	// Kept from launch until a clean quit, so a launch that finds it follows an unclean end.
+	// Kept from launch until a clean quit or a pause (a paused app may be ended without a quit; a
+	// resume sets it again), so a launch that finds it follows an unclean end.
 	const string kGameRunning = "kGameRunning";
 
 	public static void GameLaunched(GameObject dialog) {
@@ -16,6 +18,15 @@ public static class cCrashController {
 
 	public static void GameQuit() {
 		PlayerPrefs.DeleteKey(kGameRunning);
+	}
+
+	public static void GamePaused(bool paused) {
+		if (paused) {
+			PlayerPrefs.DeleteKey(kGameRunning);
+		} else {
+			PlayerPrefs.SetInt(kGameRunning, 1);
+		}
+		PlayerPrefs.Save();
 	}
 
 	public static void HandleCancelClick() {

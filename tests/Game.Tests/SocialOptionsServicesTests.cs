@@ -286,6 +286,13 @@ public class SocialOptionsServicesTests {
 		third.Run("quit");
 		using var fourth = third.Restart();
 		Assert.False(Dialog().activeSelf);
+		// A run ended while paused (a phone ends it without a quit) ended cleanly; one ended after its resume did not.
+		fourth.Run("pause");
+		using var fifth = fourth.Restart();
+		Assert.False(Dialog().activeSelf);
+		fifth.Run("pause", "resume");
+		using var sixth = fifth.Restart();
+		Assert.True(Dialog().activeSelf);
 		Assert.Empty(Engine.Exceptions);
 	}
 
