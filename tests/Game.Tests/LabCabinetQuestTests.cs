@@ -178,6 +178,14 @@ public class LabCabinetQuestTests {
 		Assert.True(cQuestData.IsQuestCardRevealed(3));
 		Assert.Equal(coins + 130, cMasterPrefs.Instance.Coins);
 		Assert.Equal(tokens + 1, cMasterPrefs.Instance.SpinTokens);
+		// Card 10 shows a power-up and card 11 the diamond unlock, no reward: neither pays its token or potion.
+		int potions = cMasterPrefs.Instance.InstantKarmaCount;
+		foreach (int id in new[] { 10, 11 }) {
+			ReachQuestCell(id, gEconomy.questCardsList[id].questCells - 1);
+			game.Run("click eQuestCardCloseClick", "click eQuestIslandClick QuestID=" + id, "click eQuestCellClick", "wait 2.5");
+			Assert.True(cQuestData.IsQuestCardRevealed(id));
+		}
+		Assert.Equal((tokens + 1, potions), (cMasterPrefs.Instance.SpinTokens, cMasterPrefs.Instance.InstantKarmaCount));
 		Assert.Empty(Engine.Exceptions);
 	}
 
