@@ -183,6 +183,14 @@ public class LabCabinetQuestTests {
 		Assert.True(cQuestData.IsQuestCardRevealed(3));
 		Assert.Equal(coins + 130, cMasterPrefs.Instance.Coins);
 		Assert.Equal(tokens + 1, cMasterPrefs.Instance.SpinTokens);
+		// Card 10 shows a power-up and card 11 the diamond unlock, no reward: neither pays its token or potion.
+		int potions = cMasterPrefs.Instance.InstantKarmaCount;
+		foreach (int id in new[] { 10, 11 }) {
+			ReachQuestCell(id, gEconomy.questCardsList[id].questCells - 1);
+			game.Run("click eQuestCardCloseClick", "click eQuestIslandClick QuestID=" + id, "click eQuestCellClick", "wait 2.5");
+			Assert.True(cQuestData.IsQuestCardRevealed(id));
+		}
+		Assert.Equal((tokens + 1, potions), (cMasterPrefs.Instance.SpinTokens, cMasterPrefs.Instance.InstantKarmaCount));
 		Assert.Empty(Engine.Exceptions);
 	}
 
@@ -232,6 +240,8 @@ public class LabCabinetQuestTests {
 	public void TutorialStepsAdvanceAsANewPlayerTapsBanksAndLevelsUp() {
 		using var game = new GameSession();
 		Assert.True(cHud.refs.tapHere.activeSelf);
+		Assert.True(cHud.refs.tutorialArrowMenu.activeSelf);
+		Assert.True(cHud.refs.tutorialArrowKarma.activeSelf);
 		game.Run("tap -3 -2");
 		Assert.False(cTutorialData.ShouldShowTutorial(TutorialSteps.tStepTapHere));
 		Assert.False(cHud.refs.tapHere.activeSelf);
@@ -251,8 +261,15 @@ public class LabCabinetQuestTests {
 		Assert.True(cTutorialData.ShouldShowTutorial(TutorialSteps.tStepMainMenu));
 		game.Run("click eMenuClick");
 		Assert.False(cTutorialData.ShouldShowTutorial(TutorialSteps.tStepMainMenu));
-		game.Run("click eHudInstantKarmaClick");
+		Assert.False(cHud.refs.tutorialArrowMenu.activeSelf);
+		// The potion's arrow still shows after a restart, until the potion dialog ends its step.
+		game.Run("quit");
+		using var again = game.Restart();
+		Assert.False(cHud.refs.tutorialArrowMenu.activeSelf);
+		Assert.True(cHud.refs.tutorialArrowKarma.activeSelf);
+		again.Run("click eHudInstantKarmaClick");
 		Assert.False(cTutorialData.ShouldShowTutorial(TutorialSteps.tStepKarmaPortion));
+		Assert.False(cHud.refs.tutorialArrowKarma.activeSelf);
 		Assert.Empty(Engine.Exceptions);
 	}
 }
