@@ -266,7 +266,8 @@ public class TableJobsTests {
 	public void Job9_TheZombieWarningOpensItsDialogAndTheDecorationsMove() {
 		using var game = new GameSession();
 		// Below the trigger no warning shows; over it a check shows it, and the next one lets the zombies pass.
-		Assert.Contains("not shown", game.Run("tap -3 -2", "wait 11", "click eZombieWarningClicked"));
+		game.Run("tap -3 -2", "wait 11");
+		Assert.False(cSpawner.helper.zombieWarning.activeSelf);
 		while (OnTable() <= gSimulation.zombieTrigger) Spawn(cSpawner.coinRefData.coinSmall);
 		Animation zombies = cSpawner.helper.GetComponent<Animation>();
 		for (int i = 0; i < 24 && !cSpawner.helper.zombieWarning.activeSelf; i++) game.Run("tap -3 -2", "wait 0.5");
@@ -277,7 +278,8 @@ public class TableJobsTests {
 		Assert.True(cHudDialogs.refs.dlgZombieGroup.activeSelf);
 		game.Run("click eHudDialogOk");
 		Assert.False(cHudDialogs.refs.dlgZombieGroup.activeSelf);
-		Assert.Contains("not shown", game.Run("wait 3", "click eZombieWarningClicked"));
+		game.Run("wait 3");
+		Assert.False(cSpawner.helper.zombieWarning.activeSelf);
 		while (!zombies.isPlaying && Time.time - warned < 12) game.Run("wait 0.5");
 		Assert.True(zombies.isPlaying);
 		Assert.InRange(Time.time - warned, 9.5f, 11);
