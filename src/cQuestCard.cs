@@ -585,18 +585,20 @@ public static class cQuestCard
 		// The card pays the reward that it shows (cQuestCardBuilder.SetRewardDetail); cards ending in
 		// 0 show a power-up and those above 1 ending in 1 the diamond unlock, and pay nothing.
 		mQuestCard card = gEconomy.questCardsList [gSimulation.currentTier];
-		bool rewardShown = card.id % 10 > 1 || card.id == 1;
-		if (rewardShown && card.rewardType == QuestRewardTypes.Coins)
+		if (card.id % 10 > 1 || card.id == 1)
 		{
-			cData.AddCoins (card.rewardQuantity);
-		}
-		else if (rewardShown && card.rewardType == QuestRewardTypes.Potion)
-		{
-			cData.AddPotions (card.rewardQuantity);
-		}
-		else if (rewardShown && card.rewardType == QuestRewardTypes.Token)
-		{
-			cData.AddSpinTokens (card.rewardQuantity);
+			if (card.rewardType == QuestRewardTypes.Coins)
+			{
+				cData.AddCoins (card.rewardQuantity);
+			}
+			else if (card.rewardType == QuestRewardTypes.Potion)
+			{
+				cData.AddPotions (card.rewardQuantity);
+			}
+			else if (card.rewardType == QuestRewardTypes.Token)
+			{
+				cData.AddSpinTokens (card.rewardQuantity);
+			}
 		}
 		cLeaderboards.ValidateQuestCardsAchievement ();
 		cAudio.PlaySound(cAudio.Sound.questUnlock);
