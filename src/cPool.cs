@@ -23,8 +23,7 @@ public static class cPool
     private static bool IsJunglesAllCardsRevealed = false;
 
 	/// <summary>
-	/// Only the jungle pools are filled here, and the filler and quest lists are appended to, so
-	/// each call adds another copy of every entry.
+	/// The filler and quest lists are appended to, so each call adds another copy of every entry.
 	/// </summary>
 	public static void Initialize()
 	{
@@ -36,26 +35,28 @@ public static class cPool
 	public static void InitializeNeededPools()
 	{
         IsJunglesAllCardsRevealed = false;
+        InitializeNeededPool(0);
         InitializeNeededPool(1);
 	}
 	
     public static void InitializeNotNeededPools()
     {
+        InitializeNotNeededPoolOcean();
         InitializeNotNeededPoolJungle();
     }
 
     public static void InitializeAllQuestPools()
     {
+        InitializeAllQuestPoolOcean();
         InitializeAllQuestPoolJungle();
     }
 
     /// <summary>
-    /// Always rebuilds the jungle needed pool, whatever tableId is; tableId only picks which quest
-    /// card is read and which revealed flag is set.
+    /// Rebuilds the needed pool of the table tableId from that table's quest card in progress.
     /// </summary>
     public static void InitializeNeededPool(int tableId)
 	{
-		List<mPoolPrize> neededPool = cPool.neededPoolJungle;
+		List<mPoolPrize> neededPool = tableId == gConstants.cOceanTableId ? cPool.neededPoolOcean : cPool.neededPoolJungle;
 		neededPool.Clear ();
 
 		int questId = cQuestData.GetCurrentQuestCardInProgressId (tableId);

@@ -72,8 +72,8 @@ public class cPrizeAndHiddenBoxDialogue : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Returns -1 when no upgrade in range is short of prizes. Otherwise returns the position of
-	/// the smallest shortfall plus one.
+	/// Returns -1 when no upgrade in range is short of prizes. Otherwise returns the id of the
+	/// upgrade with the smallest shortfall.
 	/// </summary>
 	public int GetSelectedUpgradeType(UpgradeType type)
 	{
@@ -88,16 +88,20 @@ public class cPrizeAndHiddenBoxDialogue : MonoBehaviour {
 			total = 1;
 			startIndex = 6;
 			endIndex = 6;
+			// Each later card revealed widens the range further, so every check runs.
 			if (cQuestData.IsQuestCardRevealed (11)) {
 				endIndex = 7;
 				total = 2;
-			} else if(cQuestData.IsQuestCardRevealed (21)){
+			}
+			if(cQuestData.IsQuestCardRevealed (21)){
 				endIndex = 8;
 				total = 3;
-			} else if(cQuestData.IsQuestCardRevealed (31)){
+			}
+			if(cQuestData.IsQuestCardRevealed (31)){
 				endIndex = 9;
 				total = 4;
-			} else if(cQuestData.IsQuestCardRevealed (71)){
+			}
+			if(cQuestData.IsQuestCardRevealed (71)){
 				endIndex = 10;
 				total = 5 ;
 			}
@@ -116,7 +120,9 @@ public class cPrizeAndHiddenBoxDialogue : MonoBehaviour {
 			int prize2Collected = cPrizeData.GetCountForPrizeWithColor(1, recipe.prize2,1);
 			int prize3Collected = cPrizeData.GetCountForPrizeWithColor(1, recipe.prize3,2);
 
-			int currentCollected = prize1Collected + prize2Collected + prize3Collected;
+			// Each slot counts only up to what it needs, so a surplus in one does not hide a
+			// shortfall in another.
+			int currentCollected = Mathf.Min (prize1Collected, recipe.prize1Count) + Mathf.Min (prize2Collected, recipe.prize2Count) + Mathf.Min (prize3Collected, recipe.prize3Count);
 			int currentRequired = recipe.prize1Count + recipe.prize2Count + recipe.prize3Count;
 
 			// Shortfall is required minus collected. For example, needing 3+2+1 with 2+2+0
@@ -150,7 +156,7 @@ public class cPrizeAndHiddenBoxDialogue : MonoBehaviour {
 		// The first slot matching the minimum wins ties.
 		for (int i = 0; i < arr.Length; i++) {
 			if (arr [i] == minNumberInCollectedArray) {
-				selectedUpgradeId = i + 1;
+				selectedUpgradeId = i + startIndex;
 				break;
 			}
 

@@ -11,8 +11,8 @@ public static class cQuestCard
 	private static List<GameObject>	cellsList;
 	public static GameObject questCard = null;			//quest card game object
 	/// <summary>
-	/// This is reset to 0 on open and on every InitializeCells call. GetUnrevealedCellsCount
-	/// returns it.
+	/// This is reset to 0 on open, and every InitializeCells call counts the card's locked cells
+	/// into it. GetUnrevealedCellsCount returns it.
 	/// </summary>
 	private static int			remainingCellsCount = 0;		//used to track number of cells for the scenario when more than all cells are bought at the same time
 	public static pQuestCardReferences refs;
@@ -190,9 +190,8 @@ public static class cQuestCard
 			}else if(questCell.type == 3){ // prize
 
 				NGUITools.SetActiveSelf(cellRefs.prizeImage.gameObject, true);
-				// questTier is a list index and so never negative. This branch therefore always
-				// runs, and it chooses the table that RevealCell later consumes from.
-				if(questTier >= 0)
+				// The table played picks the sprites and the table that RevealCell later consumes from.
+				if(cTable.IsJungleTable())
 				{
 					cellRefs.prizeImage.spriteName = prizeCollectionJungle[questCell.prizeId-1, questCell.prizeColor];
 					cardsTableId = 1;
@@ -296,6 +295,7 @@ public static class cQuestCard
 			// A locked cell stays tappable. An unlocked cell is drawn as completed and its
 			// collider is turned off.
 			if (locked) {
+				remainingCellsCount++;
 				LockedCell(thisCell, questTier);
 			} else {
 				CompletedCell(thisCell);

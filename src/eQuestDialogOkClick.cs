@@ -42,6 +42,7 @@ public class eQuestDialogOkClick : MonoBehaviour
             // cellRevealedId counts from 1, so cell 1 maps to index 0. The value read here is not
             // used afterwards.
             int coins = gEconomy.questCardsList[gSimulation.currentTier].cellsList[cQuestCard.cellRevealedId - 1].key;
+            cShop.BuyBronzeKey();
             cQuestCard.RefreshLabels();
         }
         else

@@ -18,6 +18,7 @@ public class eQuestIslandClick : MonoBehaviour
 	public UISprite completedSprite;
 
 	bool isScaleValueSet = false;
+	Vector3 restScale;
 
 	/// <summary>
 	/// NGUI sends OnDrag while the map is scrolled; flagging it here stops the release that ends a
@@ -169,6 +170,11 @@ public class eQuestIslandClick : MonoBehaviour
 		if (QuestID == cMasterPrefs.Instance.CurrentQuestCard) {
 			return;
 		}
+		// The scale before the first click is kept, so a click during a running bounce grows from it too.
+		if (!isScaleValueSet) {
+			restScale = target.transform.localScale;
+			isScaleValueSet = true;
+		}
 		//Destroy animation and create nw for pressed
 		TweenScale[] tweenOccurances = target.GetComponents<TweenScale> ();
 		if (tweenOccurances != null) {
@@ -179,9 +185,8 @@ public class eQuestIslandClick : MonoBehaviour
 		TweenScale scale = target.AddComponent<TweenScale> ();
 		scale.duration = 0.1f;
 		scale.from = target.transform.localScale;
-		scale.to = new Vector3 (target.transform.localScale.x + 0.05f, target.transform.localScale.y + 0.05f, 1);
-		// When the grow ends, playBackScale removes it and shrinks by the same 0.05, returning to
-		// the start scale.
+		scale.to = new Vector3 (restScale.x + 0.05f, restScale.y + 0.05f, 1);
+		// When the grow ends, playBackScale removes it and shrinks back to the kept scale.
 		scale.onFinished += playBackScale;
 		scale.style = UITweener.Style.Once;
 		scale.method = UITweener.Method.EaseInOut;
@@ -198,7 +203,7 @@ public class eQuestIslandClick : MonoBehaviour
 		TweenScale scale = target.gameObject.AddComponent<TweenScale> ();
 		scale.duration = 0.1f;
 		scale.from = target.transform.localScale;
-		scale.to = new Vector3 (target.transform.localScale.x - 0.05f, target.transform.localScale.y - 0.05f, 1);
+		scale.to = new Vector3 (restScale.x, restScale.y, 1);
 		scale.style = UITweener.Style.Once;
 		scale.method = UITweener.Method.EaseInOut;
 		scale.Play(true);

@@ -334,6 +334,9 @@ public static class SceneBuilder {
 			(dialogs.wheelDialog, eDialogPrizeClick.PrizeType.SpinWheel), (dialogs.slotDialog, eDialogPrizeClick.PrizeType.SpinSlot), (dialogs.PotionDialog, eDialogPrizeClick.PrizeType.Potion) };
 		foreach (var (dialog, type) in kinds) Obj("btnGo", dialog.transform, typeof(eDialogPrizeClick)).GetComponent<eDialogPrizeClick>().type = type;
 		Obj("btnOk", dialogs.bucksDialog.transform, typeof(eQuestDialogOkClick)).GetComponent<eQuestDialogOkClick>().shopCameraSnap = ShopCameraSnapTabs.snapBucks;
+		// The prizes and upgrades dialogs' key buy: an OK under a holder tagged keysDialog.
+		foreach (GameObject dialog in new[] { dialogs.prizesDialog, dialogs.upgradesDialog })
+			Obj("btnOk", Obj("keys", dialog.transform).transform, typeof(eQuestDialogOkClick)).transform.parent.tag = "keysDialog";
 	}
 
 	static void Template(GameObject template, string name, string tag) {

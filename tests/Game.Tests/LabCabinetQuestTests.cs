@@ -147,6 +147,14 @@ public class LabCabinetQuestTests {
 		Assert.Equal(cUI.UI.questCard, cUI.activeId);
 		Assert.Equal("BRAIN ATTACK [ 1/10 ]", cQuestCard.questCard.GetComponent<cQuestCardBuilder>().headerLbl.text);
 
+		// On the ocean table (which the player can't reach here) the prize cells show and count the ocean's prizes.
+		cMasterPrefs.Instance.TableId = gConstants.cOceanTableId;
+		cPrizeData.AddPrize(gConstants.cOceanTableId, card.cellsList[0].prizeId, card.cellsList[0].prizeColor);
+		game.Run("click eQuestCardCloseClick", "click eQuestIslandClick QuestID=1");
+		pQuestCellReferences cell = cQuestCard.refs.cellsList[0].GetComponent<pQuestCellReferences>();
+		Assert.Equal(("prize_2_0", "1/1", 0), (cell.prizeImage.spriteName, cell.costLabel.text, cQuestCard.cardsTableId));
+		cMasterPrefs.Instance.TableId = Jungle;
+
 		cPrizeData.AddPrize(Jungle, card.cellsList[0].prizeId, card.cellsList[0].prizeColor);
 		game.Run("click eQuestCellClick", "wait 2.5");
 		Assert.False(cQuestData.IsQuestCellLocked(1, 0));
@@ -164,6 +172,18 @@ public class LabCabinetQuestTests {
 		Assert.Equal(6, cTableCurrentKarmas.GetKarmaTypeForCurrentTable());
 		Assert.True(PlayerPrefs.HasKey("kKarmaType_1"));
 		game.Run("wait 2.5");
+
+		// The event dialog's karma prize: cards 11 and 21 put karma 6 to 8 in range, and the one closest to
+		// its recipe (by its own id) gives the prize it lacks: karma 8 (1/0, 4/1, 7/2) lacks only 7/2.
+		ReachQuestCell(22, 0);
+		var dialogue = cHudDialogs.refs.HiddenBoxAndPrizesDlg.GetComponent<cPrizeAndHiddenBoxDialogue>();
+		cPrizeData.AddPrize(Jungle, 1, 0);
+		cPrizeData.AddPrize(Jungle, 4, 1);
+		Assert.Equal(new[] { 7, 2 }, dialogue.GetMostRequiredPrizeFromUpgradeId(UpgradeType.Karma));
+		// Karma 6 (9/0, 2/1, 5/2) lacks only 5/2 too, whatever surplus of 9/0 is held, and comes first.
+		for (int i = 0; i < 3; i++) cPrizeData.AddPrize(Jungle, 9, 0);
+		cPrizeData.AddPrize(Jungle, 2, 1);
+		Assert.Equal(new[] { 5, 2 }, dialogue.GetMostRequiredPrizeFromUpgradeId(UpgradeType.Karma));
 		Assert.Empty(Engine.Exceptions);
 	}
 
@@ -233,6 +253,13 @@ public class LabCabinetQuestTests {
 		game.Run("click eQuestCardCloseClick", "click eQuestIslandClick QuestID=30", "click eQuestCellClick", "wait 2.5");
 		Assert.False(cQuestData.IsQuestCellLocked(30, 0));
 		Assert.Equal(0, cPrizeData.GetAllPrizesCount(Jungle));
+
+		// Short of the next cell's prizes, the prizes dialog's key OK buys that cell with a bronze key.
+		game.Run("click eQuestCellClick", "wait 0.5");
+		Assert.True(cQuestCard.dlgRefs.prizesDialog.activeSelf);
+		game.Run("click eQuestDialogOkClick shopCameraSnap=none", "wait 1");
+		Assert.False(cQuestData.IsQuestCellLocked(30, 1));
+		Assert.Equal(cUI.UI.questCard, cUI.activeId);
 		Assert.Empty(Engine.Exceptions);
 	}
 

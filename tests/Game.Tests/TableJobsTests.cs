@@ -176,6 +176,22 @@ public class TableJobsTests {
 		Assert.True(cPrizeData.IsImportantPrize(table, next.prizeId, next.prizeColor));
 		Assert.Equal(90, cMasterPrefs.Instance.Dollars);
 		Assert.Contains("not shown", game.Run("click cuUpcomingPrize.ChangeToQuestPrizeClicked"));
+
+		// The ocean table (which the player can't reach here) draws from its own pools: its quest prize
+		// is one its card needs, and paid swaps draw from its quest and filler lists.
+		cMasterPrefs.Instance.TableId = table = gConstants.cOceanTableId;
+		for (int i = 0; i < 8; i++) {
+			game.Run("click cuUpcomingPrize.CloseClicked");
+			FillerNext();
+			game.Run("click eChangePrize", "click cuUpcomingPrize.ChangeBucksClicked", "wait 3");
+		}
+		Assert.Equal(90 - 8 * 3, cMasterPrefs.Instance.Dollars);
+		game.Run("click cuUpcomingPrize.CloseClicked");
+		FillerNext();
+		game.Run("click eChangePrize", "click cuUpcomingPrize.ChangeToQuestPrizeClicked");
+		next = cNextBarPrize.GetNextPrize();
+		Assert.True(cPrizeData.IsImportantPrize(table, next.prizeId, next.prizeColor));
+		Assert.Equal(90 - 8 * 3 - 10, cMasterPrefs.Instance.Dollars);
 		Assert.Empty(Engine.Exceptions);
 	}
 
