@@ -443,6 +443,38 @@ public static class cHudDialogs
             {
                 ShowTournamentJoiningDialog();
             }
+            else if (iQdialog.id == mHudDialogs.DialogId.updateAvailable)
+            {
+                ShowUpdateDialog();
+            }
+            else if (iQdialog.id == mHudDialogs.DialogId.offerDialog)
+            {
+                ShowSpecialSaleOfferDialog();
+            }
+            else if (iQdialog.id == mHudDialogs.DialogId.bumperOfferDialog)
+            {
+                ShowBumberSaleOfferDialog();
+            }
+            else if (iQdialog.id == mHudDialogs.DialogId.EventOfferDialog)
+            {
+                ShowEventSaleOfferDialog();
+            }
+            else if (iQdialog.id == mHudDialogs.DialogId.starterPackSaleDialog)
+            {
+                ShowStarterPackOfferDialog();
+            }
+            else if (iQdialog.id == mHudDialogs.DialogId.rateUsDialog)
+            {
+                ShowRateUsDialog();
+            }
+            else if (iQdialog.id == mHudDialogs.DialogId.preRateUsDialog)
+            {
+                ShowPreRateUsDialog();
+            }
+            else if (iQdialog.id == mHudDialogs.DialogId.eventHiddenBoxAndPrizesCollect)
+            {
+                ShowHiddenBoxAndPrizesDialogue();
+            }
 
             // The entry is removed whether or not its id matched one of the branches above.
             qDialogs.RemoveAt(0);
@@ -657,15 +689,12 @@ public static class cHudDialogs
         }        
     }
 
-    /// <summary>
-    /// When queued, this is stored as offerDialog rather than bumperOfferDialog.
-    /// </summary>
     public static void ShowBumberSaleOfferDialog()
     {
         if (dialogBusy || cUI.activeId != cUI.UI.mainMenu || cHud.isPowerUpActive())
         {
             mHudDialogs iQdialog = new mHudDialogs();
-            iQdialog.id = mHudDialogs.DialogId.offerDialog;
+            iQdialog.id = mHudDialogs.DialogId.bumperOfferDialog;
 
             qDialogs.Add(iQdialog);
         }
@@ -817,7 +846,7 @@ public static class cHudDialogs
             btn.pressedSprite = "super_coin_shield_IK";
             (cHudDialogs.refs.instantKarmaShieldBtn.transform.GetChild(0)).GetComponent<UISprite>().spriteName = "super_coin_shield_IK";
             (cHudDialogs.refs.instantKarmaShieldBtn.transform.GetChild(0)).GetComponent<UISprite>().MakePixelPerfect();
-            NGUITools.SetActive(cHudDialogs.refs.instantKarmaShieldBtn, true);
+            NGUITools.SetActive(cHudDialogs.refs.instantKarmaShieldBtn, false);
             NGUITools.SetActive(cHudDialogs.refs.instantKarmaShieldBtn, true);
         }
     }
@@ -1481,9 +1510,6 @@ public static class cHudDialogs
         OpenQuedDlgIfAny();
     }
 
-    /// <summary>
-    /// When queued, this is stored as offerDialog, while opening sets EventOfferDialog.
-    /// </summary>
     public static void ShowEventSaleOfferDialog()
     {
 		if (dialogBusy || cUI.activeId != cUI.UI.mainMenu)
@@ -1491,7 +1517,7 @@ public static class cHudDialogs
             DebugUtility.Debug.Log("Not showing");
 
             mHudDialogs iQdialog = new mHudDialogs();
-            iQdialog.id = mHudDialogs.DialogId.offerDialog;
+            iQdialog.id = mHudDialogs.DialogId.EventOfferDialog;
 
             qDialogs.Add(iQdialog);
         }
@@ -1629,7 +1655,7 @@ public static class cHudDialogs
         else
         {
             dialogBusy = true;
-            currentDialogId = mHudDialogs.DialogId.TournamentRewardDlg;
+            currentDialogId = mHudDialogs.DialogId.TournamentJoiningDlg;
             ActivateTween(refs.tournamentJoiningDialog);
             NGUITools.SetActive(refs.dialogBlocker, true);
         }

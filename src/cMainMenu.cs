@@ -18,6 +18,8 @@ public static class cMainMenu {
     private static GameObject menuRoot;
     public static pUIHudDialogReferences refs = null;
     private static pMenuRefs MenuRefs;
+    // The profile image's material that the menu made last; a new one replaces it.
+    private static Material fbMaterial;
     public static bool shouldShowRetrieveBtn = false;
 
     public static int usersServerLevel;
@@ -221,7 +223,8 @@ public static class cMainMenu {
             m.mainTexture = gSimulation.fbImage;
             UITexture nguiTexture = MenuRefs.fbTexture.GetComponent<UITexture>();
             if (nguiTexture != null && gSimulation.fbImage != null && m != null) {
-                MenuRefs.fbTexture.GetComponent<UITexture>().material = m;
+                Object.Destroy(fbMaterial);
+                MenuRefs.fbTexture.GetComponent<UITexture>().material = fbMaterial = m;
             }
             NGUITools.SetActive(MenuRefs.fbImg.gameObject, false);
         }

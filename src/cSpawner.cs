@@ -589,7 +589,7 @@ public static class cSpawner
         List<mTableInstance> found_Ocean = new List<mTableInstance>();
         List<mTableInstance> tableItems = null;
 
-        // Only ocean and jungle tables have item lists; any other table leaves tableItems null.
+        // Only ocean and jungle tables have item lists; any other table has no coin to morph.
         if (cTable.IsOceanTable())
         {
             tableItems = gSimulation.tableItems_Ocean;
@@ -597,6 +597,10 @@ public static class cSpawner
         else if (cTable.IsJungleTable())
         {
             tableItems = gSimulation.tableItems_Jungle;
+        }
+        else
+        {
+            return null;
         }
 
         foreach (mTableInstance item in tableItems)
@@ -1103,7 +1107,7 @@ public static class cSpawner
 		}
 		
 		// zombie time
-		helper.Zombify();
+		helper.Zombify(zombies);
 		HideZombieWarning();
 	}
     

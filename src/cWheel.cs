@@ -356,7 +356,7 @@ public static class cWheel
 				count = string.Empty;
 			}
 			cPrizeData.AddPrize (cMasterPrefs.Instance.TableId, winningPrize.id, winningPrize.color);
-			string spriteName = "prize_jungle_" + winningPrize.id + "_" + winningPrize.color;
+			string spriteName = (cMasterPrefs.Instance.TableId == 1 ? "prize_jungle_" : "prize_") + winningPrize.id + "_" + winningPrize.color;
 			refs.starAnimator.PlayTrailAnim (count, eStarsTrailWheel.PrizeType.Prize , spriteName);
 
 		}

@@ -18,10 +18,8 @@ public class eInstandKarmaCloseClick : MonoBehaviour
 		tweenComp.Play (true);
 
 		cAudio.PlaySound (cAudio.Sound.InstantKarmaClose);
-        // Close is called right away as well, so the dialog may close before the shrink plays and
-        // Close can run twice.
+        // The dialog closes once the shrink has played.
         tweenComp.callWhenFinished = "Close"; 
-		Close();
     }
 
     void Close()

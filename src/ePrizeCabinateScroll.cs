@@ -211,5 +211,7 @@ public class ePrizeCabinateScroll : MonoBehaviour
         button.GetComponent<UIImageButton>().pressedSprite = "aero_active";
 
         button.GetComponentInChildren<UISprite>().spriteName = "aero_active";
+        // A lit button takes taps again, also one whose scroll the other button reversed.
+        button.GetComponent<BoxCollider>().enabled = true;
     }
 }

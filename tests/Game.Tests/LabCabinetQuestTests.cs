@@ -135,6 +135,27 @@ public class LabCabinetQuestTests {
 		Assert.Equal(1, cPrizeData.GetCountForPrizeWithColor(Jungle, 2, 0));
 		Assert.Equal(coins + 2 * price.Coins, cMasterPrefs.Instance.Coins);
 		Assert.Equal("x 1", cPrizeCabinet.pcRefs.Vodooslots[1].GetComponent<pUIPrizeCabinetSlotReferences>().countYellow.text);
+
+		// The scroll buttons, which the scene builder doesn't give (the jungle's page is on the right):
+		// a scroll to the left reversed midway leaves the left button tappable again.
+		var buttons = new ePrizeCabinateScroll[2];
+		GameObject scroll = null;
+		Engine.Build(() => {
+			scroll = new GameObject("scroll", typeof(TweenPosition));
+			var bgs = new GameObject("bgs", typeof(TweenPosition));
+			scroll.GetComponent<TweenPosition>().enabled = bgs.GetComponent<TweenPosition>().enabled = false;
+			for (int i = 0; i < 2; i++) {
+				buttons[i] = new GameObject("scroll" + i, typeof(BoxCollider), typeof(UIImageButton), typeof(UISprite)).AddComponent<ePrizeCabinateScroll>();
+				(buttons[i].Direction, buttons[i].horizontalScroll, buttons[i].horizontalScrollBgs) = ((ScrollDirectiion)i, scroll, bgs);
+			}
+			foreach (var b in buttons) (b.leftButton, b.rightButton) = (buttons[0].gameObject, buttons[1].gameObject);
+			// the close button's sprite and its child's, which a scroll sets to the page's table
+			for (int i = 0; i < 2; i++) new GameObject("sprite", typeof(UISprite)).transform.SetParent(cPrizeCabinet.pcRefs.closeBtn.transform, false);
+		});
+		game.Run("wait 0.1", "click ePrizeCabinateScroll Direction=Left", "click ePrizeCabinateScroll Direction=Right", "wait 1");
+		Assert.Equal(-730f, scroll.transform.localPosition.x);
+		game.Run("click ePrizeCabinateScroll Direction=Left", "wait 1");
+		Assert.Equal(0f, scroll.transform.localPosition.x);
 		Assert.Empty(Engine.Exceptions);
 	}
 

@@ -90,6 +90,10 @@ public class TableJobsTests {
 		game.Run("fall smallCoin");
 		Assert.Equal(3, prefs.Level);
 		Assert.Equal(2f / (gEconomy.levels[4].exp - gEconomy.levels[3].exp), cHud.refs.xpFill.fillAmount, 4);
+		// An offer tapped while the share prompt is up opens in its turn, after this level's dialog.
+		game.Run("click eShowStartrerPackDlg", "click eHudDialogCancel", "click eHudDialogOk");
+		Assert.Equal(mHudDialogs.DialogId.starterPackSaleDialog, cHudDialogs.currentDialogId);
+		Assert.True(refs.starterPackSaleOffer.activeSelf);
 		Assert.Empty(Engine.Exceptions);
 	}
 
@@ -283,6 +287,8 @@ public class TableJobsTests {
 		while (!zombies.isPlaying && Time.time - warned < 12) game.Run("wait 0.5");
 		Assert.True(zombies.isPlaying);
 		Assert.InRange(Time.time - warned, 9.5f, 11);
+		// They take the small coins beyond those they leave (a special may have replaced one since).
+		Assert.InRange(gSimulation.tableItems_Jungle.Count(t => t.instance != null && t.tag == "smallCoin"), gSimulation.zombieLeaveCoins - 1, gSimulation.zombieLeaveCoins);
 
 		// The table's decorations, as the scene holds them.
 		var spinners = new[] { "wheel", "lollipop", "spiral", "balloon" }.Select(GameObject.Find).ToList();
@@ -304,6 +310,9 @@ public class TableJobsTests {
 		bool special() => gSimulation.tableItems_Jungle.Any(t => t.instance != null && cSpawner.isSpecialCoin(t.tag));
 		for (int i = 0; i < 180 && !special(); i++) game.Run("tap -3 -2", "wait 0.8");
 		Assert.True(special());
+		// A table that is neither the ocean nor the jungle has no coin to morph.
+		cMasterPrefs.Instance.TableId = 2;
+		Assert.Null(cSpawner.MorphSpawn(cSpawner.coinRefData.coinTypeBonus));
 		Assert.Empty(Engine.Exceptions);
 	}
 
