@@ -211,8 +211,8 @@ public static class cEventsManager
 	}
 	
 	/// <summary>
-	/// Unlike GetCurrentEventSaleEndDate, this subtracts from the raw stored end date, so its span
-	/// ends at that date's midnight, not 23:59:59.
+	/// Measured to GetCurrentEventSaleEndDate, 23:59:59 of the sale's last day, as the sale runs
+	/// through that whole day.
 	/// </summary>
 	public static TimeSpan GetEventSaleExpireSpan() // Event has shared Sales period, return time remaining on active sale.
 	{
@@ -225,14 +225,13 @@ public static class cEventsManager
 		
 		DateTime serverTime = DateTime.Now;
 		
-		TimeSpan timeLeft = GetActiveSaleEndDate().Subtract(serverTime);
+		TimeSpan timeLeft = GetCurrentEventSaleEndDate().Subtract(serverTime);
 	
 		return timeLeft;
 	}
 
 	/// <summary>
-	/// Falls back to now when no sale is active, which gives a zero span from
-	/// GetEventSaleExpireSpan.
+	/// Falls back to now when no sale is active.
 	/// </summary>
 	public static DateTime GetActiveSaleEndDate()   // Return Active Sale Dialog endDate for current EventType
 	{

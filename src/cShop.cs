@@ -187,7 +187,7 @@ public static class cShop
                         refs.coinsTabs[i].isSaleEnabled = true;
                         refs.coinsTabs[i].buyBtnValues.isSale = true;
                     }
-                    for (int i = 0; i <= Mathf.CeilToInt(refs.bucksTabs.Length / 2); i += 1)
+                    for (int i = 0; i < Mathf.CeilToInt(refs.bucksTabs.Length / 2f); i += 1)
                     {
                         refs.bucksTabs[i].isSaleEnabled = true;
                         refs.bucksTabs[i].buyBtnValues.isSale = true;
@@ -198,13 +198,13 @@ public static class cShop
                         refs.potionsTabs[i].buyBtnValues.isSale = true;
                     }
 
-                    for (int i = 0; i <= Mathf.CeilToInt(refs.TokensTabs.Length / 2); i += 1)
+                    for (int i = 0; i < Mathf.CeilToInt(refs.TokensTabs.Length / 2f); i += 1)
                     {
                         refs.TokensTabs[i].isSaleEnabled = true;
                         refs.TokensTabs[i].buyBtnValues.isSale = true;
                     }
 
-                    for (int i = 0; i <= Mathf.CeilToInt(refs.goldBarsTabs.Length / 2); i += 1)
+                    for (int i = 0; i < Mathf.CeilToInt(refs.goldBarsTabs.Length / 2f); i += 1)
                     {
                         refs.goldBarsTabs[i].isSaleEnabled = true;
                         refs.goldBarsTabs[i].buyBtnValues.isSale = true;
@@ -502,7 +502,8 @@ public static class cShop
         {
             foreach (var reward in productInPurchase.rewards)
             {
-                int awardedPrice = (int)System.Math.Ceiling(productInPurchase.storeData.priceInUsd);
+                // The price is counted once, with the first reward, as the fixed products below do.
+                int awardedPrice = reward == productInPurchase.rewards[0] ? (int)System.Math.Ceiling(productInPurchase.storeData.priceInUsd) : 0;
                 int awardedAmount = Mathf.CeilToInt(reward.rewardAmount);
 
                 if (reward.rewardName == "Coins")

@@ -43,8 +43,9 @@ public class cTierView : MonoBehaviour {
         }
 
         // Reward types with zero count are hidden, and the grid is repositioned below to close the
-        // gaps. Nothing here turns an icon back on.
+        // gaps; the others are shown again, since the settings may change between openings.
         if(tierInfo.coins > 0) {
+            CoinsGO.SetActive(true);
             coin_count.text = "X" + tierInfo.coins.ToString();
         }
         else {
@@ -52,6 +53,7 @@ public class cTierView : MonoBehaviour {
         }
 
         if(tierInfo.spinTokens > 0) {
+            TokensGO.SetActive(true);
             token_count.text = "X" + tierInfo.spinTokens.ToString();
         }
         else {
@@ -59,6 +61,7 @@ public class cTierView : MonoBehaviour {
         }
 
         if(tierInfo.bucks > 0) {
+            BucksGO.SetActive(true);
             bucks_count.text = "X" + tierInfo.bucks.ToString();
         }
         else {
@@ -66,6 +69,7 @@ public class cTierView : MonoBehaviour {
         }
 
         if(tierInfo.potions > 0) {
+            PotionsGO.SetActive(true);
             potion_count.text = "X" + tierInfo.potions.ToString();
         }
         else {
@@ -73,6 +77,7 @@ public class cTierView : MonoBehaviour {
         }
 
         if (tierInfo.diamonds > 0) {
+            DiamondsGO.SetActive(true);
             diamond_count.text = "X" + tierInfo.diamonds.ToString();
         }
         else {
@@ -80,6 +85,7 @@ public class cTierView : MonoBehaviour {
         }
 
         if(tierInfo.goldBars > 0) {
+            GoldbarsGO.SetActive(true);
             goldbars_count.text = "X" + tierInfo.goldBars.ToString();
         }
         else {

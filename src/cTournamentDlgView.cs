@@ -34,13 +34,16 @@ public class cTournamentDlgView : MonoBehaviour {
         WWW www = new WWW(url);
         yield return www;
 
-        byte[] bytes = www.texture.EncodeToPNG();
+        Texture2D downloaded = www.texture;
+        byte[] bytes = downloaded.EncodeToPNG();
 
         // Only images larger than 256 px on both sides are cached, which keeps a failed download's
         // placeholder texture out of the cache.
-        if (www.texture.width > 256 && www.texture.height > 256) {
+        if (downloaded.width > 256 && downloaded.height > 256) {
             File.WriteAllBytes(filePath, bytes);
         }
+        Destroy(downloaded);
+        www.Dispose();
     }
 
     void UpdateTierLayout() {
@@ -64,11 +67,17 @@ public class cTournamentDlgView : MonoBehaviour {
         // The cached file is read at once, so on a first open it may still be missing; the same
         // size check then leaves the texture unchanged.
         WWW testWww = new WWW("file://" + filePath);
+        while (!testWww.isDone) { }
+        Texture2D cached = testWww.texture;
+        testWww.Dispose();
 
-        if (testWww.texture.width > 256 && testWww.texture.height > 256) {
-            texture.GetComponent<UITexture>().mainTexture = testWww.texture;
+        if (cached.width > 256 && cached.height > 256) {
+            texture.GetComponent<UITexture>().mainTexture = cached;
             texture.GetComponent<UITexture>().MakePixelPerfect();
             texture.transform.localPosition = new Vector3(0, 0, -0.5f);
+        }
+        else {
+            Destroy(cached);
         }
     }
 

@@ -26,17 +26,18 @@ public class cTournamentRewardView : MonoBehaviour {
         myTournamentRank = Singleton<cTournamentLB>.Instance.GetMyTournamentRank();
 
         // The three tiers are checked without regard to tierCount, so tiersInfo must always hold
-        // three entries.
-        if (myTournamentRank <= Singleton<cTournamentSettings>.Instance.Settings.tiersInfo[0].endPosition) {
+        // three entries. A player missing from the board (rank 0) is in no tier, so only the
+        // consolation can be theirs.
+        if (myTournamentRank > 0 && myTournamentRank <= Singleton<cTournamentSettings>.Instance.Settings.tiersInfo[0].endPosition) {
             Tier1Layout.SetActive(true);
         }
-        else if (myTournamentRank <= Singleton<cTournamentSettings>.Instance.Settings.tiersInfo[1].endPosition) {
+        else if (myTournamentRank > 0 && myTournamentRank <= Singleton<cTournamentSettings>.Instance.Settings.tiersInfo[1].endPosition) {
             Tier2Layout.SetActive(true);
         }
-        else if (myTournamentRank <= Singleton<cTournamentSettings>.Instance.Settings.tiersInfo[2].endPosition) {
+        else if (myTournamentRank > 0 && myTournamentRank <= Singleton<cTournamentSettings>.Instance.Settings.tiersInfo[2].endPosition) {
             Tier3Layout.SetActive(true);
         }
-        else if (myTournamentRank > Singleton<cTournamentSettings>.Instance.Settings.tiersInfo[2].endPosition && Singleton<cTournamentSettings>.Instance.Settings.isConsolationAvailable) {
+        else if ((myTournamentRank == 0 || myTournamentRank > Singleton<cTournamentSettings>.Instance.Settings.tiersInfo[2].endPosition) && Singleton<cTournamentSettings>.Instance.Settings.isConsolationAvailable) {
             ConsolationLayout.SetActive(true);
         }
         else {
@@ -50,7 +51,7 @@ public class cTournamentRewardView : MonoBehaviour {
 
         // The title uses the last configured tier, while the layouts above always check all three,
         // so the two can differ when tierCount is under 3.
-        if (Singleton<cTournamentLB>.Instance.GetMyTournamentRank() >
+        if (Singleton<cTournamentLB>.Instance.GetMyTournamentRank() == 0 || Singleton<cTournamentLB>.Instance.GetMyTournamentRank() >
                     Singleton<cTournamentSettings>.Instance.Settings.tiersInfo[Singleton<cTournamentSettings>.Instance.Settings.tierCount - 1].endPosition) {
             Title.text = "Consolation Prize";
         }

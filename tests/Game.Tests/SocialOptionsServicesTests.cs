@@ -392,6 +392,14 @@ public class SocialOptionsServicesTests {
 		cMasterPrefs.Instance.TournamentLBPlayers.Add(new mTournamentLBPlayer { fbId = PlayerFbId, name = "Pat Tester", score = 0, rank = 2 });
 		game.Run("click eTournamentClick clickType=Leaderboard");
 		Assert.True(claim.activeSelf);
+		// Off the board with a score, the player may claim the consolation prize, and the dialog shows it.
+		cMasterPrefs.Instance.TournamentLBPlayers.RemoveAll(p => p.fbId == PlayerFbId);
+		cMasterPrefs.Instance.TournamentScore = 5;
+		game.Run("click eHudDialogCancel", "click eTournamentClick clickType=Leaderboard", "click eClaimTournamentReward");
+		var view = cHudDialogs.refs.tournamentRewardDialog.GetComponent<cTournamentRewardView>();
+		Assert.True(view.ConsolationLayout.activeSelf);
+		Assert.False(view.Tier1Layout.activeSelf);
+		Assert.Equal("Consolation Prize", view.Title.text);
 		Assert.Empty(Engine.Exceptions);
 	}
 }

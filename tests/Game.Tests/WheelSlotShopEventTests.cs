@@ -264,6 +264,9 @@ public class WheelSlotShopEventTests {
 		Assert.Equal(bucks + 30, cMasterPrefs.Instance.Dollars);
 		Assert.Equal(potions + 6, cMasterPrefs.Instance.InstantKarmaCount);
 		Assert.Equal(tokens + 15, cMasterPrefs.Instance.SpinTokens);
+		// on the sale's last day, time is still left until that day's end
+		cEventSettings.ChristmasEventSaleEndDate = DateTime.Today;
+		Assert.True(cEventsManager.GetEventSaleExpireSpan() > TimeSpan.Zero);
 		Assert.Empty(Engine.Exceptions);
 	}
 
