@@ -131,14 +131,14 @@ public class JSONPlatformHelper
 									(current as Dictionary<string, object>)[lastName] = null;
 								lastName = null;
 							}
+							// A document that is a single scalar has no container; its value is
+							// returned, taken here since the reader clears it once it reaches the end.
+							else if (current == null)
+								current = jr.Value;
 							
 							break;
 					}
 				}
-				// A document that is a single scalar never sets current; the reader's last value
-				// is returned instead.
-				if (current == null)
-					current = jr.Value;
 			}
 		}
 		// A non-empty stack means the input ended inside an unclosed array or object.

@@ -15,8 +15,8 @@ public class Singleton<T> : MonoBehaviour where T : MonoBehaviour {
 	{
 		get 
 		{
-			// Once any instance is destroyed this returns null for every later call, since the
-			// flag is static and never reset.
+			// Once the application quits this returns null, so that no new instance is made while
+			// the objects are destroyed.
 			if (applicationIsQuitting) {
 				return null;
 			}
@@ -52,7 +52,7 @@ public class Singleton<T> : MonoBehaviour where T : MonoBehaviour {
 		}
 	}
 	
-	public void OnDestroy ()
+	public void OnApplicationQuit ()
 	{
 		applicationIsQuitting = true;
 	}

@@ -126,6 +126,7 @@ public class cAdsManager : MonoBehaviour
                 Debug.LogError("ERROR!! Ads settings call timed out");
                 isTimedOut = true;
                 // Ending here leaves the current priorities and keys as they are.
+                request.Dispose();
                 yield break;
             }
         }
@@ -139,6 +140,7 @@ public class cAdsManager : MonoBehaviour
             Debug.LogError(request.error);
             LoadFromPrefsIfSaved();
         }
+        request.Dispose();
     }
 
     void SettingsDownloadSuccess(WWW request)

@@ -201,7 +201,7 @@ public class cFBStateManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// Loading and dialog are closed on both success and error; an error then opens the error dialog.
+    /// Loading and dialog are closed on success, error and cancel; an error then opens the error dialog.
     /// </summary>
     public static void LoginCallbackSuccess(ILoginResult result)
     {
@@ -210,7 +210,7 @@ public class cFBStateManager : MonoBehaviour {
         {
             cHudDialogs.ShowFBErrorDialog("Unable to connect facebook!" + result.Error, "Error!");
         }
-        else
+        else if (!result.Cancelled)
         {
             UserLoggedInThisSession = true;
             GetUsersFBInfo();

@@ -159,11 +159,15 @@ public class cFacebook : Singleton<cFacebook>
 
 	public IEnumerator fetchProfilePic(string url)
 	{
-		// The texture is kept even when the download fails, and the menu is reopened only when it
-		// is already marked open.
+		// A failed download keeps the image there was, and the menu is reopened only when it is
+		// already marked open.
 		WWW www = new WWW(url);
 		yield return www;
-		gSimulation.fbImage = www.texture;
+		if (www.error == null)
+		{
+			gSimulation.fbImage = www.texture;
+		}
+		www.Dispose();
 		if (gSimulation.isMenuOpened) 
 		{
 			cMainMenu.ShowMenuDialog ();

@@ -82,12 +82,12 @@ public class cGameServiceAmazon : MonoBehaviour
 	//----------------
 	public void ShowLeaderboard() 
 	{
-        // When the service is not ready, the request is remembered and init is run again. The
-        // overlay opens later from serviceReadyHandler.
+        // When the service is not ready, the request is remembered and init is run again (the
+        // handlers stay attached from Initialize). The overlay opens later from serviceReadyHandler.
         if (!AGSClient.IsServiceReady())
         {
             autoOpenLeaderboard = true;
-            Initialize();
+            ClientInit();
             return;
         }
 		
@@ -105,7 +105,7 @@ public class cGameServiceAmazon : MonoBehaviour
         if (!AGSClient.IsServiceReady())
         {
             autoOpenAchievements = true;
-            Initialize();
+            ClientInit();
             return;
         }
 		

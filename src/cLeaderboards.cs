@@ -137,15 +137,15 @@ public static class cLeaderboards{
     }
     /// <summary>
     /// Only one submission is in flight at a time. The flag is set by the first SubmitAchievement
-    /// in the loop, so later iterations still call it but each just sets the flag again. Progress
-    /// then moves forward one id per success callback.
+    /// that starts a service call, which ends the loop. Progress then moves forward one id per
+    /// success callback.
     /// </summary>
     public static void CheckForAchievements(){
         if(Application.internetReachability == NetworkReachability.NotReachable || submitAchievementInProgress ){
             return;
         }
         // Covers status slots 0 through 39; ids 38 and 39 are the highest used in this class.
-        for(int i = 0; i < 40; i++){
+        for(int i = 0; i < 40 && !submitAchievementInProgress; i++){
             if(IsUnLocked(i)){
                 SubmitAchievement(i);
             }

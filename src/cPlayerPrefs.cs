@@ -30,11 +30,15 @@ public static class cPlayerPrefs
 			return false;
 		}
 
-		// The whole mPlayer is stored as one XML string under kSaveKey; a null result is treated
-		// as a corrupted save and replaced with defaults.
+		// The whole mPlayer is stored as one XML string under kSaveKey; malformed XML or a null
+		// result is treated as a corrupted save and replaced with defaults.
 		XmlSerializer ser = new XmlSerializer (typeof(mPlayer));
 		StringReader rea = new StringReader (result_string);	
-		gPlayer.data = (mPlayer)(ser.Deserialize (rea));
+		try {
+			gPlayer.data = (mPlayer)(ser.Deserialize (rea));
+		} catch (System.InvalidOperationException) {
+			gPlayer.data = null;
+		}
 		if (gPlayer.data == null) //User has a corrupted save
 		{
 			cServerController.Instance.SendBadData (gConstants.ErrorCodes.BadPrefsDataNullLoad, result_string);

@@ -22,11 +22,10 @@ public class eEconomyUpdate : MonoBehaviour
         WWW www = new WWW(versionUrl);      
         yield return www;
 
-        if (www.error == null)
+        // A non-numeric reply is treated as a version file that cannot be read.
+        int version;
+        if (www.error == null && int.TryParse(www.text, out version))
         {
-            // Convert.ToInt32 throws on a non-numeric reply, which ends the coroutine without
-            // loading any economy.
-            int version = Convert.ToInt32(www.text);
             StartCoroutine(DownloadAndCacheEconomy(version));
         }
         else
@@ -42,6 +41,7 @@ public class eEconomyUpdate : MonoBehaviour
                 LoadOfflineEconomy();
             }
         }
+        www.Dispose();
     }
 
     IEnumerator DownloadAndCacheEconomy(int version)

@@ -1,7 +1,7 @@
 // Stands in for the Facebook SDK for Unity's FB class (namespace Facebook.Unity). No network:
 // the "Facebook" here is the local test user and friends listed in testusers.json beside this
 // file. Login signs in that user (the grant is remembered in PlayerPrefs, as the SDK keeps its
-// token on the device); Graph calls are answered from the file and from the scores the game
+// token on the device), unless a test has the user cancel the prompt; Graph calls are answered from the file and from the scores the game
 // itself posted (kept in memory); share and invite report success. Answers arrive on the next
 // frame, as the native SDK's do.
 using System;
@@ -29,6 +29,9 @@ namespace Facebook.Unity
 		/// <summary>App links sent with Mobile.AppInvite, in order.</summary>
 		public static readonly List<Uri> SentInvites = new List<Uri>();
 
+		/// <summary>The user closes the next login prompt without signing in (set by a test; a device's user may).</summary>
+		public static bool CancelNextLogIn;
+
 		static bool initialized;
 		static JObject testUsers;
 
@@ -39,6 +42,7 @@ namespace Facebook.Unity
 				initialized = false;
 				testUsers = null;
 				AccessToken.CurrentAccessToken = null;
+				CancelNextLogIn = false;
 				PostedScores.Clear();
 				SharedLinks.Clear();
 				SentInvites.Clear();
@@ -84,6 +88,11 @@ namespace Facebook.Unity
 		{
 			Answer(callback, () =>
 			{
+				if (CancelNextLogIn)
+				{
+					CancelNextLogIn = false;
+					return new FacebookResult("{\"cancelled\":true}", null, true);
+				}
 				if (LoadTestUsers() == null)
 				{
 					return ErrorResult("Login failed: no test user in " + TestUsersPath, 0);

@@ -22,6 +22,9 @@ namespace Facebook.Unity
 
 		/// <summary>The JSON text of the answer.</summary>
 		string RawResult { get; }
+
+		/// <summary>True when the user closed the dialog without answering it (no error then).</summary>
+		bool Cancelled { get; }
 	}
 
 	public interface ILoginResult : IResult
@@ -45,10 +48,12 @@ namespace Facebook.Unity
 	{
 		public string Error { get; private set; }
 		public string RawResult { get; private set; }
-		public FacebookResult(string rawResult, string error)
+		public bool Cancelled { get; private set; }
+		public FacebookResult(string rawResult, string error, bool cancelled = false)
 		{
 			RawResult = rawResult;
 			Error = error;
+			Cancelled = cancelled;
 		}
 	}
 

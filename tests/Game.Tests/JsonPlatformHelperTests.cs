@@ -16,6 +16,8 @@ public class JsonPlatformHelperTests {
 		Assert.Equal(7L, prize["id"]);
 		Assert.Null(prize["gone"]);
 		Assert.Equal(true, root["after"]);
+		// a document that is a single value
+		Assert.Equal(42L, JSONPlatformHelper.Deserialize<long>("42"));
 	}
 
 	[Fact]

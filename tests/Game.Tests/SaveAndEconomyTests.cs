@@ -59,6 +59,14 @@ public class SaveAndEconomyTests {
 		using var third = second.Restart();
 		Assert.Equal(776, cMasterPrefs.Instance.Coins);
 		Assert.Empty(Engine.Exceptions);
+
+		// a corrupted old save (cut short) is replaced by the defaults
+		PlayerPrefs.SetString(cPlayerPrefs.kSaveKey, xml.ToString().Substring(0, 100));
+		File.Delete(Path.Combine(third.DataFolder, cMasterPrefs.kFileName));
+		using var fourth = third.Restart();
+		Assert.True(cPlayerPrefs.IsDefaultUser);
+		Assert.Equal(gEconomy.generalSettings.defaultCoins, cMasterPrefs.Instance.Coins);
+		Assert.Empty(Engine.Exceptions);
 	}
 
 	[Fact]

@@ -346,6 +346,12 @@ public class SocialOptionsServicesTests {
 		try {
 			using var game = new GameSession();
 			game.Run(closeStartDialogs);
+			// The user closes the sign-in prompt: the dialog closes, nothing is connected and no error shows.
+			FB.CancelNextLogIn = true;
+			game.Run("click eFBConnect", "wait 1");
+			Assert.False(cHudDialogs.refs.fbLoadinglgGroup.activeSelf);
+			Assert.False(cFBStateManager.UserLoggedInThisSession);
+			Assert.DoesNotContain("Facebook Connected", UnityEngine.Analytics.Analytics.RecordedEvents.Select(e => e.Key));
 			FB.TestUsersPath = "no-such-testusers.json";
 			game.Run("click eFBConnect", "wait 1");
 			Assert.Equal(mHudDialogs.DialogId.fbError, cHudDialogs.currentDialogId);
