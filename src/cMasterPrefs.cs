@@ -156,9 +156,16 @@ public class cMasterPrefs
 
 	private static cMasterPrefs LoadFromDisk()
 	{
-		if (File.Exists(FilePath))
+		// A save that can't be read (cut short, say) is replaced by the defaults, as a corrupted old save is.
+		try
 		{
-			return JsonConvert.DeserializeObject<cMasterPrefs>(File.ReadAllText(FilePath), kJsonSettings);
+			if (File.Exists(FilePath))
+			{
+				return JsonConvert.DeserializeObject<cMasterPrefs>(File.ReadAllText(FilePath), kJsonSettings);
+			}
+		}
+		catch (JsonException)
+		{
 		}
 		return new cMasterPrefs();
 	}

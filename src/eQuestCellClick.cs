@@ -84,7 +84,8 @@ public class eQuestCellClick : MonoBehaviour {
 														};
 	
 	/// <summary>
-	/// Table id 1 is passed to every prize and reveal call made from a cell.
+	/// The table whose prizes the card shows (cQuestCard.cardsTableId) is passed to every prize and
+	/// reveal call made from a cell.
 	/// </summary>
 	private static int cardsTableId = 0;
 
@@ -115,7 +116,7 @@ public class eQuestCellClick : MonoBehaviour {
 		
 		cQuestCard.cellRevealedObj = gameObject;
 		cQuestCard.cellRevealedId = cellId;
-		cardsTableId = 1;
+		cardsTableId = cQuestCard.cardsTableId;
 		
 		// Each case checks the player has the required amount; if so the cell reveals, otherwise a
 		// dialog shows the shortfall and the card closes.

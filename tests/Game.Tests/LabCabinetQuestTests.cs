@@ -168,24 +168,26 @@ public class LabCabinetQuestTests {
 		Assert.Equal(cUI.UI.questCard, cUI.activeId);
 		Assert.Equal("BRAIN ATTACK [ 1/10 ]", cQuestCard.questCard.GetComponent<cQuestCardBuilder>().headerLbl.text);
 
-		// On the ocean table (which the player can't reach here) the prize cells show and count the ocean's prizes.
-		cMasterPrefs.Instance.TableId = gConstants.cOceanTableId;
-		cPrizeData.AddPrize(gConstants.cOceanTableId, card.cellsList[0].prizeId, card.cellsList[0].prizeColor);
-		game.Run("click eQuestCardCloseClick", "click eQuestIslandClick QuestID=1");
-		pQuestCellReferences cell = cQuestCard.refs.cellsList[0].GetComponent<pQuestCellReferences>();
-		Assert.Equal(("prize_2_0", "1/1", 0), (cell.prizeImage.spriteName, cell.costLabel.text, cQuestCard.cardsTableId));
-		cMasterPrefs.Instance.TableId = Jungle;
-
 		cPrizeData.AddPrize(Jungle, card.cellsList[0].prizeId, card.cellsList[0].prizeColor);
 		game.Run("click eQuestCellClick", "wait 2.5");
 		Assert.False(cQuestData.IsQuestCellLocked(1, 0));
 		Assert.Equal(0, cPrizeData.GetAllPrizesCount(Jungle));
 		Assert.Equal("completed", cQuestCard.refs.cellsList[0].GetComponent<pQuestCellReferences>().CompeltedImage.spriteName);
 
-		// The last two cells: the card completes with fireworks and sets the table's karma.
-		cPrizeData.AddPrize(Jungle, card.cellsList[1].prizeId, card.cellsList[1].prizeColor);
+		// On the ocean table (which the player can't reach here) the prize cells show, count and spend the ocean's prizes.
+		cMasterPrefs.Instance.TableId = gConstants.cOceanTableId;
+		cPrizeData.AddPrize(gConstants.cOceanTableId, card.cellsList[1].prizeId, card.cellsList[1].prizeColor);
+		game.Run("click eQuestCardCloseClick", "click eQuestIslandClick QuestID=1");
+		pQuestCellReferences cell = cQuestCard.refs.cellsList[1].GetComponent<pQuestCellReferences>();
+		Assert.Equal(("prize_3_1", "1/1", 0), (cell.prizeImage.spriteName, cell.costLabel.text, cQuestCard.cardsTableId));
+		game.Run("click eQuestCellClick", "wait 2.5");
+		Assert.False(cQuestData.IsQuestCellLocked(1, 1));
+		Assert.Equal(0, cPrizeData.GetAllPrizesCount(gConstants.cOceanTableId));
+		cMasterPrefs.Instance.TableId = Jungle;
+
+		// The last cell: the card completes with fireworks and sets the table's karma.
 		cMasterPrefs.Instance.GoldBars = card.cellsList[2].quantity;
-		game.Run("click eQuestCellClick", "wait 2.5", "click eQuestCellClick");
+		game.Run("click eQuestCellClick");
 		Assert.True(cQuestData.IsQuestCardRevealed(1));
 		Assert.Equal(0, cMasterPrefs.Instance.GoldBars);
 		Assert.True(cQuestCard.questRefs.miniFireWorks.activeSelf);

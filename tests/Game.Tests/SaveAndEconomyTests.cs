@@ -67,6 +67,14 @@ public class SaveAndEconomyTests {
 		Assert.True(cPlayerPrefs.IsDefaultUser);
 		Assert.Equal(gEconomy.generalSettings.defaultCoins, cMasterPrefs.Instance.Coins);
 		Assert.Empty(Engine.Exceptions);
+
+		// and so is a save cut short
+		fourth.Run("tap -3 -2", "quit");
+		string save = Path.Combine(fourth.DataFolder, cMasterPrefs.kFileName);
+		File.WriteAllText(save, File.ReadAllText(save).Substring(0, 100));
+		using var fifth = fourth.Restart();
+		Assert.Equal(gEconomy.generalSettings.defaultCoins, cMasterPrefs.Instance.Coins);
+		Assert.Empty(Engine.Exceptions);
 	}
 
 	[Fact]

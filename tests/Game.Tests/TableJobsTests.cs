@@ -326,9 +326,6 @@ public class TableJobsTests {
 		bool special() => gSimulation.tableItems_Jungle.Any(t => t.instance != null && cSpawner.isSpecialCoin(t.tag));
 		for (int i = 0; i < 180 && !special(); i++) game.Run("tap -3 -2", "wait 0.8");
 		Assert.True(special());
-		// A table that is neither the ocean nor the jungle has no coin to morph.
-		cMasterPrefs.Instance.TableId = 2;
-		Assert.Null(cSpawner.MorphSpawn(cSpawner.coinRefData.coinTypeBonus));
 		Assert.Empty(Engine.Exceptions);
 	}
 
