@@ -19,9 +19,8 @@ public class MSAnalyticsWebHelper : MonoBehaviour {
 		StartCoroutine( StartWWWRequest (url, type));
 	} 
 	
-	private IEnumerator StartWWWRequest(string url, RequestType requestType)
+	private IEnumerator StartWWWRequest(string url, RequestType type)
 	{
-		RequestType type = requestType;
 		WWW www = new WWW(url);
 		yield return www;
 		if (!string.IsNullOrEmpty(www.error) || string.IsNullOrEmpty(www.text))
@@ -43,9 +42,8 @@ public class MSAnalyticsWebHelper : MonoBehaviour {
 		StartCoroutine( StartWWWReportRequest (url, type, amount, isPending));	
 	}
 
-	private IEnumerator StartWWWReportRequest(string url, RequestType requestType, float amount, bool isPending)
+	private IEnumerator StartWWWReportRequest(string url, RequestType type, float amount, bool isPending)
 	{
-		RequestType type = requestType;
 		WWW www = new WWW(url);
 		yield return www;
 		
