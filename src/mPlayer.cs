@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-// Token: 0x02000ACD RID: 2765
 public class mPlayer
 {
     /// <summary>
