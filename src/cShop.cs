@@ -363,9 +363,9 @@ public static class cShop
         string backButtonName = string.Empty;
         switch (cMasterPrefs.Instance.TableId)
         {
-            case 0:
+            case gConstants.cOceanTableId:
                 return;
-            case 1:
+            case gConstants.cJungleTableId:
                 tabTitleTextureName = "j_main_title_all_four_tabs_bg";
                 backButtonName = "back_button_jungle";
                 break;
