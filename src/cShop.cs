@@ -258,10 +258,10 @@ public static class cShop
             NGUITools.SetActive(refs.coinsTabs[i].saleBanner, refs.coinsTabs[i].isSaleEnabled);
             refs.coinsTabs[i].priceLbl.text = "$" + oldPrice.ToString("F2");
 
-            float price = 50 * Mathf.Ceil(oldPrice);
-            float Qunatity = refs.coinsTabs[i].Qunatity - price;
-            float f = (Qunatity / price) * 100;
-            refs.coinsTabs[i].percentageExtraLabel.text = (((int)f).ToString()) + "% Extra";
+            float baseQuantity = 50 * Mathf.Ceil(oldPrice);
+            float extraQuantity = refs.coinsTabs[i].Qunatity - baseQuantity;
+            float extraPercent = (extraQuantity / baseQuantity) * 100;
+            refs.coinsTabs[i].percentageExtraLabel.text = (((int)extraPercent).ToString()) + "% Extra";
         }
 
 
@@ -280,10 +280,10 @@ public static class cShop
             NGUITools.SetActive(refs.bucksTabs[i].saleBanner, refs.bucksTabs[i].isSaleEnabled);
             refs.bucksTabs[i].priceLbl.text = "$" + oldPrice.ToString("F2");
 
-            float price = 5 * Mathf.Ceil(oldPrice);
-            float Qunatity = refs.bucksTabs[i].Qunatity - price;
-            float f = (Qunatity / price) * 100;
-            refs.bucksTabs[i].percentageExtraLabel.text = (((int)f).ToString()) + "% Extra";
+            float baseQuantity = 5 * Mathf.Ceil(oldPrice);
+            float extraQuantity = refs.bucksTabs[i].Qunatity - baseQuantity;
+            float extraPercent = (extraQuantity / baseQuantity) * 100;
+            refs.bucksTabs[i].percentageExtraLabel.text = (((int)extraPercent).ToString()) + "% Extra";
 
         }
 
@@ -302,10 +302,10 @@ public static class cShop
             NGUITools.SetActive(refs.TokensTabs[i].saleBanner, refs.TokensTabs[i].isSaleEnabled);
             refs.TokensTabs[i].priceLbl.text = "$" + oldPrice.ToString("F2");
 
-            float price = 3 * Mathf.Ceil(oldPrice);
-            float Qunatity = refs.TokensTabs[i].Qunatity - price;
-            float f = (Qunatity / price) * 100;
-            refs.TokensTabs[i].percentageExtraLabel.text = (((int)f).ToString()) + "% Extra";
+            float baseQuantity = 3 * Mathf.Ceil(oldPrice);
+            float extraQuantity = refs.TokensTabs[i].Qunatity - baseQuantity;
+            float extraPercent = (extraQuantity / baseQuantity) * 100;
+            refs.TokensTabs[i].percentageExtraLabel.text = (((int)extraPercent).ToString()) + "% Extra";
 
         }
 
@@ -324,13 +324,13 @@ public static class cShop
             refs.potionsTabs[i].priceLbl.text = "$" + oldPrice.ToString("F2");
 
 
-            float price = (1 * Mathf.Ceil(oldPrice));
-            float Qunatity = refs.potionsTabs[i].Qunatity - price;
+            float baseQuantity = (1 * Mathf.Ceil(oldPrice));
+            float extraQuantity = refs.potionsTabs[i].Qunatity - baseQuantity;
 
-            float f = (Qunatity / price) * 100;
+            float extraPercent = (extraQuantity / baseQuantity) * 100;
 
 
-            refs.potionsTabs[i].percentageExtraLabel.text = (((int)f).ToString()) + "% Extra";
+            refs.potionsTabs[i].percentageExtraLabel.text = (((int)extraPercent).ToString()) + "% Extra";
 
         }
 
@@ -349,10 +349,10 @@ public static class cShop
             NGUITools.SetActive(refs.goldBarsTabs[i].saleBanner, refs.goldBarsTabs[i].isSaleEnabled);
             refs.goldBarsTabs[i].priceLbl.text = "$" + oldPrice.ToString("F2");
 
-            float price = 30 * Mathf.Ceil(oldPrice);
-            float Qunatity = refs.goldBarsTabs[i].Qunatity - price;
-            float f = (Qunatity / price) *100;
-            refs.goldBarsTabs[i].percentageExtraLabel.text = (((int)f).ToString()) + "% Extra";
+            float baseQuantity = 30 * Mathf.Ceil(oldPrice);
+            float extraQuantity = refs.goldBarsTabs[i].Qunatity - baseQuantity;
+            float extraPercent = (extraQuantity / baseQuantity) *100;
+            refs.goldBarsTabs[i].percentageExtraLabel.text = (((int)extraPercent).ToString()) + "% Extra";
 
         }
     }
