@@ -50,7 +50,7 @@ public class cTournamentLB : Singleton<cTournamentLB> {
         cAnalyticsInterface.TournamentLBViewed();
         Tick();
 
-        int tierCountDown = 0;
+        int nextTierIndex = 0;
         int tierHeadCount = 0;
         // Only players ranked within the last tier's endPosition are shown; the list is sorted, so
         // the loop stops at the first rank past it.
@@ -62,10 +62,10 @@ public class cTournamentLB : Singleton<cTournamentLB> {
             if (player.rank <= totalPlayersInAllTier) {
                 // A header goes in when a rank equals the next tier's startPosition. If ties skip
                 // that exact rank, the header is not shown.
-                if (tierHeadCount < settings.tierCount && player.rank == settings.tiersInfo[tierCountDown].startPosition) {
+                if (tierHeadCount < settings.tierCount && player.rank == settings.tiersInfo[nextTierIndex].startPosition) {
                     tierHeadCount++;
                     AddTierHeader(tierHeadCount);
-                    tierCountDown++;
+                    nextTierIndex++;
                 }
 
                 AddCell(player);
@@ -152,9 +152,9 @@ public class cTournamentLB : Singleton<cTournamentLB> {
         refs.uiGrid.Reposition();
     }
 
-    public void RemovAllChild(GameObject objectB) {
-        for (int i = objectB.transform.childCount - 1; i >= 0; i--) {
-            Transform child = objectB.transform.GetChild(i);
+    public void RemovAllChild(GameObject parent) {
+        for (int i = parent.transform.childCount - 1; i >= 0; i--) {
+            Transform child = parent.transform.GetChild(i);
             // Unparenting first drops the child from childCount at once, since Destroy only takes
             // effect at frame end and Reposition would still see it.
             child.transform.parent = null;
