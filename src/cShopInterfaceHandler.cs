@@ -6,7 +6,7 @@ public class cShopInterfaceHandler : PMSInAppPurchaseInterface
 {
 	public void FetchProductIds(List<PMSProductData> productIds)
 	{
-		Debug.Log((object)("productIds reacieved from PMS" + ((object)productIds).ToString()));
+		Debug.Log("productIds reacieved from PMS" + productIds.ToString());
 		List<PMSProductStoreData> list = new List<PMSProductStoreData>();
 		foreach (PMSProductData product in productIds)
 		{

@@ -112,7 +112,7 @@ public class cTournamentLB : Singleton<cTournamentLB> {
     }
 
     private void AddCell(mTournamentLBPlayer player) {
-        GameObject cellObj = UnityEngine.Object.Instantiate(refs.cell) as GameObject;
+        GameObject cellObj = UnityEngine.Object.Instantiate(refs.cell);
         rTournamentLBCell cell = cellObj.GetComponent<rTournamentLBCell>();
 
         cell.rank.text = player.rank + ".";
@@ -140,7 +140,7 @@ public class cTournamentLB : Singleton<cTournamentLB> {
     }
 
     private void AddTierHeader(int tierNumber) {
-        GameObject cellObj = UnityEngine.Object.Instantiate(refs.tierHeaderCell) as GameObject;
+        GameObject cellObj = UnityEngine.Object.Instantiate(refs.tierHeaderCell);
         rTournamentLBCell cell = cellObj.GetComponent<rTournamentLBCell>();
 
         cell.name.text = "Tier " + tierNumber;
