@@ -10,15 +10,15 @@ public class cShopInterfaceHandler : PMSInAppPurchaseInterface
 		List<PMSProductStoreData> list = new List<PMSProductStoreData>();
 		foreach (PMSProductData product in productIds)
 		{
-			PMSProductStoreData val = new PMSProductStoreData();
-			val.productId = product.productId;
+			PMSProductStoreData storeData = new PMSProductStoreData();
+			storeData.productId = product.productId;
 			// Price is always shown in dollars whatever the locale, from the same lookup as
 			// priceInUsd.
-			val.localizedPrice = "$ " + cShop.GetPriceForProductId(product.productId);
-			val.localizedDescription = string.Empty;
-			val.localizedTitle = string.Empty;
-			val.priceInUsd = cShop.GetPriceForProductId(product.productId);
-			list.Add(val);
+			storeData.localizedPrice = "$ " + cShop.GetPriceForProductId(product.productId);
+			storeData.localizedDescription = string.Empty;
+			storeData.localizedTitle = string.Empty;
+			storeData.priceInUsd = cShop.GetPriceForProductId(product.productId);
+			list.Add(storeData);
 		}
 		// Reported once after the loop; an empty request still reports an empty list.
 		PMSController.SetAvailableProducts(list);

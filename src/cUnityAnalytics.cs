@@ -33,6 +33,6 @@ public class cUnityAnalytics : MonoBehaviour
     {
         // CustomEvent reports failure through the returned AnalyticsResult rather than by
         // throwing.
-        UnityEngine.Analytics.AnalyticsResult resulf = UnityEngine.Analytics.Analytics.CustomEvent(eventName, data);
+        UnityEngine.Analytics.AnalyticsResult result = UnityEngine.Analytics.Analytics.CustomEvent(eventName, data);
     }
 }

@@ -12,7 +12,7 @@ public class eCheckBFStatus : MonoBehaviour
     /// The counter is taken modulo 3, so these three strings repeat in order.
     /// </summary>
     private string[] textOnButton = { "Play\n\nWith\n\nFriends", "Save\n\nYour\n\nScores", "Double\n\nYour\n\nRewards" };
-    int i = 0;
+    int textIndex = 0;
     public UILabel btnText;      
 
     void OnEnable()
@@ -37,11 +37,11 @@ public class eCheckBFStatus : MonoBehaviour
         // hidden; then it waits 30 s before the next one.
         PlayTween(true);
         yield return new WaitForSeconds(0.5f);
-        btnText.text = textOnButton[i % 3];
+        btnText.text = textOnButton[textIndex % 3];
         yield return new WaitForSeconds(0.5f);
         PlayTween(false);
         yield return new WaitForSeconds(30.0f);
-        i++;
+        textIndex++;
         // Recursive restart; each OnEnable while logged out starts another chain, so repeated
         // enables run several at once.
         StartCoroutine(ShowTextOnButton());
