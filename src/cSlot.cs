@@ -206,7 +206,7 @@ public static class cSlot
     }
 	
 	/// <summary>
-	/// Animates the handle. - done
+	/// Animates the handle.
 	/// </summary>
 	public static void AnimateHandle() 
 	{
@@ -218,7 +218,7 @@ public static class cSlot
 	}
 	
 	/// <summary>
-	/// Spins the slots. - done
+	/// Spins the slots.
 	/// </summary>
 	public static void SpinSlots() 
 	{
@@ -633,7 +633,7 @@ public static class cSlot
 	}
 
     /// <summary>
-    /// Plays the star anim. - done
+    /// Plays the star anim.
     /// </summary>
 	public static void PlayStarAnim() 
 	{
@@ -707,7 +707,7 @@ public static class cSlot
 	}
 	
 	/// <summary>
-	/// Updates the bet. - done
+	/// Updates the bet.
 	/// </summary>
 	public static void UpdateBet() 
 	{
@@ -756,7 +756,7 @@ public static class cSlot
 	}
 	
 	/// <summary>
-	/// Updates the bet. - done
+	/// Updates the bet.
 	/// </summary>
 	public static void UpdateBetBucks() 
 	{
@@ -807,14 +807,14 @@ public static class cSlot
 	{
 	}
 	
-	// Show Pay Guide for the slot machine - done.
+	// Show Pay Guide for the slot machine.
 	public static void ShowPayTableDlg()  {
 		if (!isSpinning) {
 			slotRefs.payTableDlgController.ShowPayTableDlg();
 		}
 	}
 	
-	// Hide Pay Guide for the slot machine - done.
+	// Hide Pay Guide for the slot machine.
 	public static void HidePayTableDlg()  {
 		slotRefs.payTableDlgController.HidePayTableDlg();
 	}
@@ -829,7 +829,7 @@ public static class cSlot
 		
 	
 	/// <summary>
-	/// Starts the simulation. - done
+	/// Starts the simulation.
 	/// </summary>
 	private static void StartSimulation(bool isWin,string prize , string prizeSlot1Name, string prizeSlot2Name ,string prizeSlot3Name) 
 	{
