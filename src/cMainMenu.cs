@@ -187,7 +187,7 @@ public static class cMainMenu {
 
         // -1 means every regular card is done; the table id picks between two names.
         if (id == -1) {
-            name = cMasterPrefs.Instance.TableId == 0 ?
+            name = cMasterPrefs.Instance.TableId == gConstants.cOceanTableId ?
                 recipecompleteKarmaText[4] : recipecompleteKarmaText[6];    //Quest completed for regular 1-70
             return name;
         }

@@ -35,8 +35,8 @@ public static class cPool
 	public static void InitializeNeededPools()
 	{
         IsJunglesAllCardsRevealed = false;
-        InitializeNeededPool(0);
-        InitializeNeededPool(1);
+        InitializeNeededPool(gConstants.cOceanTableId);
+        InitializeNeededPool(gConstants.cJungleTableId);
 	}
 	
     public static void InitializeNotNeededPools()

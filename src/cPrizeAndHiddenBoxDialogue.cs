@@ -116,9 +116,9 @@ public class cPrizeAndHiddenBoxDialogue : MonoBehaviour {
 			mUpgradeState state = cUpgradesData.GetUpgrade (type,  i);
 			int level = state.upgradelevel;
 			mRecipe recipe = cData.GetRecipeForUpgrade (type, i, level);
-			int prize1Collected = cPrizeData.GetCountForPrizeWithColor(1, recipe.prize1,0);
-			int prize2Collected = cPrizeData.GetCountForPrizeWithColor(1, recipe.prize2,1);
-			int prize3Collected = cPrizeData.GetCountForPrizeWithColor(1, recipe.prize3,2);
+			int prize1Collected = cPrizeData.GetCountForPrizeWithColor(gConstants.cJungleTableId, recipe.prize1,0);
+			int prize2Collected = cPrizeData.GetCountForPrizeWithColor(gConstants.cJungleTableId, recipe.prize2,1);
+			int prize3Collected = cPrizeData.GetCountForPrizeWithColor(gConstants.cJungleTableId, recipe.prize3,2);
 
 			// Each slot counts only up to what it needs, so a surplus in one does not hide a
 			// shortfall in another.
@@ -181,7 +181,7 @@ public class cPrizeAndHiddenBoxDialogue : MonoBehaviour {
 		}
 	    if(upgradeId  ==0){
 			// When no prizes at all are collected, it suggests the first recipe's slot-1 prize.
-			if (cPrizeData.GetAllPrizesCount (1) == 0) {
+			if (cPrizeData.GetAllPrizesCount (gConstants.cJungleTableId) == 0) {
 				mostNeededPrize [0] = cData.GetRecipeForUpgrade (type, 1, 1).prize1;
 				mostNeededPrize [1] = 0;
 				return mostNeededPrize;
@@ -193,9 +193,9 @@ public class cPrizeAndHiddenBoxDialogue : MonoBehaviour {
 
 		int level = cUpgradesData.GetUpgrade (type, upgradeId).upgradelevel;
 		mRecipe recipeToLook = cData.GetRecipeForUpgrade (type, upgradeId, level);
-		int prize1Collected = cPrizeData.GetCountForPrizeWithColor(1, recipeToLook.prize1,0);
-		int prize2Collected = cPrizeData.GetCountForPrizeWithColor(1, recipeToLook.prize2,1);
-		int prize3Collected = cPrizeData.GetCountForPrizeWithColor(1, recipeToLook.prize3,2);
+		int prize1Collected = cPrizeData.GetCountForPrizeWithColor(gConstants.cJungleTableId, recipeToLook.prize1,0);
+		int prize2Collected = cPrizeData.GetCountForPrizeWithColor(gConstants.cJungleTableId, recipeToLook.prize2,1);
+		int prize3Collected = cPrizeData.GetCountForPrizeWithColor(gConstants.cJungleTableId, recipeToLook.prize3,2);
 
 		int prize1Difference = recipeToLook.prize1Count - prize1Collected;
 		int prize2Difference = recipeToLook.prize2Count - prize2Collected;

@@ -29,8 +29,8 @@ public static class cPrizeCabinet
 		// The screen always fills in the jungle table (id 1), one slot for each Vodooslots entry.
 		for (int i = 0; i < pcRefs.Vodooslots.Length; i++)
 		{
-			UpdateCellPrizeCounts (1, i);
-			UpdatePrizeNames (1, i);
+			UpdateCellPrizeCounts (gConstants.cJungleTableId, i);
+			UpdatePrizeNames (gConstants.cJungleTableId, i);
 		}
 		pcRefs.scrollDetector.enabled = true;
 		pcRefs.coinsLabel.text = cMasterPrefs.Instance.Coins.ToString ();
@@ -48,13 +48,13 @@ public static class cPrizeCabinet
 		string notchId = string.Empty;
 		switch (tableId) 
 		{
-		case 0: // ocean
+		case gConstants.cOceanTableId: // ocean
 			pcRefs.carnivalHF.SetActive (true);
 			pcRefs.vodoHF.SetActive (false);
 			notch = "back_button";
 			notchId = "notch_top_ocean";
 			break;
-		case 1:
+		case gConstants.cJungleTableId:
 			pcRefs.vodoHF.SetActive (true);
 			pcRefs.carnivalHF.SetActive (false);
 			notch = "back_button_jungle";
@@ -72,11 +72,11 @@ public static class cPrizeCabinet
 
 	public static void UpdatePrizeNames(int tableId, int slotId)
 	{
-		if (tableId == 0) 
+		if (tableId == gConstants.cOceanTableId) 
 		{
 			pcRefs.Vodooslots[slotId].GetComponent<pUIPrizeCabinetSlotReferences>().prizeNameLbl.text = gConstants.PrizeNames[slotId];
 		}
-		else if (tableId == 1)
+		else if (tableId == gConstants.cJungleTableId)
 		{
 			pcRefs.Vodooslots[slotId].GetComponent<pUIPrizeCabinetSlotReferences>().prizeNameLbl.text = gConstants.PrizeNames[slotId];
 		}
@@ -89,11 +89,11 @@ public static class cPrizeCabinet
 		int prizeId = slotId + 1;
 		mPrizeSet prize = cPrizeData.GetPrizeForTable (tableId, prizeId);
 
-		if (tableId == 0) //Ocean unused
+		if (tableId == gConstants.cOceanTableId) //Ocean unused
 		{
 			refs = pcRefs.slots [slotId].GetComponent<pUIPrizeCabinetSlotReferences>();
 		}
-		else if (tableId == 1) 
+		else if (tableId == gConstants.cJungleTableId) 
 		{
 			refs = pcRefs.Vodooslots [slotId].GetComponent<pUIPrizeCabinetSlotReferences>();
 		}
@@ -204,7 +204,7 @@ public static class cPrizeCabinet
 
 		// Sprite name is prefix + prize id + "_" + color; for example, jungle prize 3 in blue
 		// gives "prize_jungle_3_1".
-		if (currentTableId == 1) {
+		if (currentTableId == gConstants.cJungleTableId) {
 			var expImg=		"prize_jungle_";
 			var color=		"_";
 			var ext=		string.Empty;

@@ -194,12 +194,12 @@ public static class cQuestCard
 				if(cTable.IsJungleTable())
 				{
 					cellRefs.prizeImage.spriteName = prizeCollectionJungle[questCell.prizeId-1, questCell.prizeColor];
-					cardsTableId = 1;
+					cardsTableId = gConstants.cJungleTableId;
 				}
 				else
 				{
 					cellRefs.prizeImage.spriteName = prizeCollection[questCell.prizeId-1, questCell.prizeColor];
-					cardsTableId = 0;
+					cardsTableId = gConstants.cOceanTableId;
 				}
 				cellRefs.prizeImage.MakePixelPerfect();
 
@@ -384,7 +384,7 @@ public static class cQuestCard
 
 	public static string GetPrizeSpriteName(int tableId, int prizeId, int colorId)
 	{
-		if (tableId == 0)//island
+		if (tableId == gConstants.cOceanTableId)//island
 			return prizeCollection [prizeId - 1, colorId];
 		else //jungle
 			return prizeCollectionJungle [prizeId - 1, colorId];
@@ -634,7 +634,7 @@ public static class cQuestCard
 			}else if (gSimulation.currentTier == 4) {
 				KarmaID = 5;
 			}
-			cTableCurrentKarmas.SetKarmaTypeForTable(0, KarmaID);
+			cTableCurrentKarmas.SetKarmaTypeForTable(gConstants.cOceanTableId, KarmaID);
 		} else if (cTable.IsJungleTable ()) {
 			// Jungle tiers 11, 21, 31 and 71 map to karma 7, 8, 9 and 10. Any other tier gets 6.
 			// Table 1 receives the result.
@@ -648,7 +648,7 @@ public static class cQuestCard
 			}else if (gSimulation.currentTier == 71) {
 				KarmaID = 10;
 			}
-			cTableCurrentKarmas.SetKarmaTypeForTable(1, KarmaID);
+			cTableCurrentKarmas.SetKarmaTypeForTable(gConstants.cJungleTableId, KarmaID);
 		}
 	}
 
