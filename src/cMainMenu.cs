@@ -70,9 +70,6 @@ public static class cMainMenu {
             MenuRefs.xpToNextLevel.text = "MAXED";
         }
 
-        bool isWeekend = System.DateTime.Now.DayOfWeek == System.DayOfWeek.Sunday ||
-                                       System.DateTime.Now.DayOfWeek == System.DayOfWeek.Saturday;
-
         MenuRefs.spinStrip.SetActive(true);
         if (cMasterPrefs.Instance.SpinTokens > 0) {
             MenuRefs.spinTokenNotification.SetActive(true);
@@ -132,8 +129,6 @@ public static class cMainMenu {
     /// Hides every banner first, then enables exactly one, in priority order, from top to bottom.
     /// </summary>
     public static void UpdateBottomBanner() {
-        bool isWeekend = System.DateTime.Now.DayOfWeek == System.DayOfWeek.Sunday ||
-                                       System.DateTime.Now.DayOfWeek == System.DayOfWeek.Saturday;
         int readyToBeUnlockedCellsCount = cQuestData.GetReadyToUnlockQuestCellsOfCurrentQuest();
         int readyToBuyRecipes = cUpgradesData.GetRecepiesReadyCount();
         bool isFbLoggedIn = cFBStateManager.IsUserLoggedIn();

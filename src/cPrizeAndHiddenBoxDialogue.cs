@@ -290,7 +290,6 @@ public class cPrizeAndHiddenBoxDialogue : MonoBehaviour {
 	private void SetTimerLabel()
 	{
 
-		int currUnixTime = cUtils.ConvertFromTimeToUnix (DateTime.Now);
 		TimeSpan timerInterval =  cEventsManager.GetCurrentEventEndDate() - DateTime.Now;
 		string time ;
 		if (timerInterval.Days < 1) {

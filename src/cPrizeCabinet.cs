@@ -205,17 +205,11 @@ public static class cPrizeCabinet
 		// Sprite name is prefix + prize id + "_" + color; for example, jungle prize 3 in blue
 		// gives "prize_jungle_3_1".
 		if (currentTableId == gConstants.cJungleTableId) {
-			var expImg=		"prize_jungle_";
-			var color=		"_";
-			var ext=		string.Empty;
-			pcRefs.dlgPrizeImg.spriteName = expImg + prizeId + color + colorId + ext;
+			pcRefs.dlgPrizeImg.spriteName = "prize_jungle_" + prizeId + "_" + colorId;
 		} 
 		else 
 		{
-			var expImg=		"prize_";
-			var color=		"_";
-			var ext=		string.Empty;
-			pcRefs.dlgPrizeImg.spriteName = expImg + prizeId + color + colorId + ext;
+			pcRefs.dlgPrizeImg.spriteName = "prize_" + prizeId + "_" + colorId;
 		}
 	}
 

@@ -504,8 +504,7 @@ public static class cQuestCard
 	private static void UpdatePrizesPool()
 	{
 		// The pool is always rebuilt for table 1.
-		int tableId = 1;
-		cPool.InitializeNeededPool (tableId);
+		cPool.InitializeNeededPool (gConstants.cJungleTableId);
 	}
 
 	public static IEnumerator WaitAndCompleteCell(GameObject cell, GameObject start, GameObject end)
