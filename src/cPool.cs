@@ -62,7 +62,7 @@ public static class cPool
 		int questId = cQuestData.GetCurrentQuestCardInProgressId (tableId);
 		// A quest id of -1 means every card on the table is revealed, so the pool is left empty.
 		bool allRevealed = questId == -1;
-		UpdateVariable (tableId, allRevealed);
+		SetAllCardsRevealed (tableId, allRevealed);
 
 		if (allRevealed)
 			return;
@@ -87,7 +87,7 @@ public static class cPool
 		}
 	}
 
-	private static void UpdateVariable(int tableId, bool allRevealed)
+	private static void SetAllCardsRevealed(int tableId, bool allRevealed)
 	{
 		if (tableId == gConstants.cOceanTableId)
 			IsOceansAllCardsRevealed = allRevealed;
@@ -303,9 +303,9 @@ public static class cPool
 
 	private static mPoolPrize GetPrizeFromAllQuestPools()
 	{
-		List<mPoolPrize> neededPool = cTable.IsOceanTable() ? allQuestPoolOcean : allQuestPoolJungle;
-		int randomID = Random.Range (0, neededPool.Count);
-		return neededPool [randomID];
+		List<mPoolPrize> questPool = cTable.IsOceanTable() ? allQuestPoolOcean : allQuestPoolJungle;
+		int randomID = Random.Range (0, questPool.Count);
+		return questPool [randomID];
 	}
 
 	public static mPoolPrize GetRandomPrizeFromAllPrizes()
