@@ -32,7 +32,7 @@ public class cPrizeAndHiddenBoxDialogue : MonoBehaviour {
 		character.MakePixelPerfect ();
 		// Each array holds {prize id, color}, and the color is 0, 1 or 2 for recipe slot 1, 2 or
 		// 3.
-		questPrizeIdAndColor = GetQuestMostNeededPrizeName ();
+		questPrizeIdAndColor = GetQuestMostNeededPrize ();
 		chipPrizeIdAndColor = GetMostRequiredPrizeFromUpgradeId (UpgradeType.Chip);
 		karmaPrizeIdAndColor = GetMostRequiredPrizeFromUpgradeId (UpgradeType.Karma);
 		 
@@ -60,14 +60,14 @@ public class cPrizeAndHiddenBoxDialogue : MonoBehaviour {
 	/// <summary>
 	/// Returns {id, color} of the prize suggested by the needed pools.
 	/// </summary>
-	public int[] GetQuestMostNeededPrizeName()
+	public int[] GetQuestMostNeededPrize()
 	{
 		int[] mostNeededPrize = new int[2];
-		mPoolPrize prizeToRetunr = cPool.GetPrizeFromNeededPools ();
-		Debug.LogError(prizeToRetunr.id);
-		Debug.LogError(prizeToRetunr.color);
-		mostNeededPrize [0] = prizeToRetunr.id;
-		mostNeededPrize [1] = prizeToRetunr.color;
+		mPoolPrize neededPrize = cPool.GetPrizeFromNeededPools ();
+		Debug.LogError(neededPrize.id);
+		Debug.LogError(neededPrize.color);
+		mostNeededPrize [0] = neededPrize.id;
+		mostNeededPrize [1] = neededPrize.color;
 		return mostNeededPrize;
 	}
 
@@ -75,7 +75,7 @@ public class cPrizeAndHiddenBoxDialogue : MonoBehaviour {
 	/// Returns -1 when no upgrade in range is short of prizes. Otherwise returns the id of the
 	/// upgrade with the smallest shortfall.
 	/// </summary>
-	public int GetSelectedUpgradeType(UpgradeType type)
+	public int GetSelectedUpgradeId(UpgradeType type)
 	{
 		int total = 0;
 		int startIndex = 0, endIndex  = 0;
@@ -110,7 +110,7 @@ public class cPrizeAndHiddenBoxDialogue : MonoBehaviour {
 
 		// Index i - startIndex keeps every shortfall of the range in slot order, with zero where
 		// nothing is missing.
-		int[] arr = new int[total]; 
+		int[] differenceById = new int[total]; 
 		List<int> differenceArray = new List<int>();
 		for (int i = startIndex; i <= endIndex ; i++) {
 			mUpgradeState state = cUpgradesData.GetUpgrade (type,  i);
@@ -130,9 +130,9 @@ public class cPrizeAndHiddenBoxDialogue : MonoBehaviour {
 			int difference = currentRequired - currentCollected;
 			if (difference > 0) {
 				differenceArray.Add (difference);
-				arr [i - startIndex] = difference; 
+				differenceById [i - startIndex] = difference; 
 			} else {
-				arr [i - startIndex] = 0;
+				differenceById [i - startIndex] = 0;
 			}
 		}
 
@@ -141,21 +141,21 @@ public class cPrizeAndHiddenBoxDialogue : MonoBehaviour {
 		}
 
 
-		int minNumberInCollectedArray = differenceArray [0];
+		int minDifference = differenceArray [0];
 		int selectedUpgradeId = 0;
 		// Finds the smallest positive shortfall, meaning the upgrade closest to completion.
 		for (int i = 0; i < differenceArray.Count; i++) {
 			Debug.Log (differenceArray [i]);
 			//if we have two chip and karmas with the same difference c=we will take the first one 
 			//that is why we only increase if less than
-			if(differenceArray[i] <minNumberInCollectedArray){
-				minNumberInCollectedArray = differenceArray [i];
+			if(differenceArray[i] <minDifference){
+				minDifference = differenceArray [i];
 			}
 		}
 
 		// The first slot matching the minimum wins ties.
-		for (int i = 0; i < arr.Length; i++) {
-			if (arr [i] == minNumberInCollectedArray) {
+		for (int i = 0; i < differenceById.Length; i++) {
+			if (differenceById [i] == minDifference) {
 				selectedUpgradeId = i + startIndex;
 				break;
 			}
@@ -172,7 +172,7 @@ public class cPrizeAndHiddenBoxDialogue : MonoBehaviour {
 	{
        
 		int[] mostNeededPrize = new int[2];
-		int upgradeId = GetSelectedUpgradeType (type);
+		int upgradeId = GetSelectedUpgradeId (type);
 		// With nothing short anywhere it falls back to prize 10 in color 2.
 		if (upgradeId == -1) {
 			mostNeededPrize [0] = 10;
