@@ -242,35 +242,35 @@ public static class cMainMenu {
     }
 
     /// <summary>
-    /// Searches chip, then karma, then special upgrades. If none is ready, chipId stays -1,
+    /// Searches chip, then karma, then special upgrades. If none is ready, upgradeId stays -1,
     /// idToFocus becomes -2, and the bucks banner is shown instead.
     /// </summary>
     private static void ShowRecipeReadyBanner() {
-        int chipId = cUpgradesData.GetFirstUpgradeReadyId(UpgradeType.Chip) ;
+        int upgradeId = cUpgradesData.GetFirstUpgradeReadyId(UpgradeType.Chip) ;
         string sprite = string.Empty, name = string.Empty;
 
-        if (chipId != -1) {
+        if (upgradeId != -1) {
             tabToOpen = UpgradeType.Chip;
-            name = recipecompleteCoinText[chipId - 1];
-            sprite = "img_icon_coin_" + chipId;
+            name = recipecompleteCoinText[upgradeId - 1];
+            sprite = "img_icon_coin_" + upgradeId;
         } else {
             int karmaID = cUpgradesData.GetFirstUpgradeReadyId(UpgradeType.Karma);
             if (karmaID != -1) {
                 tabToOpen = UpgradeType.Karma;
                 sprite = GetKarmaUpgradeSpriteName(karmaID);
                 name = GetKarmaUpgradeName(karmaID);
-                chipId = karmaID;
+                upgradeId = karmaID;
             } else {
                 int spId = cUpgradesData.GetFirstUpgradeReadyId(UpgradeType.Special);
                 if (spId != -1) {
                     tabToOpen = UpgradeType.Special;
                     name = recipecompleteSpecialText[spId - 1];
                     sprite = "img_icon_special_" + spId;
-                    chipId = spId;
+                    upgradeId = spId;
                 }
             }
         }
-        idToFocus = chipId - 1;
+        idToFocus = upgradeId - 1;
         if (string.IsNullOrEmpty(sprite) || string.IsNullOrEmpty(name)) {
             MenuRefs.defaultBannerBucks.SetActive(true);
         } else {
@@ -294,14 +294,14 @@ public static class cMainMenu {
         return recipecompleteKarmaCoins[KarmaID-1];
     }
 
-    private static string GetKarmaUpgradeName(int cellID) {
-        if (cellID == 7 && cQuestData.IsQuestCardRevealed(41)) {
-            cellID = 11;
-        } else if (cellID == 8 && cQuestData.IsQuestCardRevealed(51)) {
-            cellID = 12;
-        } else if (cellID == 9 && cQuestData.IsQuestCardRevealed(61)) {
-            cellID = 13;
+    private static string GetKarmaUpgradeName(int karmaID) {
+        if (karmaID == 7 && cQuestData.IsQuestCardRevealed(41)) {
+            karmaID = 11;
+        } else if (karmaID == 8 && cQuestData.IsQuestCardRevealed(51)) {
+            karmaID = 12;
+        } else if (karmaID == 9 && cQuestData.IsQuestCardRevealed(61)) {
+            karmaID = 13;
         }
-        return recipecompleteKarmaText[cellID - 1];
+        return recipecompleteKarmaText[karmaID - 1];
     }
 }
