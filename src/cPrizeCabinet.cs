@@ -44,20 +44,20 @@ public static class cPrizeCabinet
 
 	public static void UpdateTableSpecificTxtrs(int tableId)
 	{
-		string notch = string.Empty;
+		string backButtonSprite = string.Empty;
 		string notchId = string.Empty;
 		switch (tableId) 
 		{
 		case gConstants.cOceanTableId: // ocean
 			pcRefs.carnivalHF.SetActive (true);
 			pcRefs.vodoHF.SetActive (false);
-			notch = "back_button";
+			backButtonSprite = "back_button";
 			notchId = "notch_top_ocean";
 			break;
 		case gConstants.cJungleTableId:
 			pcRefs.vodoHF.SetActive (true);
 			pcRefs.carnivalHF.SetActive (false);
-			notch = "back_button_jungle";
+			backButtonSprite = "back_button_jungle";
 			notchId = "notch_top_jungle";
 			break;
 		}
@@ -67,7 +67,7 @@ public static class cPrizeCabinet
 		
 		// Takes the second UISprite under the close button, which may be the button's own sprite;
 		// the order depends on the hierarchy.
-		pcRefs.closeBtn.GetComponentsInChildren<UISprite>()[1].spriteName = notch;
+		pcRefs.closeBtn.GetComponentsInChildren<UISprite>()[1].spriteName = backButtonSprite;
 	}
 
 	public static void UpdatePrizeNames(int tableId, int slotId)

@@ -279,19 +279,19 @@ public static class cQuest
 		else {
 			refs.FishObject.SetActive (false);
 			if (questIndexFinal >= 1 && (questIndexFinal-1) < refs.questIslands.Length) {
-				int p_id = questIndexFinal;
+				int pageIndex = questIndexFinal;
 				bool isExactlyTen = false;
 				// This gives the page index (card - 1) / 10. For example, cards 1 to 10 go to page
 				// 0, 11 goes to page 1 and 70 goes to page 6.
-				if (p_id%10 == 0) {
+				if (pageIndex%10 == 0) {
 					isExactlyTen = true;
 				}
-				p_id = p_id / 10;
+				pageIndex = pageIndex / 10;
 				if (isExactlyTen) {
-					p_id -= 1;
+					pageIndex -= 1;
 				}
-				if (p_id >= 0 && p_id <= 6) {
-					GameObject infoHolder = refs.PagesParent [p_id];
+				if (pageIndex >= 0 && pageIndex <= 6) {
+					GameObject infoHolder = refs.PagesParent [pageIndex];
 				GameObject islandView = refs.questIslands[questIndexFinal-1].gameObject;
 				Vector3 posn = Vector3.one;
 				float flagXDiff = 0;

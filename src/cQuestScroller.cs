@@ -105,9 +105,9 @@ public class cQuestScroller : MonoBehaviour
         if (tabIndex < 0 || tabIndex >= tabTitles.Length) return;
 
         Vector3 currentCamPos = dragComp.gameObject.transform.position;
-        float zPos = 0.03f;
+        float yOffset = 0.03f;
         // The camera is aimed at the tab title's world y plus a small 0.03 offset.
-        float newYPos = tabTitles[tabIndex].transform.position.y + zPos;
+        float newYPos = tabTitles[tabIndex].transform.position.y + yOffset;
         Vector3 toPos = new Vector3(currentCamPos.x, newYPos, currentCamPos.z);
         SpringPosition sp = SpringPosition.Begin(dragComp.gameObject, toPos, 10.0f);
         sp.ignoreTimeScale = true;
