@@ -32,7 +32,7 @@ public class cPrizeAndHiddenBoxDialogue : MonoBehaviour {
 		character.MakePixelPerfect ();
 		// Each array holds {prize id, color}, and the color is 0, 1 or 2 for recipe slot 1, 2 or
 		// 3.
-		questPrizeIdAndColor = GetQuestMostNeededPrizeName ();
+		questPrizeIdAndColor = GetQuestMostNeededPrize ();
 		chipPrizeIdAndColor = GetMostRequiredPrizeFromUpgradeId (UpgradeType.Chip);
 		karmaPrizeIdAndColor = GetMostRequiredPrizeFromUpgradeId (UpgradeType.Karma);
 		 
@@ -60,14 +60,14 @@ public class cPrizeAndHiddenBoxDialogue : MonoBehaviour {
 	/// <summary>
 	/// Returns {id, color} of the prize suggested by the needed pools.
 	/// </summary>
-	public int[] GetQuestMostNeededPrizeName()
+	public int[] GetQuestMostNeededPrize()
 	{
 		int[] mostNeededPrize = new int[2];
-		mPoolPrize prizeToRetunr = cPool.GetPrizeFromNeededPools ();
-		Debug.LogError(prizeToRetunr.id);
-		Debug.LogError(prizeToRetunr.color);
-		mostNeededPrize [0] = prizeToRetunr.id;
-		mostNeededPrize [1] = prizeToRetunr.color;
+		mPoolPrize neededPrize = cPool.GetPrizeFromNeededPools ();
+		Debug.LogError(neededPrize.id);
+		Debug.LogError(neededPrize.color);
+		mostNeededPrize [0] = neededPrize.id;
+		mostNeededPrize [1] = neededPrize.color;
 		return mostNeededPrize;
 	}
 
@@ -75,7 +75,7 @@ public class cPrizeAndHiddenBoxDialogue : MonoBehaviour {
 	/// Returns -1 when no upgrade in range is short of prizes. Otherwise returns the id of the
 	/// upgrade with the smallest shortfall.
 	/// </summary>
-	public int GetSelectedUpgradeType(UpgradeType type)
+	public int GetSelectedUpgradeId(UpgradeType type)
 	{
 		int total = 0;
 		int startIndex = 0, endIndex  = 0;
@@ -110,15 +110,15 @@ public class cPrizeAndHiddenBoxDialogue : MonoBehaviour {
 
 		// Index i - startIndex keeps every shortfall of the range in slot order, with zero where
 		// nothing is missing.
-		int[] arr = new int[total]; 
+		int[] differenceById = new int[total]; 
 		List<int> differenceArray = new List<int>();
 		for (int i = startIndex; i <= endIndex ; i++) {
 			mUpgradeState state = cUpgradesData.GetUpgrade (type,  i);
 			int level = state.upgradelevel;
 			mRecipe recipe = cData.GetRecipeForUpgrade (type, i, level);
-			int prize1Collected = cPrizeData.GetCountForPrizeWithColor(1, recipe.prize1,0);
-			int prize2Collected = cPrizeData.GetCountForPrizeWithColor(1, recipe.prize2,1);
-			int prize3Collected = cPrizeData.GetCountForPrizeWithColor(1, recipe.prize3,2);
+			int prize1Collected = cPrizeData.GetCountForPrizeWithColor(gConstants.cJungleTableId, recipe.prize1,0);
+			int prize2Collected = cPrizeData.GetCountForPrizeWithColor(gConstants.cJungleTableId, recipe.prize2,1);
+			int prize3Collected = cPrizeData.GetCountForPrizeWithColor(gConstants.cJungleTableId, recipe.prize3,2);
 
 			// Each slot counts only up to what it needs, so a surplus in one does not hide a
 			// shortfall in another.
@@ -130,9 +130,9 @@ public class cPrizeAndHiddenBoxDialogue : MonoBehaviour {
 			int difference = currentRequired - currentCollected;
 			if (difference > 0) {
 				differenceArray.Add (difference);
-				arr [i - startIndex] = difference; 
+				differenceById [i - startIndex] = difference; 
 			} else {
-				arr [i - startIndex] = 0;
+				differenceById [i - startIndex] = 0;
 			}
 		}
 
@@ -141,21 +141,21 @@ public class cPrizeAndHiddenBoxDialogue : MonoBehaviour {
 		}
 
 
-		int minNumberInCollectedArray = differenceArray [0];
+		int minDifference = differenceArray [0];
 		int selectedUpgradeId = 0;
 		// Finds the smallest positive shortfall, meaning the upgrade closest to completion.
 		for (int i = 0; i < differenceArray.Count; i++) {
 			Debug.Log (differenceArray [i]);
 			//if we have two chip and karmas with the same difference c=we will take the first one 
 			//that is why we only increase if less than
-			if(differenceArray[i] <minNumberInCollectedArray){
-				minNumberInCollectedArray = differenceArray [i];
+			if(differenceArray[i] <minDifference){
+				minDifference = differenceArray [i];
 			}
 		}
 
 		// The first slot matching the minimum wins ties.
-		for (int i = 0; i < arr.Length; i++) {
-			if (arr [i] == minNumberInCollectedArray) {
+		for (int i = 0; i < differenceById.Length; i++) {
+			if (differenceById [i] == minDifference) {
 				selectedUpgradeId = i + startIndex;
 				break;
 			}
@@ -172,7 +172,7 @@ public class cPrizeAndHiddenBoxDialogue : MonoBehaviour {
 	{
        
 		int[] mostNeededPrize = new int[2];
-		int upgradeId = GetSelectedUpgradeType (type);
+		int upgradeId = GetSelectedUpgradeId (type);
 		// With nothing short anywhere it falls back to prize 10 in color 2.
 		if (upgradeId == -1) {
 			mostNeededPrize [0] = 10;
@@ -181,7 +181,7 @@ public class cPrizeAndHiddenBoxDialogue : MonoBehaviour {
 		}
 	    if(upgradeId  ==0){
 			// When no prizes at all are collected, it suggests the first recipe's slot-1 prize.
-			if (cPrizeData.GetAllPrizesCount (1) == 0) {
+			if (cPrizeData.GetAllPrizesCount (gConstants.cJungleTableId) == 0) {
 				mostNeededPrize [0] = cData.GetRecipeForUpgrade (type, 1, 1).prize1;
 				mostNeededPrize [1] = 0;
 				return mostNeededPrize;
@@ -193,9 +193,9 @@ public class cPrizeAndHiddenBoxDialogue : MonoBehaviour {
 
 		int level = cUpgradesData.GetUpgrade (type, upgradeId).upgradelevel;
 		mRecipe recipeToLook = cData.GetRecipeForUpgrade (type, upgradeId, level);
-		int prize1Collected = cPrizeData.GetCountForPrizeWithColor(1, recipeToLook.prize1,0);
-		int prize2Collected = cPrizeData.GetCountForPrizeWithColor(1, recipeToLook.prize2,1);
-		int prize3Collected = cPrizeData.GetCountForPrizeWithColor(1, recipeToLook.prize3,2);
+		int prize1Collected = cPrizeData.GetCountForPrizeWithColor(gConstants.cJungleTableId, recipeToLook.prize1,0);
+		int prize2Collected = cPrizeData.GetCountForPrizeWithColor(gConstants.cJungleTableId, recipeToLook.prize2,1);
+		int prize3Collected = cPrizeData.GetCountForPrizeWithColor(gConstants.cJungleTableId, recipeToLook.prize3,2);
 
 		int prize1Difference = recipeToLook.prize1Count - prize1Collected;
 		int prize2Difference = recipeToLook.prize2Count - prize2Collected;
@@ -290,7 +290,6 @@ public class cPrizeAndHiddenBoxDialogue : MonoBehaviour {
 	private void SetTimerLabel()
 	{
 
-		int currUnixTime = cUtils.ConvertFromTimeToUnix (DateTime.Now);
 		TimeSpan timerInterval =  cEventsManager.GetCurrentEventEndDate() - DateTime.Now;
 		string time ;
 		if (timerInterval.Days < 1) {

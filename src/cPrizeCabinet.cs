@@ -29,8 +29,8 @@ public static class cPrizeCabinet
 		// The screen always fills in the jungle table (id 1), one slot for each Vodooslots entry.
 		for (int i = 0; i < pcRefs.Vodooslots.Length; i++)
 		{
-			UpdateCellPrizeCounts (1, i);
-			UpdatePrizeNames (1, i);
+			UpdateCellPrizeCounts (gConstants.cJungleTableId, i);
+			UpdatePrizeNames (gConstants.cJungleTableId, i);
 		}
 		pcRefs.scrollDetector.enabled = true;
 		pcRefs.coinsLabel.text = cMasterPrefs.Instance.Coins.ToString ();
@@ -44,20 +44,20 @@ public static class cPrizeCabinet
 
 	public static void UpdateTableSpecificTxtrs(int tableId)
 	{
-		string notch = string.Empty;
+		string backButtonSprite = string.Empty;
 		string notchId = string.Empty;
 		switch (tableId) 
 		{
-		case 0: // ocean
+		case gConstants.cOceanTableId: // ocean
 			pcRefs.carnivalHF.SetActive (true);
 			pcRefs.vodoHF.SetActive (false);
-			notch = "back_button";
+			backButtonSprite = "back_button";
 			notchId = "notch_top_ocean";
 			break;
-		case 1:
+		case gConstants.cJungleTableId:
 			pcRefs.vodoHF.SetActive (true);
 			pcRefs.carnivalHF.SetActive (false);
-			notch = "back_button_jungle";
+			backButtonSprite = "back_button_jungle";
 			notchId = "notch_top_jungle";
 			break;
 		}
@@ -67,16 +67,16 @@ public static class cPrizeCabinet
 		
 		// Takes the second UISprite under the close button, which may be the button's own sprite;
 		// the order depends on the hierarchy.
-		pcRefs.closeBtn.GetComponentsInChildren<UISprite>()[1].spriteName = notch;
+		pcRefs.closeBtn.GetComponentsInChildren<UISprite>()[1].spriteName = backButtonSprite;
 	}
 
 	public static void UpdatePrizeNames(int tableId, int slotId)
 	{
-		if (tableId == 0) 
+		if (tableId == gConstants.cOceanTableId) 
 		{
 			pcRefs.Vodooslots[slotId].GetComponent<pUIPrizeCabinetSlotReferences>().prizeNameLbl.text = gConstants.PrizeNames[slotId];
 		}
-		else if (tableId == 1)
+		else if (tableId == gConstants.cJungleTableId)
 		{
 			pcRefs.Vodooslots[slotId].GetComponent<pUIPrizeCabinetSlotReferences>().prizeNameLbl.text = gConstants.PrizeNames[slotId];
 		}
@@ -89,11 +89,11 @@ public static class cPrizeCabinet
 		int prizeId = slotId + 1;
 		mPrizeSet prize = cPrizeData.GetPrizeForTable (tableId, prizeId);
 
-		if (tableId == 0) //Ocean unused
+		if (tableId == gConstants.cOceanTableId) //Ocean unused
 		{
 			refs = pcRefs.slots [slotId].GetComponent<pUIPrizeCabinetSlotReferences>();
 		}
-		else if (tableId == 1) 
+		else if (tableId == gConstants.cJungleTableId) 
 		{
 			refs = pcRefs.Vodooslots [slotId].GetComponent<pUIPrizeCabinetSlotReferences>();
 		}
@@ -204,18 +204,12 @@ public static class cPrizeCabinet
 
 		// Sprite name is prefix + prize id + "_" + color; for example, jungle prize 3 in blue
 		// gives "prize_jungle_3_1".
-		if (currentTableId == 1) {
-			var expImg=		"prize_jungle_";
-			var color=		"_";
-			var ext=		string.Empty;
-			pcRefs.dlgPrizeImg.spriteName = expImg + prizeId + color + colorId + ext;
+		if (currentTableId == gConstants.cJungleTableId) {
+			pcRefs.dlgPrizeImg.spriteName = "prize_jungle_" + prizeId + "_" + colorId;
 		} 
 		else 
 		{
-			var expImg=		"prize_";
-			var color=		"_";
-			var ext=		string.Empty;
-			pcRefs.dlgPrizeImg.spriteName = expImg + prizeId + color + colorId + ext;
+			pcRefs.dlgPrizeImg.spriteName = "prize_" + prizeId + "_" + colorId;
 		}
 	}
 
