@@ -186,11 +186,7 @@ public class cGameServiceAmazon : MonoBehaviour
 	//------------------------------------------------
 	public bool IsSignedIn()
 	{
-		bool signedIn = false;
-		
-		signedIn = AGSClient.IsServiceReady();
-		
-		return signedIn;
+		return AGSClient.IsServiceReady();
 	}
 
     /// <summary>

@@ -177,11 +177,7 @@ public class cGameServiceGoogle : MonoBehaviour
 	//------------------------------------------------
 	public bool IsSignedIn()
 	{
-		bool signedIn = false;
-		
-		signedIn = PlayGameServices.isSignedIn();
-		
-		return signedIn;
+		return PlayGameServices.isSignedIn();
 	}
 	
 	//------------------------------------------------

@@ -90,8 +90,7 @@ public class cGameServiceIOS : MonoBehaviour
         return -1;
     }
 	public bool IsSignedIn(){
-		bool isSignedIn = false;
-		return isSignedIn;
+		return false;
 	}
 	public void ResetAchievements()
 	{
