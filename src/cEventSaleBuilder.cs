@@ -80,7 +80,6 @@ public class cEventSaleBuilder : MonoBehaviour {
 	private void SetTimerLabel()
 	{
 		
-		int currUnixTime = cUtils.ConvertFromTimeToUnix (DateTime.Now);
 		TimeSpan timerInterval =  cEventsManager.GetCurrentEventSaleEndDate() - DateTime.Now;
 		string time ;
 		if (timerInterval.Days < 1) {

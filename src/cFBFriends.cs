@@ -49,7 +49,6 @@ public class cFBFriends : Singleton<cFBFriends>
 
 		for (int i=0; i<friendsListDic.Count; i++)
 		{
-			mFBFriend friend = new mFBFriend();
 			Dictionary<string,object> frndDic = JsonConvert.DeserializeObject<Dictionary<string,object>>(friendsListDic[i].ToString());
 
 			if (frndDic!=null)

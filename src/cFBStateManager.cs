@@ -142,8 +142,6 @@ public class cFBStateManager : MonoBehaviour {
             
             gSimulation.fbUserName = fbUserName = fbName;
 
-            string baseGameFacebookId = cMasterPrefs.Instance.UserFbId;
-            
             // Accepts the account only when the stored id is empty or equal; a different id logs
             // the user out instead of overwriting local progress.
             if (!string.IsNullOrEmpty(fbId) && (string.IsNullOrEmpty(cMasterPrefs.Instance.UserFbId) || cMasterPrefs.Instance.UserFbId.Equals(fbId)))
