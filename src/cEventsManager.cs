@@ -225,9 +225,7 @@ public static class cEventsManager
 		
 		DateTime serverTime = DateTime.Now;
 		
-		TimeSpan timeLeft = GetCurrentEventSaleEndDate().Subtract(serverTime);
-	
-		return timeLeft;
+		return GetCurrentEventSaleEndDate().Subtract(serverTime);
 	}
 
 	/// <summary>

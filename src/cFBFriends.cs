@@ -69,8 +69,7 @@ public class cFBFriends : Singleton<cFBFriends>
 	public static List<mFBFriend> SortOnScore(List<mFBFriend> myList)
 	{
 		myList.Sort(delegate (mFBFriend a, mFBFriend b) {
-			int compVal = b.Score.CompareTo(a.Score);
-			return compVal;
+			return b.Score.CompareTo(a.Score);
 		});
 		return myList;
 	}
@@ -81,8 +80,7 @@ public class cFBFriends : Singleton<cFBFriends>
 	public static List<mFBFriend> SortOnName(List<mFBFriend> myList)
 	{
 		myList.Sort(delegate (mFBFriend a, mFBFriend b) {
-			int compVal = a.Name.CompareTo(b.Name);
-			return compVal;
+			return a.Name.CompareTo(b.Name);
 		});
 		return myList;
 	}

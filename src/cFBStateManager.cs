@@ -45,8 +45,7 @@ public class cFBStateManager : MonoBehaviour {
 
     public static bool IsUserLoggedIn()
     {
-        bool isLoggedIn = false;
-        isLoggedIn = FB.IsLoggedIn;
+        bool isLoggedIn = FB.IsLoggedIn;
         Debug.Log(("FB.IsLoggedIn  " + FB.IsLoggedIn));
         return isLoggedIn;
     }
