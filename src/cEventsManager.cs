@@ -223,9 +223,9 @@ public static class cEventsManager
 			return new TimeSpan();
 		}
 		
-		DateTime serverTime = DateTime.Now;
+		DateTime now = DateTime.Now;
 		
-		return GetCurrentEventSaleEndDate().Subtract(serverTime);
+		return GetCurrentEventSaleEndDate().Subtract(now);
 	}
 
 	/// <summary>
