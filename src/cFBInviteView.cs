@@ -84,11 +84,11 @@ public class cFBInviteView : Singleton<cFBInviteView>
 		cHudDialogs.refs.dialogBlocker.SetActive (false);
 	}
 
-	public void RemovAllChild(GameObject objectB)
+	public void RemovAllChild(GameObject parent)
 	{
-		for (int i=objectB.transform.childCount - 1; i >= 0; i--)
+		for (int i=parent.transform.childCount - 1; i >= 0; i--)
 		{
-			Transform child = objectB.transform.GetChild(i);
+			Transform child = parent.transform.GetChild(i);
 			// Unparenting first takes the child out of childCount and out of the grid at once,
 			// because Destroy only takes effect at the end of the frame.
 			child.transform.parent = null;

@@ -49,11 +49,11 @@ public class cFriendsLBView : Singleton<cFriendsLBView>
 		// in the list.
 		Singleton<cFBFriends>.Instance.friendsList.Find(x => x.Id==cFBStateManager.fbId).Score = cMasterPrefs.Instance.CoinScore;
 
-		List<mFBFriend> lst = Singleton<cFBFriends> .Instance.GetScoreSortedFriendsList ();
+		List<mFBFriend> friends = Singleton<cFBFriends> .Instance.GetScoreSortedFriendsList ();
 		RemovAllChild (refs.uiGrid.gameObject);
 
 		int rank = 1;
-		foreach (mFBFriend leader in lst)
+		foreach (mFBFriend leader in friends)
 		{
 			UnityEngine.GameObject scrollCell = UnityEngine.GameObject.Instantiate (refs.cell);
 			rFriendScrollCell cell = scrollCell.GetComponent<rFriendScrollCell> ();
@@ -78,7 +78,7 @@ public class cFriendsLBView : Singleton<cFriendsLBView>
 		refs.uiGrid.Reposition ();
 
 		// At 7 or more rows the list overflows the view, so the scroll detector is turned on.
-		if (lst.Count >= maxCountOnDisplay)
+		if (friends.Count >= maxCountOnDisplay)
 			refs.scrollDetector.SetActive(true);
 		else
 			refs.scrollDetector.SetActive(false);
@@ -92,11 +92,11 @@ public class cFriendsLBView : Singleton<cFriendsLBView>
 		cHudDialogs.refs.dialogBlocker.SetActive (false);
 	}
 
-	public void RemovAllChild(UnityEngine.GameObject objectB)
+	public void RemovAllChild(UnityEngine.GameObject parent)
 	{
-		for (int i=objectB.transform.childCount - 1; i >= 0; i--)
+		for (int i=parent.transform.childCount - 1; i >= 0; i--)
 		{
-			UnityEngine.Transform child = objectB.transform.GetChild(i);
+			UnityEngine.Transform child = parent.transform.GetChild(i);
 			child.transform.parent = null;
 			UnityEngine.GameObject.Destroy(child.gameObject);
 		}
