@@ -366,12 +366,12 @@ public static class cLeaderboards{
     /// Ids 27 to 31. allMaxed at 9 matches the nine chips checked below.
     /// </summary>
     public static void ValidateUpgradeChipsAchievement() {
-        int max = GetTotalMaxedOutUpgrades();
+        int maxedCount = GetTotalMaxedOutUpgrades();
 
-        bool oneMaxed = max >= 1;
-        bool threeMaxed = max >= 3;
-        bool fiveMaxed = max >= 5;
-        bool allMaxed = max >= 9;
+        bool oneMaxed = maxedCount >= 1;
+        bool threeMaxed = maxedCount >= 3;
+        bool fiveMaxed = maxedCount >= 5;
+        bool allMaxed = maxedCount >= 9;
         bool platinumComplete = IsPlatinumComplete();
 
         if (platinumComplete && IsNotProcessed(27)) {

@@ -100,10 +100,10 @@ public static class cPlayerPrefs
 		// Reads levels 299, 300 and 301, so the levels table must hold at least 302 entries. Xp
 		// above level 301's value or below level 299's is reset to 10 under level 301's value.
 		int maxLvlXp = gEconomy.levels[301].exp;
-		int twoHundredLvlXp = gEconomy.levels[300].exp;
-		int ninenineLvlXp = gEconomy.levels[299].exp;
+		int threeHundredLvlXp = gEconomy.levels[300].exp;
+		int twoNinetyNineLvlXp = gEconomy.levels[299].exp;
 		if (gPlayer.data.xp > maxLvlXp ||
-			gPlayer.data.xp < ninenineLvlXp)
+			gPlayer.data.xp < twoNinetyNineLvlXp)
 			gPlayer.data.xp = maxLvlXp - 10;
 	}
 
