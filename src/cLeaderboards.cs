@@ -421,15 +421,15 @@ public static class cLeaderboards{
     static int GetTotalMaxedOutUpgrades() {
         int maxedOutUpgradesCount = 0;
 
-        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 1) == 10) { maxedOutUpgradesCount += 1; }
-        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 2) == 10) { maxedOutUpgradesCount += 1; }
-        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 4) == 10) { maxedOutUpgradesCount += 1; }
-        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 5) == 10) { maxedOutUpgradesCount += 1; }
-        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 6) == 10) { maxedOutUpgradesCount += 1; }
-        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 7) == 10) { maxedOutUpgradesCount += 1; }
-        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 8) == 10) { maxedOutUpgradesCount += 1; }
-        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 9) == 10) { maxedOutUpgradesCount += 1; }
-        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 10) == 10) { maxedOutUpgradesCount += 1; }
+        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 1) == cUpgradesData.kMaxLevel) { maxedOutUpgradesCount += 1; }
+        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 2) == cUpgradesData.kMaxLevel) { maxedOutUpgradesCount += 1; }
+        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 4) == cUpgradesData.kMaxLevel) { maxedOutUpgradesCount += 1; }
+        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 5) == cUpgradesData.kMaxLevel) { maxedOutUpgradesCount += 1; }
+        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 6) == cUpgradesData.kMaxLevel) { maxedOutUpgradesCount += 1; }
+        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 7) == cUpgradesData.kMaxLevel) { maxedOutUpgradesCount += 1; }
+        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 8) == cUpgradesData.kMaxLevel) { maxedOutUpgradesCount += 1; }
+        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 9) == cUpgradesData.kMaxLevel) { maxedOutUpgradesCount += 1; }
+        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 10) == cUpgradesData.kMaxLevel) { maxedOutUpgradesCount += 1; }
 
         return maxedOutUpgradesCount;
     }
