@@ -157,7 +157,7 @@ public static class cPlayerPrefs
 
 		//Karma
 		gPlayer.data.karma = 0f;
-		gPlayer.data.karmaType = 4;
+		gPlayer.data.karmaType = cKarmas.InstantKarmaCannon;
 			
 		gPlayer.data.tableItems = new List<mTableItem>();
 		//data extension data
