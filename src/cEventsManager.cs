@@ -406,7 +406,7 @@ public static class cEventsManager
 		if (eventParticles == null)
 		{
 			particlesRetainCount = 1;
-			eventParticles = (GameObject)MonoBehaviour.Instantiate(eventRefs.eventParticles); //add copy
+			eventParticles = MonoBehaviour.Instantiate(eventRefs.eventParticles); //add copy
 		}
 		else
 		{
