@@ -223,11 +223,9 @@ public static class cEventsManager
 			return new TimeSpan();
 		}
 		
-		DateTime serverTime = DateTime.Now;
+		DateTime now = DateTime.Now;
 		
-		TimeSpan timeLeft = GetCurrentEventSaleEndDate().Subtract(serverTime);
-	
-		return timeLeft;
+		return GetCurrentEventSaleEndDate().Subtract(now);
 	}
 
 	/// <summary>
@@ -408,7 +406,7 @@ public static class cEventsManager
 		if (eventParticles == null)
 		{
 			particlesRetainCount = 1;
-			eventParticles = (GameObject)MonoBehaviour.Instantiate(eventRefs.eventParticles); //add copy
+			eventParticles = MonoBehaviour.Instantiate(eventRefs.eventParticles); //add copy
 		}
 		else
 		{

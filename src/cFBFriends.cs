@@ -49,7 +49,6 @@ public class cFBFriends : Singleton<cFBFriends>
 
 		for (int i=0; i<friendsListDic.Count; i++)
 		{
-			mFBFriend friend = new mFBFriend();
 			Dictionary<string,object> frndDic = JsonConvert.DeserializeObject<Dictionary<string,object>>(friendsListDic[i].ToString());
 
 			if (frndDic!=null)
@@ -70,8 +69,7 @@ public class cFBFriends : Singleton<cFBFriends>
 	public static List<mFBFriend> SortOnScore(List<mFBFriend> myList)
 	{
 		myList.Sort(delegate (mFBFriend a, mFBFriend b) {
-			int compVal = b.Score.CompareTo(a.Score);
-			return compVal;
+			return b.Score.CompareTo(a.Score);
 		});
 		return myList;
 	}
@@ -82,8 +80,7 @@ public class cFBFriends : Singleton<cFBFriends>
 	public static List<mFBFriend> SortOnName(List<mFBFriend> myList)
 	{
 		myList.Sort(delegate (mFBFriend a, mFBFriend b) {
-			int compVal = a.Name.CompareTo(b.Name);
-			return compVal;
+			return a.Name.CompareTo(b.Name);
 		});
 		return myList;
 	}

@@ -366,12 +366,12 @@ public static class cLeaderboards{
     /// Ids 27 to 31. allMaxed at 9 matches the nine chips checked below.
     /// </summary>
     public static void ValidateUpgradeChipsAchievement() {
-        int max = GetTotalMaxedOutUpgrades();
+        int maxedCount = GetTotalMaxedOutUpgrades();
 
-        bool oneMaxed = max >= 1;
-        bool threeMaxed = max >= 3;
-        bool fiveMaxed = max >= 5;
-        bool allMaxed = max >= 9;
+        bool oneMaxed = maxedCount >= 1;
+        bool threeMaxed = maxedCount >= 3;
+        bool fiveMaxed = maxedCount >= 5;
+        bool allMaxed = maxedCount >= 9;
         bool platinumComplete = IsPlatinumComplete();
 
         if (platinumComplete && IsNotProcessed(27)) {
@@ -421,15 +421,15 @@ public static class cLeaderboards{
     static int GetTotalMaxedOutUpgrades() {
         int maxedOutUpgradesCount = 0;
 
-        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 1) == 10) { maxedOutUpgradesCount += 1; }
-        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 2) == 10) { maxedOutUpgradesCount += 1; }
-        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 4) == 10) { maxedOutUpgradesCount += 1; }
-        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 5) == 10) { maxedOutUpgradesCount += 1; }
-        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 6) == 10) { maxedOutUpgradesCount += 1; }
-        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 7) == 10) { maxedOutUpgradesCount += 1; }
-        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 8) == 10) { maxedOutUpgradesCount += 1; }
-        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 9) == 10) { maxedOutUpgradesCount += 1; }
-        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 10) == 10) { maxedOutUpgradesCount += 1; }
+        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 1) == cUpgradesData.kMaxLevel) { maxedOutUpgradesCount += 1; }
+        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 2) == cUpgradesData.kMaxLevel) { maxedOutUpgradesCount += 1; }
+        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 4) == cUpgradesData.kMaxLevel) { maxedOutUpgradesCount += 1; }
+        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 5) == cUpgradesData.kMaxLevel) { maxedOutUpgradesCount += 1; }
+        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 6) == cUpgradesData.kMaxLevel) { maxedOutUpgradesCount += 1; }
+        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 7) == cUpgradesData.kMaxLevel) { maxedOutUpgradesCount += 1; }
+        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 8) == cUpgradesData.kMaxLevel) { maxedOutUpgradesCount += 1; }
+        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 9) == cUpgradesData.kMaxLevel) { maxedOutUpgradesCount += 1; }
+        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 10) == cUpgradesData.kMaxLevel) { maxedOutUpgradesCount += 1; }
 
         return maxedOutUpgradesCount;
     }
