@@ -464,11 +464,11 @@ public static class cSpawner
 	private static Vector3 currentPrizePos;
 	private static Vector3 currentPrizeRot;
 	/// <summary>
-	/// With isPrizeBoxSpawn true, the prize is placed at once. With false, only a PrizeBox is
+	/// With placeDirectly true, the prize is placed at once. With false, only a PrizeBox is
 	/// spawned, and the prefab and rotation are kept in currentPrize and currentPrizeRot for a
 	/// later AddPrize call.
 	/// </summary>
-	public static GameObject DoPrizeSpawn(GameObject objPrefab, bool isPrizeBoxSpawn)
+	public static GameObject DoPrizeSpawn(GameObject objPrefab, bool placeDirectly)
 	{
         GameObject toReturn = null;
 		currentPrize = objPrefab;
@@ -485,7 +485,7 @@ public static class cSpawner
 			currentPrizeRot = objPrefab.transform.localEulerAngles;
 		}
 
-		if (isPrizeBoxSpawn)
+		if (placeDirectly)
         {
 			toReturn = AddPrize(currentPrizePos, true, null);
         }
@@ -508,16 +508,16 @@ public static class cSpawner
 	}
 	
 	/// <summary>
-	/// Three modes: prize-box mode uses currentPrize at pos as given. A null prefab uses
+	/// Three modes: direct mode uses currentPrize at pos as given. A null prefab uses
 	/// currentPrize lowered to y 0.2. Otherwise the given prefab is used at pos. All three use
 	/// currentPrizeRot, so DoPrizeSpawn must have run first.
 	/// </summary>
-	public static GameObject AddPrize(Vector3 pos, bool isPrizeBoxSpawn = false, GameObject prizePrefab = null)
+	public static GameObject AddPrize(Vector3 pos, bool placeDirectly = false, GameObject prizePrefab = null)
     {
         Quaternion rotation = Quaternion.Euler(currentPrizeRot);
         GameObject newPrizeGameObject, prizePrefToSpawn;
         Vector3 position;
-        if (isPrizeBoxSpawn)
+        if (placeDirectly)
         {
             prizePrefToSpawn = currentPrize;
             position = pos;
