@@ -218,9 +218,8 @@ public static class cSpawner
         cAnalyticsInterface.PlayAreaPrize(nextPrize.prizeId, nextPrize.prizeColor);
 		GameObject prizeGO = GetPrizePrefabObject(nextPrize.prizeId, nextPrize.prizeColor);
 		
-        bool specialSpawnOnEdge = false;
 		// False routes the prize through a PrizeBox spawn.
-		GameObject prize_go = DoPrizeSpawn(prizeGO, specialSpawnOnEdge);
+		DoPrizeSpawn(prizeGO, false);
 
         cNextBarPrize.DecideNextRandomPrize();
     }

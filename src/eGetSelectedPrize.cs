@@ -19,16 +19,13 @@ public class eGetSelectedPrize : MonoBehaviour {
 		cHudDialogs.HideHiddenBoxAndPrizesDialogue ();
 		if (type == PrizeType.Quest) {
 			GameObject mostNeededPrize = cSpawner.GetPrizePrefabObject (controller.questPrizeIdAndColor [0], controller.questPrizeIdAndColor [1]);
-			bool isReversedRotation = false;
-			GameObject spawnedObj = cSpawner.DoPrizeSpawn (mostNeededPrize, isReversedRotation);
+			cSpawner.DoPrizeSpawn (mostNeededPrize, false);
 		} else if (type == PrizeType.Chip){
 			GameObject mostNeededPrize = cSpawner.GetPrizePrefabObject (controller.chipPrizeIdAndColor [0], controller.chipPrizeIdAndColor [1]);
-			bool isReversedRotation = false;
-			GameObject spawnedObj = cSpawner.DoPrizeSpawn (mostNeededPrize, isReversedRotation);
+			cSpawner.DoPrizeSpawn (mostNeededPrize, false);
 		} else if (type == PrizeType.Karma){
 			GameObject mostNeededPrize = cSpawner.GetPrizePrefabObject (controller.karmaPrizeIdAndColor [0], controller.karmaPrizeIdAndColor [1]);
-			bool isReversedRotation = false;
-			GameObject spawnedObj = cSpawner.DoPrizeSpawn (mostNeededPrize, isReversedRotation);
+			cSpawner.DoPrizeSpawn (mostNeededPrize, false);
 		}
 
 	}
