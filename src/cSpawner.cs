@@ -285,8 +285,8 @@ public static class cSpawner
         string bonusDouble_levelKey = 4 + "_" + upgradeChipSpecialLevel;
         playerSpawnProb += gEconomy.upgradesSpecial[bonusDouble_levelKey].value1;
 
-        float spawnCoin = Random.value;
-        if (spawnCoin < playerSpawnProb)
+        float spawnRoll = Random.value;
+        if (spawnRoll < playerSpawnProb)
         {        
             // The thresholds are cumulative: each type's spawnRate is added to the previous total,
             // and the second roll takes the first band it falls below. With rates 0.1 and 0.2,
@@ -323,48 +323,48 @@ public static class cSpawner
             float percentSpawnJoker = gEconomy.upgradesChip[levelBasedKey].spawnRate + percentSpawnPremiumCoins;
                         
             // specials coins
-            float specialCoins = Random.value;
+            float typeRoll = Random.value;
             GameObject typeCoin = null;
             // Order matters here. Each band only works because the earlier, smaller thresholds are
             // tested first.
-            if (specialCoins < percentSpawnBonus)
+            if (typeRoll < percentSpawnBonus)
             {                
                 typeCoin = MorphSpawn(coinRefData.coinTypeBonus);
             }
-            else if (specialCoins < percentSpawnXP)
+            else if (typeRoll < percentSpawnXP)
             {
                 typeCoin = MorphSpawn(coinRefData.coinTypeXP);
             }
-            else if (specialCoins < percentSpawnMagnet)
+            else if (typeRoll < percentSpawnMagnet)
             {
                 // A roll in the magnet band yields no coin.
                 typeCoin = null;
             }
-            else if (specialCoins < percentSpawnKarma)
+            else if (typeRoll < percentSpawnKarma)
             {
                 typeCoin = MorphSpawn(coinRefData.coinTypeKarma);
             }
-            else if (specialCoins < percentSpawnBlitz)
+            else if (typeRoll < percentSpawnBlitz)
             {
                 typeCoin = MorphSpawn(coinRefData.coinTypeBlitz);
             }
-            else if (specialCoins < percentSpawnComet)
+            else if (typeRoll < percentSpawnComet)
             {
                 typeCoin = MorphSpawn(coinRefData.coinTypeComet);
             }
-            else if (specialCoins < percentSpawnSidePortal)
+            else if (typeRoll < percentSpawnSidePortal)
             {
                 typeCoin = MorphSpawn(coinRefData.coinTypeSidePortal);
             }
-            else if (specialCoins < percentSpawnPrize)
+            else if (typeRoll < percentSpawnPrize)
             {
                 typeCoin = MorphSpawn(coinRefData.coinTypePrize);
             }
-            else if (specialCoins < percentSpawnPremiumCoins)
+            else if (typeRoll < percentSpawnPremiumCoins)
             {
                 typeCoin = MorphSpawn(coinRefData.coinTypePremium);
             }
-            else if (specialCoins < percentSpawnJoker)
+            else if (typeRoll < percentSpawnJoker)
             {
                 typeCoin = MorphSpawn(coinRefData.coinTypeJoker);
             }
@@ -584,8 +584,8 @@ public static class cSpawner
 
     public static GameObject MorphSpawn(GameObject coinPrefab, bool edgeSpawn=false, bool magnetSpawn=false)
     {
-        // Collects candidates for whichever table is active, despite the list's name.
-        List<mTableInstance> found_Ocean = new List<mTableInstance>();
+        // Collects candidates for whichever table is active.
+        List<mTableInstance> candidates = new List<mTableInstance>();
         List<mTableInstance> tableItems = null;
 
         // Only ocean and jungle tables have item lists; any other table has no coin to morph.
@@ -637,17 +637,17 @@ public static class cSpawner
                     }
                 }
 
-                found_Ocean.Add(item);
+                candidates.Add(item);
             }
         }
 
-        if (found_Ocean.Count == 0)
+        if (candidates.Count == 0)
         {
             return null;
         }
 
-        int morphIndex = Random.Range(0, found_Ocean.Count);
-        GameObject found = found_Ocean[morphIndex].instance;
+        int morphIndex = Random.Range(0, candidates.Count);
+        GameObject found = candidates[morphIndex].instance;
         Vector3 position = found.transform.position;
 
         // The old coin's entry stays in the list. Once Unity destroys the object at the end of the
