@@ -54,7 +54,7 @@ public static class cSpawner
 		if(coinRefData == null)
 			coinRefData = GameObject.Find("InactiveReferences").GetComponent<pInactiveReferences>();
 
-        helper = (ZombieHelper)coinRefData.zombieHelper.GetComponent<ZombieHelper>();
+        helper = coinRefData.zombieHelper.GetComponent<ZombieHelper>();
         SetEventPrefab();
     }
 
@@ -260,7 +260,7 @@ public static class cSpawner
         // This chance is rolled once per one-second tick.
         if (Random.value < spinTokenSpawnProb)
         {
-            GameObject spawnCoin = (GameObject)TableSpawn(coinRefData.spinToken);
+            GameObject spawnCoin = TableSpawn(coinRefData.spinToken);
             cAudio.PlaySound(cAudio.Sound.specialAppear);
             Quaternion rotation = Quaternion.Euler(0, 0, 0);
             GameObject spawnFX = (GameObject)Object.Instantiate(coinRefData.pfx_special_spawn, spawnCoin.transform.position, rotation);

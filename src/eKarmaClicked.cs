@@ -77,7 +77,7 @@ public class eKarmaClicked : MonoBehaviour {
 
 
 			// The fill is read before ResetKarma, so the log shows the level at the moment of use.
-			float karmaCurrentValue = (float) cTableCurrentKarmas.GetKarmaFillForCurrentTable();
+			float karmaCurrentValue = cTableCurrentKarmas.GetKarmaFillForCurrentTable();
 
             // Checked from the top down: at or above max is Max, at or above mid is Mid, otherwise
             // Min.
