@@ -8,70 +8,59 @@ public class eKarmaClicked : MonoBehaviour {
     /// </summary>
     void OnClick() 
 	{
-		// An unmatched karma type still logs with an empty name and karmaType 0.
+		// An unmatched karma type still logs with an empty name.
 		String sAnalyticKarma = string.Empty;
-		int karmaType = 0;
 		int currKarma = cTableCurrentKarmas.GetKarmaTypeForCurrentTable();
 		// Does nothing while the same power-up is still running.
 		if (!cInstantKarma.isPowerUpActive(currKarma))
 		{
 			if(currKarma == 4){ //Cannon
 				sAnalyticKarma = "CoinCannon";
-				karmaType = 4;
 				cTableCannon.Launch();
 			}
 
 			if(currKarma == 1){ //Shield
 				sAnalyticKarma = "CoinShield";
-				karmaType = 1;
 				cTableShields.LaunchShields();
 			}
 
 			if(currKarma == 3){ //Dozer
 				sAnalyticKarma = "MegaDozer";
-				karmaType = 3;
 				cTable.DoMegaDozer();
 			}
 
 			if(currKarma == 2){ //Quake
 				sAnalyticKarma = "CoinQuake";
-				karmaType = 2;
 				cTable.DoCoinQuake();
 			}
 			
 			if(currKarma == 5){ //Tornado
 				sAnalyticKarma = "Tornado";
-				karmaType = 5;
 				cTable.DoTornado();
 			}
 
 			if(currKarma == 7){ //Pigme Umberella
 				sAnalyticKarma = "PigmyAmbush";
-				karmaType = 7;
 				cTable.DoPigme();
 			}
 			
 			if(currKarma == 9){ //Jungle Fence
 				sAnalyticKarma = "JungleFence";
-				karmaType = 9;
 				cTable.DoFence();
 			}
 
 			if(currKarma == 8){ //Angry Monkey Mega Dozer
 				sAnalyticKarma = "MonkeyMegaDozer";
-				karmaType = 8;
 				cTable.ActivateAngryMonkeyMegaDozer();
 			}
 
 			if(currKarma == 6){ //Angry Monkey Drum
 				sAnalyticKarma = "MonkeyDrum";
-				karmaType = 6;
 				cTable.DoCoinQuakeEgypt();
 			}
 
 			if(currKarma == 10){ //Spirit Call
 				sAnalyticKarma = "SpiritCall";
-				karmaType = 10;
 				cTable.DoSpirt();
 			}
 
