@@ -11,19 +11,19 @@ public class eInstantKarmaClick : MonoBehaviour
         // A refused power (locked, no potion, already running) uses up nothing and is not logged.
         if (cMasterPrefs.Instance.InstantKarmaCount + cMasterPrefs.Instance.InstantKarmaFreeTries == supply) return;
         // Marks the free try of these power-up types as used, so it is not offered again.
-        if(karmaType == 7)//7 gumball
+        if(karmaType == cKarmas.InstantKarmaGumBall)//7 gumball
         {
             cMasterPrefs.Instance.InstantKarmaFreeTryGumBall = true;
         }
-        if (karmaType == 9)//9candy
+        if (karmaType == cKarmas.InstantKarmaCandyWalls)//9candy
         {
             cMasterPrefs.Instance.InstantKarmaFreeTryCandyWalls = true;
         }
-        if (karmaType == 8)//8Mega
+        if (karmaType == cKarmas.InstantKarmaMegaDozerMonkey)//8Mega
         {
             cMasterPrefs.Instance.InstantKarmaFreeTryMegaDozer = true;
         }
-        if (karmaType == 10)//10 coca wind
+        if (karmaType == cKarmas.InstantKarmaCocaCola)//10 coca wind
         {
             cMasterPrefs.Instance.InstantKarmaFreeTryCocaWind = true;
         }

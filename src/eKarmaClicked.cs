@@ -14,52 +14,52 @@ public class eKarmaClicked : MonoBehaviour {
 		// Does nothing while the same power-up is still running.
 		if (!cInstantKarma.isPowerUpActive(currKarma))
 		{
-			if(currKarma == 4){ //Cannon
+			if(currKarma == cKarmas.InstantKarmaCannon){ //Cannon
 				sAnalyticKarma = "CoinCannon";
 				cTableCannon.Launch();
 			}
 
-			if(currKarma == 1){ //Shield
+			if(currKarma == cKarmas.InstantKarmaShield){ //Shield
 				sAnalyticKarma = "CoinShield";
 				cTableShields.LaunchShields();
 			}
 
-			if(currKarma == 3){ //Dozer
+			if(currKarma == cKarmas.InstantKarmaMegaDozer){ //Dozer
 				sAnalyticKarma = "MegaDozer";
 				cTable.DoMegaDozer();
 			}
 
-			if(currKarma == 2){ //Quake
+			if(currKarma == cKarmas.InstantKarmaPangaQuake){ //Quake
 				sAnalyticKarma = "CoinQuake";
 				cTable.DoCoinQuake();
 			}
 			
-			if(currKarma == 5){ //Tornado
+			if(currKarma == cKarmas.InstantKarmaTornado){ //Tornado
 				sAnalyticKarma = "Tornado";
 				cTable.DoTornado();
 			}
 
-			if(currKarma == 7){ //Pigme Umberella
+			if(currKarma == cKarmas.InstantKarmaBallPigme){ //Pigme Umberella
 				sAnalyticKarma = "PigmyAmbush";
 				cTable.DoPigme();
 			}
 			
-			if(currKarma == 9){ //Jungle Fence
+			if(currKarma == cKarmas.InstantKarmaCandyWalls){ //Jungle Fence
 				sAnalyticKarma = "JungleFence";
 				cTable.DoFence();
 			}
 
-			if(currKarma == 8){ //Angry Monkey Mega Dozer
+			if(currKarma == cKarmas.InstantKarmaMegaDozerMonkey){ //Angry Monkey Mega Dozer
 				sAnalyticKarma = "MonkeyMegaDozer";
 				cTable.ActivateAngryMonkeyMegaDozer();
 			}
 
-			if(currKarma == 6){ //Angry Monkey Drum
+			if(currKarma == cKarmas.InstantKarmaEgyptMonkeyDrum){ //Angry Monkey Drum
 				sAnalyticKarma = "MonkeyDrum";
 				cTable.DoCoinQuakeEgypt();
 			}
 
-			if(currKarma == 10){ //Spirit Call
+			if(currKarma == cKarmas.InstantKarmaCocaCola){ //Spirit Call
 				sAnalyticKarma = "SpiritCall";
 				cTable.DoSpirt();
 			}
@@ -105,15 +105,15 @@ public class eKarmaClicked : MonoBehaviour {
     /// </summary>
     public static bool isPowerUpActive(int KarmaType)
     {
-	    if(KarmaType ==1)
+	    if(KarmaType == cKarmas.InstantKarmaShield)
 		    if(cTable.isShieldActive()) return true;
-	    if(KarmaType ==3) 
+	    if(KarmaType == cKarmas.InstantKarmaMegaDozer) 
 	    if(cTable.isMegaDozerActive()) return true;
-	    if(KarmaType ==5)
+	    if(KarmaType == cKarmas.InstantKarmaTornado)
 	    if(cTable.isTornadoActive()) return true;
-	    if(KarmaType ==4)
+	    if(KarmaType == cKarmas.InstantKarmaCannon)
 	    if(cTable.isCannonActive()) return true;
-	    if (KarmaType == 2)
+	    if (KarmaType == cKarmas.InstantKarmaPangaQuake)
 	    if(cTable.isQuakeOn()) return true;
 
 	    return false;
