@@ -110,9 +110,9 @@ public static class cWheel
 	{
 		switch(cMasterPrefs.Instance.TableId)
 		{
-		case 0:
+		case gConstants.cOceanTableId:
 			break;
-		case 1:
+		case gConstants.cJungleTableId:
 			refs.jungleHeaderFooterParent.SetActive(true);
 			refs.oceanHeaderFooterParent.SetActive(false);
 			break;
@@ -131,13 +131,13 @@ public static class cWheel
 		bool oceanTableActive = false;
 		switch(cMasterPrefs.Instance.TableId)
 		{
-		case 0:
+		case gConstants.cOceanTableId:
 			refs.wheelJungle.SetActive(false);
 			oceanTableActive = true;
 			// For TableId 0 the method returns early, so none of the sprite and colour changes
 			// below are applied.
 			return;
-		case 1:
+		case gConstants.cJungleTableId:
 			refs.wheelJungle.SetActive(true);
 			refs.wheelOcean.SetActive(false);
 			btnSpriteName = "buy_more_btn_vodoo";
@@ -356,7 +356,7 @@ public static class cWheel
 				count = string.Empty;
 			}
 			cPrizeData.AddPrize (cMasterPrefs.Instance.TableId, winningPrize.id, winningPrize.color);
-			string spriteName = (cMasterPrefs.Instance.TableId == 1 ? "prize_jungle_" : "prize_") + winningPrize.id + "_" + winningPrize.color;
+			string spriteName = (cMasterPrefs.Instance.TableId == gConstants.cJungleTableId ? "prize_jungle_" : "prize_") + winningPrize.id + "_" + winningPrize.color;
 			refs.starAnimator.PlayTrailAnim (count, eStarsTrailWheel.PrizeType.Prize , spriteName);
 
 		}
@@ -389,7 +389,7 @@ public static class cWheel
 		refs.dlg_lbl_item_title.transform.localPosition = new Vector3( 0, -130, 0);
 		GameObject.Destroy(box);
 
-		if (cMasterPrefs.Instance.TableId == 1)
+		if (cMasterPrefs.Instance.TableId == gConstants.cJungleTableId)
 		{
 			refs.prizeSprite.spriteName = "prize_jungle_" + winningPrize.id + "_" + winningPrize.color; 
 			SetJunglePrizeText( winningPrize.id);
