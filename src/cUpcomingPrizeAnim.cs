@@ -41,8 +41,7 @@ public class cUpcomingPrizeAnim : MonoBehaviour
 			// Random.Range with ints excludes the maximum: ids 1 to 10 and colors 0 to 2.
 			int rand_PrizeId = UnityEngine.Random.Range(1, 11);
 			int rand_PrizeColor = UnityEngine.Random.Range(0, 3);
-			string new_spriteName = cQuestCard.GetPrizeSpriteName(cMasterPrefs.Instance.TableId, rand_PrizeId,rand_PrizeColor);
-			spriteObj.spriteName = new_spriteName;
+			spriteObj.spriteName = cQuestCard.GetPrizeSpriteName(cMasterPrefs.Instance.TableId, rand_PrizeId,rand_PrizeColor);
 			spriteObj.MakePixelPerfect();
 			cAudio.PlaySound( cAudio.Sound.upcomingPrizeStart );
 			// The gap grows with each run: with the defaults it is 0.1s, 0.2s and so on up to 1.0s

@@ -287,9 +287,7 @@ public static class cWheel
 
 		// Picks an angle inside the winning slot, 7 degrees away from each edge, plus a fixed 4
 		// degree offset. For example, a slot from 0 to 45 gives an angle between 11 and 42.
-		float stopAngle = 4 + winningSlot.startAngle + leftRightMargin + UnityEngine.Random.value * (winningSlot.endAngle - leftRightMargin - (winningSlot.startAngle + leftRightMargin));
-
-		spinStopAngle = stopAngle;
+		spinStopAngle = 4 + winningSlot.startAngle + leftRightMargin + UnityEngine.Random.value * (winningSlot.endAngle - leftRightMargin - (winningSlot.startAngle + leftRightMargin));
 
 		StartSpin();
 	}
@@ -322,7 +320,7 @@ public static class cWheel
 		if (rewardType == 1) 
 		{
 			refs.starAnimator.PlayTrailAnim (count, eStarsTrailWheel.PrizeType.Coins , string.Empty);
-			int coin = cData.AddCoins (winCount);
+			cData.AddCoins (winCount);
 		} 
 		else if (rewardType == 2) 
 		{
