@@ -37,8 +37,8 @@ public class eObjectCollected : MonoBehaviour
             // The banked potion is removed below, so a copy is spawned at a fixed height to show
             // it floating away.
             Vector3 pos = new Vector3(other.transform.localPosition.x, -1.69f, other.transform.localPosition.z);
-            GameObject tmp = (GameObject)Instantiate(inactiveRefs.potion, pos, other.transform.rotation);
-            tmp.gameObject.GetComponent<PrizeFloatAway>().enabled = true;
+            GameObject floatingPotion = (GameObject)Instantiate(inactiveRefs.potion, pos, other.transform.rotation);
+            floatingPotion.gameObject.GetComponent<PrizeFloatAway>().enabled = true;
             cBanker.CollectPotion (percent);
 
             cAudio.PlaySound (cAudio.Sound.applause);
