@@ -237,7 +237,7 @@ public class cuUpcomingPrize : MonoBehaviour
 
 		if (cMasterPrefs.Instance.Dollars >= price)
 		{
-			cMasterPrefs.Instance.Dollars = cMasterPrefs.Instance.Dollars - 3;
+			cMasterPrefs.Instance.Dollars = cMasterPrefs.Instance.Dollars - price;
 
 			cNextBarPrize.ChangeNextToRandomOnBuy();
 			UpdateTopUIWidgets(true);
