@@ -83,11 +83,6 @@ public class eObjectCollected : MonoBehaviour
             if (prizeRef.ignoreTrigger) return;
             prizeRef.ignoreTrigger = true;
 
-            mPoolPrize prizeInfo = new mPoolPrize();
-            prizeInfo.id = prizeRef.id;
-            prizeInfo.color = prizeRef.color;
-            prizeInfo.requiredCount = 1;
-
             cAudio.PlaySound (cAudio.Sound.applause);
 
             other.gameObject.GetComponent<PrizeFloatAway>().enabled = true;
