@@ -54,7 +54,7 @@ public static class cSpawner
 		if(coinRefData == null)
 			coinRefData = GameObject.Find("InactiveReferences").GetComponent<pInactiveReferences>();
 
-        helper = (ZombieHelper)coinRefData.zombieHelper.GetComponent<ZombieHelper>();
+        helper = coinRefData.zombieHelper.GetComponent<ZombieHelper>();
         SetEventPrefab();
     }
 
@@ -218,9 +218,8 @@ public static class cSpawner
         cAnalyticsInterface.PlayAreaPrize(nextPrize.prizeId, nextPrize.prizeColor);
 		GameObject prizeGO = GetPrizePrefabObject(nextPrize.prizeId, nextPrize.prizeColor);
 		
-        bool specialSpawnOnEdge = false;
 		// False routes the prize through a PrizeBox spawn.
-		GameObject prize_go = DoPrizeSpawn(prizeGO, specialSpawnOnEdge);
+		DoPrizeSpawn(prizeGO, false);
 
         cNextBarPrize.DecideNextRandomPrize();
     }
@@ -261,7 +260,7 @@ public static class cSpawner
         // This chance is rolled once per one-second tick.
         if (Random.value < spinTokenSpawnProb)
         {
-            GameObject spawnCoin = (GameObject)TableSpawn(coinRefData.spinToken);
+            GameObject spawnCoin = TableSpawn(coinRefData.spinToken);
             cAudio.PlaySound(cAudio.Sound.specialAppear);
             Quaternion rotation = Quaternion.Euler(0, 0, 0);
             GameObject spawnFX = (GameObject)Object.Instantiate(coinRefData.pfx_special_spawn, spawnCoin.transform.position, rotation);
@@ -286,8 +285,8 @@ public static class cSpawner
         string bonusDouble_levelKey = 4 + "_" + upgradeChipSpecialLevel;
         playerSpawnProb += gEconomy.upgradesSpecial[bonusDouble_levelKey].value1;
 
-        float spawnCoin = Random.value;
-        if (spawnCoin < playerSpawnProb)
+        float spawnRoll = Random.value;
+        if (spawnRoll < playerSpawnProb)
         {        
             // The thresholds are cumulative: each type's spawnRate is added to the previous total,
             // and the second roll takes the first band it falls below. With rates 0.1 and 0.2,
@@ -324,48 +323,48 @@ public static class cSpawner
             float percentSpawnJoker = gEconomy.upgradesChip[levelBasedKey].spawnRate + percentSpawnPremiumCoins;
                         
             // specials coins
-            float specialCoins = Random.value;
+            float typeRoll = Random.value;
             GameObject typeCoin = null;
             // Order matters here. Each band only works because the earlier, smaller thresholds are
             // tested first.
-            if (specialCoins < percentSpawnBonus)
+            if (typeRoll < percentSpawnBonus)
             {                
                 typeCoin = MorphSpawn(coinRefData.coinTypeBonus);
             }
-            else if (specialCoins < percentSpawnXP)
+            else if (typeRoll < percentSpawnXP)
             {
                 typeCoin = MorphSpawn(coinRefData.coinTypeXP);
             }
-            else if (specialCoins < percentSpawnMagnet)
+            else if (typeRoll < percentSpawnMagnet)
             {
                 // A roll in the magnet band yields no coin.
                 typeCoin = null;
             }
-            else if (specialCoins < percentSpawnKarma)
+            else if (typeRoll < percentSpawnKarma)
             {
                 typeCoin = MorphSpawn(coinRefData.coinTypeKarma);
             }
-            else if (specialCoins < percentSpawnBlitz)
+            else if (typeRoll < percentSpawnBlitz)
             {
                 typeCoin = MorphSpawn(coinRefData.coinTypeBlitz);
             }
-            else if (specialCoins < percentSpawnComet)
+            else if (typeRoll < percentSpawnComet)
             {
                 typeCoin = MorphSpawn(coinRefData.coinTypeComet);
             }
-            else if (specialCoins < percentSpawnSidePortal)
+            else if (typeRoll < percentSpawnSidePortal)
             {
                 typeCoin = MorphSpawn(coinRefData.coinTypeSidePortal);
             }
-            else if (specialCoins < percentSpawnPrize)
+            else if (typeRoll < percentSpawnPrize)
             {
                 typeCoin = MorphSpawn(coinRefData.coinTypePrize);
             }
-            else if (specialCoins < percentSpawnPremiumCoins)
+            else if (typeRoll < percentSpawnPremiumCoins)
             {
                 typeCoin = MorphSpawn(coinRefData.coinTypePremium);
             }
-            else if (specialCoins < percentSpawnJoker)
+            else if (typeRoll < percentSpawnJoker)
             {
                 typeCoin = MorphSpawn(coinRefData.coinTypeJoker);
             }
@@ -464,11 +463,11 @@ public static class cSpawner
 	private static Vector3 currentPrizePos;
 	private static Vector3 currentPrizeRot;
 	/// <summary>
-	/// With isPrizeBoxSpawn true, the prize is placed at once. With false, only a PrizeBox is
+	/// With placeDirectly true, the prize is placed at once. With false, only a PrizeBox is
 	/// spawned, and the prefab and rotation are kept in currentPrize and currentPrizeRot for a
 	/// later AddPrize call.
 	/// </summary>
-	public static GameObject DoPrizeSpawn(GameObject objPrefab, bool isPrizeBoxSpawn)
+	public static GameObject DoPrizeSpawn(GameObject objPrefab, bool placeDirectly)
 	{
         GameObject toReturn = null;
 		currentPrize = objPrefab;
@@ -485,7 +484,7 @@ public static class cSpawner
 			currentPrizeRot = objPrefab.transform.localEulerAngles;
 		}
 
-		if (isPrizeBoxSpawn)
+		if (placeDirectly)
         {
 			toReturn = AddPrize(currentPrizePos, true, null);
         }
@@ -508,16 +507,16 @@ public static class cSpawner
 	}
 	
 	/// <summary>
-	/// Three modes: prize-box mode uses currentPrize at pos as given. A null prefab uses
+	/// Three modes: direct mode uses currentPrize at pos as given. A null prefab uses
 	/// currentPrize lowered to y 0.2. Otherwise the given prefab is used at pos. All three use
 	/// currentPrizeRot, so DoPrizeSpawn must have run first.
 	/// </summary>
-	public static GameObject AddPrize(Vector3 pos, bool isPrizeBoxSpawn = false, GameObject prizePrefab = null)
+	public static GameObject AddPrize(Vector3 pos, bool placeDirectly = false, GameObject prizePrefab = null)
     {
         Quaternion rotation = Quaternion.Euler(currentPrizeRot);
         GameObject newPrizeGameObject, prizePrefToSpawn;
         Vector3 position;
-        if (isPrizeBoxSpawn)
+        if (placeDirectly)
         {
             prizePrefToSpawn = currentPrize;
             position = pos;
@@ -585,8 +584,8 @@ public static class cSpawner
 
     public static GameObject MorphSpawn(GameObject coinPrefab, bool edgeSpawn=false, bool magnetSpawn=false)
     {
-        // Collects candidates for whichever table is active, despite the list's name.
-        List<mTableInstance> found_Ocean = new List<mTableInstance>();
+        // Collects candidates for whichever table is active.
+        List<mTableInstance> candidates = new List<mTableInstance>();
         List<mTableInstance> tableItems = null;
 
         // Only ocean and jungle tables have item lists; any other table has no coin to morph.
@@ -638,17 +637,17 @@ public static class cSpawner
                     }
                 }
 
-                found_Ocean.Add(item);
+                candidates.Add(item);
             }
         }
 
-        if (found_Ocean.Count == 0)
+        if (candidates.Count == 0)
         {
             return null;
         }
 
-        int morphIndex = Random.Range(0, found_Ocean.Count);
-        GameObject found = found_Ocean[morphIndex].instance;
+        int morphIndex = Random.Range(0, candidates.Count);
+        GameObject found = candidates[morphIndex].instance;
         Vector3 position = found.transform.position;
 
         // The old coin's entry stays in the list. Once Unity destroys the object at the end of the

@@ -110,9 +110,9 @@ public static class cWheel
 	{
 		switch(cMasterPrefs.Instance.TableId)
 		{
-		case 0:
+		case gConstants.cOceanTableId:
 			break;
-		case 1:
+		case gConstants.cJungleTableId:
 			refs.jungleHeaderFooterParent.SetActive(true);
 			refs.oceanHeaderFooterParent.SetActive(false);
 			break;
@@ -131,13 +131,13 @@ public static class cWheel
 		bool oceanTableActive = false;
 		switch(cMasterPrefs.Instance.TableId)
 		{
-		case 0:
+		case gConstants.cOceanTableId:
 			refs.wheelJungle.SetActive(false);
 			oceanTableActive = true;
 			// For TableId 0 the method returns early, so none of the sprite and colour changes
 			// below are applied.
 			return;
-		case 1:
+		case gConstants.cJungleTableId:
 			refs.wheelJungle.SetActive(true);
 			refs.wheelOcean.SetActive(false);
 			btnSpriteName = "buy_more_btn_vodoo";
@@ -287,9 +287,7 @@ public static class cWheel
 
 		// Picks an angle inside the winning slot, 7 degrees away from each edge, plus a fixed 4
 		// degree offset. For example, a slot from 0 to 45 gives an angle between 11 and 42.
-		float stopAngle = 4 + winningSlot.startAngle + leftRightMargin + UnityEngine.Random.value * (winningSlot.endAngle - leftRightMargin - (winningSlot.startAngle + leftRightMargin));
-
-		spinStopAngle = stopAngle;
+		spinStopAngle = 4 + winningSlot.startAngle + leftRightMargin + UnityEngine.Random.value * (winningSlot.endAngle - leftRightMargin - (winningSlot.startAngle + leftRightMargin));
 
 		StartSpin();
 	}
@@ -322,7 +320,7 @@ public static class cWheel
 		if (rewardType == 1) 
 		{
 			refs.starAnimator.PlayTrailAnim (count, eStarsTrailWheel.PrizeType.Coins , string.Empty);
-			int coin = cData.AddCoins (winCount);
+			cData.AddCoins (winCount);
 		} 
 		else if (rewardType == 2) 
 		{
@@ -356,7 +354,7 @@ public static class cWheel
 				count = string.Empty;
 			}
 			cPrizeData.AddPrize (cMasterPrefs.Instance.TableId, winningPrize.id, winningPrize.color);
-			string spriteName = (cMasterPrefs.Instance.TableId == 1 ? "prize_jungle_" : "prize_") + winningPrize.id + "_" + winningPrize.color;
+			string spriteName = (cMasterPrefs.Instance.TableId == gConstants.cJungleTableId ? "prize_jungle_" : "prize_") + winningPrize.id + "_" + winningPrize.color;
 			refs.starAnimator.PlayTrailAnim (count, eStarsTrailWheel.PrizeType.Prize , spriteName);
 
 		}
@@ -389,7 +387,7 @@ public static class cWheel
 		refs.dlg_lbl_item_title.transform.localPosition = new Vector3( 0, -130, 0);
 		GameObject.Destroy(box);
 
-		if (cMasterPrefs.Instance.TableId == 1)
+		if (cMasterPrefs.Instance.TableId == gConstants.cJungleTableId)
 		{
 			refs.prizeSprite.spriteName = "prize_jungle_" + winningPrize.id + "_" + winningPrize.color; 
 			SetJunglePrizeText( winningPrize.id);

@@ -8,76 +8,65 @@ public class eKarmaClicked : MonoBehaviour {
     /// </summary>
     void OnClick() 
 	{
-		// An unmatched karma type still logs with an empty name and karmaType 0.
+		// An unmatched karma type still logs with an empty name.
 		String sAnalyticKarma = string.Empty;
-		int karmaType = 0;
 		int currKarma = cTableCurrentKarmas.GetKarmaTypeForCurrentTable();
 		// Does nothing while the same power-up is still running.
 		if (!cInstantKarma.isPowerUpActive(currKarma))
 		{
-			if(currKarma == 4){ //Cannon
+			if(currKarma == cKarmas.InstantKarmaCannon){ //Cannon
 				sAnalyticKarma = "CoinCannon";
-				karmaType = 4;
 				cTableCannon.Launch();
 			}
 
-			if(currKarma == 1){ //Shield
+			if(currKarma == cKarmas.InstantKarmaShield){ //Shield
 				sAnalyticKarma = "CoinShield";
-				karmaType = 1;
 				cTableShields.LaunchShields();
 			}
 
-			if(currKarma == 3){ //Dozer
+			if(currKarma == cKarmas.InstantKarmaMegaDozer){ //Dozer
 				sAnalyticKarma = "MegaDozer";
-				karmaType = 3;
 				cTable.DoMegaDozer();
 			}
 
-			if(currKarma == 2){ //Quake
+			if(currKarma == cKarmas.InstantKarmaPangaQuake){ //Quake
 				sAnalyticKarma = "CoinQuake";
-				karmaType = 2;
 				cTable.DoCoinQuake();
 			}
 			
-			if(currKarma == 5){ //Tornado
+			if(currKarma == cKarmas.InstantKarmaTornado){ //Tornado
 				sAnalyticKarma = "Tornado";
-				karmaType = 5;
 				cTable.DoTornado();
 			}
 
-			if(currKarma == 7){ //Pigme Umberella
+			if(currKarma == cKarmas.InstantKarmaBallPigme){ //Pigme Umberella
 				sAnalyticKarma = "PigmyAmbush";
-				karmaType = 7;
 				cTable.DoPigme();
 			}
 			
-			if(currKarma == 9){ //Jungle Fence
+			if(currKarma == cKarmas.InstantKarmaCandyWalls){ //Jungle Fence
 				sAnalyticKarma = "JungleFence";
-				karmaType = 9;
 				cTable.DoFence();
 			}
 
-			if(currKarma == 8){ //Angry Monkey Mega Dozer
+			if(currKarma == cKarmas.InstantKarmaMegaDozerMonkey){ //Angry Monkey Mega Dozer
 				sAnalyticKarma = "MonkeyMegaDozer";
-				karmaType = 8;
 				cTable.ActivateAngryMonkeyMegaDozer();
 			}
 
-			if(currKarma == 6){ //Angry Monkey Drum
+			if(currKarma == cKarmas.InstantKarmaEgyptMonkeyDrum){ //Angry Monkey Drum
 				sAnalyticKarma = "MonkeyDrum";
-				karmaType = 6;
 				cTable.DoCoinQuakeEgypt();
 			}
 
-			if(currKarma == 10){ //Spirit Call
+			if(currKarma == cKarmas.InstantKarmaCocaCola){ //Spirit Call
 				sAnalyticKarma = "SpiritCall";
-				karmaType = 10;
 				cTable.DoSpirt();
 			}
 
 
 			// The fill is read before ResetKarma, so the log shows the level at the moment of use.
-			float karmaCurrentValue = (float) cTableCurrentKarmas.GetKarmaFillForCurrentTable();
+			float karmaCurrentValue = cTableCurrentKarmas.GetKarmaFillForCurrentTable();
 
             // Checked from the top down: at or above max is Max, at or above mid is Mid, otherwise
             // Min.
@@ -116,15 +105,15 @@ public class eKarmaClicked : MonoBehaviour {
     /// </summary>
     public static bool isPowerUpActive(int KarmaType)
     {
-	    if(KarmaType ==1)
+	    if(KarmaType == cKarmas.InstantKarmaShield)
 		    if(cTable.isShieldActive()) return true;
-	    if(KarmaType ==3) 
+	    if(KarmaType == cKarmas.InstantKarmaMegaDozer) 
 	    if(cTable.isMegaDozerActive()) return true;
-	    if(KarmaType ==5)
+	    if(KarmaType == cKarmas.InstantKarmaTornado)
 	    if(cTable.isTornadoActive()) return true;
-	    if(KarmaType ==4)
+	    if(KarmaType == cKarmas.InstantKarmaCannon)
 	    if(cTable.isCannonActive()) return true;
-	    if (KarmaType == 2)
+	    if (KarmaType == cKarmas.InstantKarmaPangaQuake)
 	    if(cTable.isQuakeOn()) return true;
 
 	    return false;

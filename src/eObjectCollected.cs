@@ -37,8 +37,8 @@ public class eObjectCollected : MonoBehaviour
             // The banked potion is removed below, so a copy is spawned at a fixed height to show
             // it floating away.
             Vector3 pos = new Vector3(other.transform.localPosition.x, -1.69f, other.transform.localPosition.z);
-            GameObject tmp = (GameObject)Instantiate(inactiveRefs.potion, pos, other.transform.rotation);
-            tmp.gameObject.GetComponent<PrizeFloatAway>().enabled = true;
+            GameObject floatingPotion = (GameObject)Instantiate(inactiveRefs.potion, pos, other.transform.rotation);
+            floatingPotion.gameObject.GetComponent<PrizeFloatAway>().enabled = true;
             cBanker.CollectPotion (percent);
 
             cAudio.PlaySound (cAudio.Sound.applause);
@@ -82,11 +82,6 @@ public class eObjectCollected : MonoBehaviour
             pOriginalPrizeState prizeRef = other.gameObject.GetComponent<pOriginalPrizeState>(); //A ghost colllder - see prefab - avoids issues when fast moving towards the lace
             if (prizeRef.ignoreTrigger) return;
             prizeRef.ignoreTrigger = true;
-
-            mPoolPrize prizeInfo = new mPoolPrize();
-            prizeInfo.id = prizeRef.id;
-            prizeInfo.color = prizeRef.color;
-            prizeInfo.requiredCount = 1;
 
             cAudio.PlaySound (cAudio.Sound.applause);
 
