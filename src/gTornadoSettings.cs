@@ -1,9 +1,7 @@
 using UnityEngine;
 
-// Token: 0x02000816 RID: 2070
 public static class gTornadoSettings
 {
-    // Token: 0x04004557 RID: 17751
     public static mTornado[] tornadoList = new mTornado[12];
 
     /// <summary>

@@ -2,22 +2,16 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-// Token: 0x02000AAF RID: 2735
 public class mMultiSpawnPrize
 {
-    // Token: 0x04004D30 RID: 19760
     public float lastStamp;
 
-    // Token: 0x04004D31 RID: 19761
     public int index;
 
-    // Token: 0x04004D32 RID: 19762
     public List<GameObject> prizePrefabs = new List<GameObject>();
 
-    // Token: 0x04004D33 RID: 19763
     public pInactiveReferences prefabs;
 
-    // Token: 0x06007618 RID: 30232 RVA: 0x0066404C File Offset: 0x0066244C
     public void loadPrefabs(List<int> prizeIds)
     {
         // Adds one prefab to prizePrefabs for each id, in the same order as the list. The list is

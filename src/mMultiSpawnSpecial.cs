@@ -1,22 +1,16 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-// Token: 0x02000AB0 RID: 2736
 public class mMultiSpawnSpecial
 {
-    // Token: 0x04004D34 RID: 19764
     public List<int> coinIds;
 
-    // Token: 0x04004D35 RID: 19765
     public float lastStamp;
 
-    // Token: 0x04004D36 RID: 19766
     public int index;
 
-    // Token: 0x04004D37 RID: 19767
     public pInactiveReferences prefabs;
 
-    // Token: 0x0600761A RID: 30234 RVA: 0x0066436C File Offset: 0x0066276C
     public GameObject GetPrefab(int id)
     {
         // Maps a special-coin id to its prefab. Ids 1 to 9 each have a fixed prefab.
