@@ -16,50 +16,50 @@ public class mMultiSpawnPrize
     {
         // Adds one prefab to prizePrefabs for each id, in the same order as the list. The list is
         // never cleared, so calling this again appends to what is already there.
-        foreach (int num in prizeIds)
+        foreach (int prizeId in prizeIds)
         {
             // Range with int arguments leaves out the top value, so this picks variant 0, 1 or 2.
             // Every prizeOne…prizeTen array therefore needs at least three entries.
             int index = UnityEngine.Random.Range(0, 3);
             // Only ids 1 to 10 are mapped. Any other id adds nothing, which leaves prizePrefabs
             // shorter than prizeIds and shifts later positions.
-            if (num == 1)
+            if (prizeId == 1)
             {
                 this.prizePrefabs.Add(this.prefabs.prizeOne[index]);
             }
-            else if (num == 2)
+            else if (prizeId == 2)
             {
                 this.prizePrefabs.Add(this.prefabs.prizeTwo[index]);
             }
-            else if (num == 3)
+            else if (prizeId == 3)
             {
                 this.prizePrefabs.Add(this.prefabs.prizeThree[index]);
             }
-            else if (num == 4)
+            else if (prizeId == 4)
             {
                 this.prizePrefabs.Add(this.prefabs.prizeFour[index]);
             }
-            else if (num == 5)
+            else if (prizeId == 5)
             {
                 this.prizePrefabs.Add(this.prefabs.prizeFive[index]);
             }
-            else if (num == 6)
+            else if (prizeId == 6)
             {
                 this.prizePrefabs.Add(this.prefabs.prizeSix[index]);
             }
-            else if (num == 7)
+            else if (prizeId == 7)
             {
                 this.prizePrefabs.Add(this.prefabs.prizeSeven[index]);
             }
-            else if (num == 8)
+            else if (prizeId == 8)
             {
                 this.prizePrefabs.Add(this.prefabs.prizeEight[index]);
             }
-            else if (num == 9)
+            else if (prizeId == 9)
             {
                 this.prizePrefabs.Add(this.prefabs.prizeNine[index]);
             }
-            else if (num == 10)
+            else if (prizeId == 10)
             {
                 this.prizePrefabs.Add(this.prefabs.prizeTen[index]);
             }
