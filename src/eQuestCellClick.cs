@@ -382,15 +382,15 @@ public class eQuestCellClick : MonoBehaviour {
 	/// Karma ids 7, 8 and 9 switch to sprites 11, 12 and 13 once quest cards 41, 51 and 61 are
 	/// revealed.
 	/// </summary>
-	private string GetKarmaUpgradeSpriteName(int cellID)
+	private string GetKarmaUpgradeSpriteName(int karmaId)
 	{
-		if (cellID == 7 && cQuestData.IsQuestCardRevealed(41))
-			cellID = 11;
-		else if (cellID == 8 && cQuestData.IsQuestCardRevealed(51)) 
-			cellID = 12;
-		else if (cellID == 9 && cQuestData.IsQuestCardRevealed(61))
-			cellID = 13;
-		return karmaChips[cellID - 1];
+		if (karmaId == 7 && cQuestData.IsQuestCardRevealed(41))
+			karmaId = 11;
+		else if (karmaId == 8 && cQuestData.IsQuestCardRevealed(51)) 
+			karmaId = 12;
+		else if (karmaId == 9 && cQuestData.IsQuestCardRevealed(61))
+			karmaId = 13;
+		return karmaChips[karmaId - 1];
 	}
 	
 	/// <summary>
