@@ -41,7 +41,7 @@ public class eQuestDialogOkClick : MonoBehaviour
             cAnalyticsInterface.BankOpen();
             // cellRevealedId counts from 1, so cell 1 maps to index 0. The value read here is not
             // used afterwards.
-            int coins = gEconomy.questCardsList[gSimulation.currentTier].cellsList[cQuestCard.cellRevealedId - 1].key;
+            int key = gEconomy.questCardsList[gSimulation.currentTier].cellsList[cQuestCard.cellRevealedId - 1].key;
             cShop.BuyBronzeKey();
             cQuestCard.RefreshLabels();
         }
