@@ -189,8 +189,8 @@ public class ePrizeCabinateScroll : MonoBehaviour
     {
         // Left gives texture set 0 and Right gives set 1, matching the ocean and jungle start
         // pages.
-        int id = this.currentPosition == ScrollDirectiion.Left ? 0 : 1;
-        cPrizeCabinet.UpdateTableSpecificTxtrs(id);
+        int tableId = this.currentPosition == ScrollDirectiion.Left ? gConstants.cOceanTableId : gConstants.cJungleTableId;
+        cPrizeCabinet.UpdateTableSpecificTxtrs(tableId);
     }
 
     private void DisableButton(GameObject button)
