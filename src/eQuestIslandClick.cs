@@ -49,9 +49,6 @@ public class eQuestIslandClick : MonoBehaviour
 	public void RefreshQuestState () {
 		mQuestCard mCard = gEconomy.questCardsList [QuestID];
 
-		bool isEnabled = false;
-		bool qualityFilter = false;
-
 		// Old TweenScale components are removed first, otherwise each refresh would stack another
 		// pulse on the island.
 		TweenScale[] tweenOccurances = gameObject.GetComponents<TweenScale> ();
@@ -67,9 +64,6 @@ public class eQuestIslandClick : MonoBehaviour
 			QuestLocked.gameObject.SetActive (false);
 			QuestNumber.gameObject.SetActive (true);
 			QuestNumber.text = QuestID.ToString ();
-
-			isEnabled = true;
-			qualityFilter=true;
 
 			// Every tenth island after the first group (11, 21, 31...) keeps its background sprite
 			// instead of the completed mark.
@@ -87,8 +81,6 @@ public class eQuestIslandClick : MonoBehaviour
 			backgroundSprite.gameObject.SetActive (true);
 			QuestNumber.gameObject.SetActive (true);
 			QuestNumber.text = QuestID.ToString ();
-			isEnabled = true;
-			qualityFilter=false;
 			// PingPong with +0.05 on x and y grows the island and shrinks it back every 0.45 s
 			// until removed.
 			TweenScale scale = gameObject.AddComponent<TweenScale> ();
@@ -108,8 +100,6 @@ public class eQuestIslandClick : MonoBehaviour
 			QuestLocked.gameObject.SetActive (true);
 			QuestNumber.gameObject.SetActive (false);
 			QuestNumber.text = QuestID.ToString ();
-			isEnabled = false;
-			qualityFilter = false;
 
 		}
 		// Islands 11, 21, 31... never show a number or lock, whatever their state.
