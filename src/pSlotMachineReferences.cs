@@ -150,16 +150,13 @@ public class pSlotMachineReferences : MonoBehaviour
     void SendBallToNeerCenter(UITweener pSender)
     {
         TweenPosition _Tween = null;
-        GameObject ball = null;
         if (pSender == null)
         {
             _Tween = selectedBall.GetComponent<TweenPosition>();
-            ball = selectedBall;
         }
         else
         {
             _Tween = pSender.gameObject.GetComponent<TweenPosition>();
-            ball = pSender.gameObject;
         }
         if (_Tween != null)
         {
@@ -200,16 +197,13 @@ public class pSlotMachineReferences : MonoBehaviour
     void SendBallToCenter(UITweener pSender)
     {
         TweenPosition _Tween = null;
-        GameObject ball = null;
         if (pSender == null)
         {
             _Tween = selectedBall.GetComponent<TweenPosition>();
-            ball = selectedBall;
         }
         else
         {
             _Tween = pSender.gameObject.GetComponent<TweenPosition>();
-            ball = pSender.gameObject;
         }
         if (_Tween != null)
         {
