@@ -80,7 +80,7 @@ public class pSlotMachineReferences : MonoBehaviour
             _Tween = pSender.gameObject.GetComponent<TweenPosition>();
         }
 
-        int num = UnityEngine.Random.Range(1, 10);
+        int roll = UnityEngine.Random.Range(1, 10);
         if (_Tween != null)
         {
             _Tween.Reset();
@@ -89,7 +89,7 @@ public class pSlotMachineReferences : MonoBehaviour
             _Tween.duration = duration;
             _Tween.style = UITweener.Style.Once;
             _Tween.onFinished -= this.SendBallToRight;
-            if (num <= 5)
+            if (roll <= 5)
             {
                 _Tween.onFinished += this.SendBallToUp;
             }
