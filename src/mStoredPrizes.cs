@@ -15,10 +15,10 @@ public class mStoredPrizes
 
 	public mStoredPrizes()
 	{
-		string text = PlayerPrefs.GetString(kSaveKey, cPlayerPrefs.kNotFound);
-		if (text != cPlayerPrefs.kNotFound)
+		string json = PlayerPrefs.GetString(kSaveKey, cPlayerPrefs.kNotFound);
+		if (json != cPlayerPrefs.kNotFound)
 		{
-			prizes = JsonConvert.DeserializeObject<mPrizeStored[]>(text);
+			prizes = JsonConvert.DeserializeObject<mPrizeStored[]>(json);
 		}
 	}
 
