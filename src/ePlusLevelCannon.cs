@@ -5,7 +5,7 @@ public class ePlusLevelCannon : MonoBehaviour {
 	private void OnClick()
 	{
 		// Karma upgrade slot 4, the same slot the tornado button raises.
-		cUpgradesData.IncrementUpgradeLevel(UpgradeType.Karma, 4);
+		cUpgradesData.IncrementUpgradeLevel(UpgradeType.Karma, cKarmas.InstantKarmaCannon);
 		cPlayerEditor.Refresh();
 	}
 

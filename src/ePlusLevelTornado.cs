@@ -5,7 +5,7 @@ public class ePlusLevelTornado : MonoBehaviour {
     private void OnClick()
     {
         // Karma upgrade slot 5, the tornado's.
-        cUpgradesData.IncrementUpgradeLevel(UpgradeType.Karma, 5);
+        cUpgradesData.IncrementUpgradeLevel(UpgradeType.Karma, cKarmas.InstantKarmaTornado);
         cPlayerEditor.Refresh();
     }
 	
