@@ -80,7 +80,7 @@ public class pSlotMachineReferences : MonoBehaviour
             _Tween = pSender.gameObject.GetComponent<TweenPosition>();
         }
 
-        int num = UnityEngine.Random.Range(1, 10);
+        int roll = UnityEngine.Random.Range(1, 10);
         if (_Tween != null)
         {
             _Tween.Reset();
@@ -89,7 +89,7 @@ public class pSlotMachineReferences : MonoBehaviour
             _Tween.duration = duration;
             _Tween.style = UITweener.Style.Once;
             _Tween.onFinished -= this.SendBallToRight;
-            if (num <= 5)
+            if (roll <= 5)
             {
                 _Tween.onFinished += this.SendBallToUp;
             }
@@ -150,16 +150,13 @@ public class pSlotMachineReferences : MonoBehaviour
     void SendBallToNeerCenter(UITweener pSender)
     {
         TweenPosition _Tween = null;
-        GameObject ball = null;
         if (pSender == null)
         {
             _Tween = selectedBall.GetComponent<TweenPosition>();
-            ball = selectedBall;
         }
         else
         {
             _Tween = pSender.gameObject.GetComponent<TweenPosition>();
-            ball = pSender.gameObject;
         }
         if (_Tween != null)
         {
@@ -200,16 +197,13 @@ public class pSlotMachineReferences : MonoBehaviour
     void SendBallToCenter(UITweener pSender)
     {
         TweenPosition _Tween = null;
-        GameObject ball = null;
         if (pSender == null)
         {
             _Tween = selectedBall.GetComponent<TweenPosition>();
-            ball = selectedBall;
         }
         else
         {
             _Tween = pSender.gameObject.GetComponent<TweenPosition>();
-            ball = pSender.gameObject;
         }
         if (_Tween != null)
         {
