@@ -6,7 +6,7 @@ public class ePLusLevelQuake : MonoBehaviour
 {
     void OnClick()
     {
-        cUpgradesData.IncrementUpgradeLevel(UpgradeType.Karma, 2);
+        cUpgradesData.IncrementUpgradeLevel(UpgradeType.Karma, cKarmas.InstantKarmaPangaQuake);
         cPlayerEditor.Refresh();
     }
 }
