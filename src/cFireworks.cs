@@ -81,12 +81,12 @@ public static class cFireworks
                 if (isQuestFireWork)
                 {
                     pos = new Vector3(UnityEngine.Random.Range(-1.8f, 1.8f), UnityEngine.Random.Range(-3.5f, 1.4f), -1.5f);
-                    GameObject temp = (GameObject)GameObject.Instantiate(explosions[UnityEngine.Random.Range(0, explosions.Length)], pos, Quaternion.Euler(0,0,0));
+                    GameObject.Instantiate(explosions[UnityEngine.Random.Range(0, explosions.Length)], pos, Quaternion.Euler(0,0,0));
                 }
                 else if(isSlotFireWork)
                 {
                     pos = new Vector3(UnityEngine.Random.Range(-0.5f, 0.7f), UnityEngine.Random.Range(-0.9f, 0.5f), -1.5f);
-                    GameObject temp = (GameObject)GameObject.Instantiate(explosions[UnityEngine.Random.Range(0, explosions.Length)], pos, Quaternion.Euler(0, 0, 0));
+                    GameObject.Instantiate(explosions[UnityEngine.Random.Range(0, explosions.Length)], pos, Quaternion.Euler(0, 0, 0));
                 }
                 else 
                 {
