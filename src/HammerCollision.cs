@@ -10,7 +10,7 @@ public class HammerCollision : MonoBehaviour {
 		// position per entry.
 		if(other.tag == "HammerColliders")
 		{
-			GameObject particle = (GameObject)Instantiate(particals);
+			GameObject particle = Instantiate(particals);
 			particle.transform.position = other.gameObject.transform.position;
 			particle.SetActive(true);
 		}
