@@ -88,7 +88,6 @@ public class cBreakEggsDlg : MonoBehaviour
 	/// </summary>
 	private void SetTimerLabel()
 	{
-		int currUnixTime = cUtils.ConvertFromTimeToUnix (DateTime.Now);
 		TimeSpan timerInterval =  cEventsManager.GetCurrentEventEndDate() - DateTime.Now;
 		string time ;
 		if (timerInterval.Days < 1) {

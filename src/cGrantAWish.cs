@@ -83,7 +83,6 @@ public class cGrantAWish : MonoBehaviour
 	private void SetTimerLabel()
 	{
 		
-		int currUnixTime = cUtils.ConvertFromTimeToUnix (DateTime.Now);
 		TimeSpan timerInterval =  cEventsManager.GetCurrentEventEndDate() - DateTime.Now;
 		string time ;
 		if (timerInterval.Days < 1) {
