@@ -960,14 +960,12 @@ public static class cHudDialogs
     /// </summary>
     private static void UpdateBtnLockState(GameObject btnRef)
     {
-        UIImageButton btn = btnRef.GetComponent<UIImageButton>();
         btnRef.transform.Find("Locked").gameObject.SetActive(false);
         btnRef.transform.Find("FreeTry").gameObject.SetActive(false);
     }
 
     private static void UpdateBtnFreeTryState(GameObject btnRef)
     {
-        UIImageButton btn = btnRef.GetComponent<UIImageButton>();
         // The FreeTry overlay is only turned on here and never turned off, so a button's earlier
         // state is kept when no tries remain.
         if (cMasterPrefs.Instance.InstantKarmaFreeTries > 0)
@@ -979,7 +977,6 @@ public static class cHudDialogs
 
     private static void UpdateBtnLockedState(GameObject btnRef)
     {
-        UIImageButton btn = btnRef.GetComponent<UIImageButton>();
         btnRef.transform.Find("Locked").gameObject.SetActive(true);
         btnRef.transform.Find("FreeTry").gameObject.SetActive(false);
     }
