@@ -33,10 +33,9 @@ public static class cDevSpawner
 		Vector3 spawnPos = new Vector3();
 		spawnPos.y = 2;
 		spawnPos.z = 4.8f;
-		float randV = Random.value;
 		// Random x spans -4.4 to -1.3 (3.1 wide); y and z stay at 2 and 4.8.
-		spawnPos.x = -4.4f + 3.1f * randV;
-		GameObject obj =  cSpawner.DoSpawn(nextSpawn, spawnPos, nextSpawn.transform.rotation, false);
+		spawnPos.x = -4.4f + 3.1f * Random.value;
+		cSpawner.DoSpawn(nextSpawn, spawnPos, nextSpawn.transform.rotation, false);
 	}
 	
 	public static void PrizeSpawn(){
