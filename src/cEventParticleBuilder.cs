@@ -15,7 +15,7 @@ public class cEventParticleBuilder : MonoBehaviour {
 
 	public void SetTexture(){
 		// ParticleTextures must have one entry per event type, in the enum's order.
-		int EventSaleIndex = (int)cEventsManager.GetCurrentEventType ();
-		particleMat.mainTexture = ParticleTextures [EventSaleIndex];
+		int eventType = (int)cEventsManager.GetCurrentEventType ();
+		particleMat.mainTexture = ParticleTextures [eventType];
 	}
 }
