@@ -263,9 +263,9 @@ public static class cCoinLab
 		string speedUpSprite = string.Empty;
 		switch (cMasterPrefs.Instance.TableId)
 		{
-		case 0:
+		case gConstants.cOceanTableId:
 			return;
-		case 1:
+		case gConstants.cJungleTableId:
 			researchSprite = "j.upgrade_btn";
 			instantSprite = "j.instant_upgrade_btn";
 			speedUpSprite = "j.speedup_btn";
@@ -294,9 +294,9 @@ public static class cCoinLab
 		string coverSprite = string.Empty;
 		switch (cMasterPrefs.Instance.TableId)
 		{
-		case 0:
+		case gConstants.cOceanTableId:
 			return;
-		case 1:
+		case gConstants.cJungleTableId:
 			animationPrefix = "j.anim_";
 			coverSprite = "j.upgrading_bar";
 			break;
