@@ -731,10 +731,10 @@ public static class cHudDialogs
         // other table id only updates the buy button.
         switch (cMasterPrefs.Instance.TableId)
         {
-            case 0:
+            case gConstants.cOceanTableId:
                 ShowCarnivalTablePowers();
                 break;
-            case 1:
+            case gConstants.cJungleTableId:
                 ShowVodoTablePowers();
                 SetPowerupInstantKarmaButton();
                 break;
@@ -907,19 +907,19 @@ public static class cHudDialogs
             refs.instantKarmaFreeTries.SetActive(false);
         }
 
-        if (cQuestData.IsQuestCardRevealed(11))
+        if (cQuestData.IsQuestCardRevealed(cQuestData.gumBallUnlockQuestCard))
         {
             UpdateBtnLockState(refs.instantKarmaCannonBtn);
         }
-        if (cQuestData.IsQuestCardRevealed(21))
+        if (cQuestData.IsQuestCardRevealed(cQuestData.megaDozerMonkeyUnlockQuestCard))
         {
             UpdateBtnLockState(refs.instantKarmaDozerBtn);
         }
-        if (cQuestData.IsQuestCardRevealed(31))
+        if (cQuestData.IsQuestCardRevealed(cQuestData.candyWallsUnlockQuestCard))
         {
             UpdateBtnLockState(refs.instantKarmaShieldBtn);
         }
-        if (cQuestData.IsQuestCardRevealed(71))
+        if (cQuestData.IsQuestCardRevealed(cQuestData.cocaCocaUnlockQuestCard))
         {
             UpdateBtnLockState(refs.instantTornadoBtn);
         }
