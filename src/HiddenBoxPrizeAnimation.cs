@@ -79,15 +79,15 @@ public class HiddenBoxPrizeAnimation : MonoBehaviour {
 	{
 		Debug.Log ("AnimComplete");
 		cAudio.PlaySound (cAudio.Sound.upcomingPrizeEnd);
-		if (nextPrizeIndex == 0) {
+		if (nextPrizeIndex == (int)prizeTypes.Coins_100) {
 			cData.AddCoins (100);
-		} else if (nextPrizeIndex == 4) {
+		} else if (nextPrizeIndex == (int)prizeTypes.Goldbars_100) {
 			cData.AddGoldbars (100);
-		} else if (nextPrizeIndex == 3) {
+		} else if (nextPrizeIndex == (int)prizeTypes.Potions_3) {
 			cData.AddPotions (3);
-		}  else if (nextPrizeIndex == 2) {
+		}  else if (nextPrizeIndex == (int)prizeTypes.Token_10) {
 			cData.AddSpinTokens (10);
-		} else if (nextPrizeIndex == 1) {
+		} else if (nextPrizeIndex == (int)prizeTypes.Bucks_20) {
 			cData.AddDollars (20);
 		}
 		NGUITools.SetActive (okBtn, true);
