@@ -189,7 +189,7 @@ public static class cCoinLab
 			int state = cUpgradesData.GetUpgradeState(type, upgradeId);
 			// At max level, or while research is running (state 1), no prizes are shown as needed
 			// and all three checks are lit.
-			bool noPrizesNeeded = level == MaxUpgradeLevel || state == 1;
+			bool noPrizesNeeded = level == MaxUpgradeLevel || state == (int)SlotState.researching;
 
 			if (prize1Owned >= recipe.prize1Count || noPrizesNeeded)
 			{
@@ -228,7 +228,7 @@ public static class cCoinLab
 			{
 				NGUITools.SetActive(slotRefs.maxedOut, true);
 			}
-			else if (state == 0)
+			else if (state == (int)SlotState.none)
 			{
 				NGUITools.SetActive(slotRefs.btnResearch, true);
 				NGUITools.SetActive(slotRefs.btnInstant, true);
@@ -237,7 +237,7 @@ public static class cCoinLab
 				// this purchase would reach.
 				slotRefs.lblInstantCost.text = gEconomy.researchSpeedups[level + 1].instantCost.ToString();
 			}
-			else if (state == 1)
+			else if (state == (int)SlotState.researching)
 			{
 				NGUITools.SetActive(slotRefs.fillBar, true);
 				NGUITools.SetActive(slotRefs.fillBarCover, true);
@@ -342,7 +342,7 @@ public static class cCoinLab
 		{
 			mUpgradeState upgrade = cUpgradesData.GetUpgrade(currentTab, upgradeId);
 			int level = upgrade.upgradelevel;
-			if (upgrade.slotState == 1)
+			if (upgrade.slotState == (int)SlotState.researching)
 			{
 				// Time left equals the next level's research time minus the time elapsed since
 				// research began on the device clock.
