@@ -731,10 +731,10 @@ public static class cHudDialogs
         // other table id only updates the buy button.
         switch (cMasterPrefs.Instance.TableId)
         {
-            case 0:
+            case gConstants.cOceanTableId:
                 ShowCarnivalTablePowers();
                 break;
-            case 1:
+            case gConstants.cJungleTableId:
                 ShowVodoTablePowers();
                 SetPowerupInstantKarmaButton();
                 break;
@@ -907,19 +907,19 @@ public static class cHudDialogs
             refs.instantKarmaFreeTries.SetActive(false);
         }
 
-        if (cQuestData.IsQuestCardRevealed(11))
+        if (cQuestData.IsQuestCardRevealed(cQuestData.gumBallUnlockQuestCard))
         {
             UpdateBtnLockState(refs.instantKarmaCannonBtn);
         }
-        if (cQuestData.IsQuestCardRevealed(21))
+        if (cQuestData.IsQuestCardRevealed(cQuestData.megaDozerMonkeyUnlockQuestCard))
         {
             UpdateBtnLockState(refs.instantKarmaDozerBtn);
         }
-        if (cQuestData.IsQuestCardRevealed(31))
+        if (cQuestData.IsQuestCardRevealed(cQuestData.candyWallsUnlockQuestCard))
         {
             UpdateBtnLockState(refs.instantKarmaShieldBtn);
         }
-        if (cQuestData.IsQuestCardRevealed(71))
+        if (cQuestData.IsQuestCardRevealed(cQuestData.cocaCocaUnlockQuestCard))
         {
             UpdateBtnLockState(refs.instantTornadoBtn);
         }
@@ -960,14 +960,12 @@ public static class cHudDialogs
     /// </summary>
     private static void UpdateBtnLockState(GameObject btnRef)
     {
-        UIImageButton btn = btnRef.GetComponent<UIImageButton>();
         btnRef.transform.Find("Locked").gameObject.SetActive(false);
         btnRef.transform.Find("FreeTry").gameObject.SetActive(false);
     }
 
     private static void UpdateBtnFreeTryState(GameObject btnRef)
     {
-        UIImageButton btn = btnRef.GetComponent<UIImageButton>();
         // The FreeTry overlay is only turned on here and never turned off, so a button's earlier
         // state is kept when no tries remain.
         if (cMasterPrefs.Instance.InstantKarmaFreeTries > 0)
@@ -979,7 +977,6 @@ public static class cHudDialogs
 
     private static void UpdateBtnLockedState(GameObject btnRef)
     {
-        UIImageButton btn = btnRef.GetComponent<UIImageButton>();
         btnRef.transform.Find("Locked").gameObject.SetActive(true);
         btnRef.transform.Find("FreeTry").gameObject.SetActive(false);
     }
