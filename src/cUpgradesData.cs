@@ -55,13 +55,13 @@ public static class cUpgradesData
 		mUpgradeState upgrade = GetUpgrade(type, id);
 		if (upgrade.upgradelevel < kMaxLevel)
 			upgrade.upgradelevel++;
-		upgrade.slotState = 0;
+		upgrade.slotState = (int)SlotState.none;
 	}
 
 	public static void StartUpgradeResearch(UpgradeType type, int id)
 	{
 		mUpgradeState upgrade = GetUpgrade(type, id);
-		upgrade.slotState = 1;
+		upgrade.slotState = (int)SlotState.researching;
 		upgrade.researchStartTime = DateTime.Now.ToBinary();
 	}
 
@@ -71,7 +71,7 @@ public static class cUpgradesData
 	public static bool IsUpgradeReady(UpgradeType type, int id)
 	{
 		mUpgradeState upgrade = GetUpgrade(type, id);
-		if (upgrade.upgradelevel >= kMaxLevel || upgrade.slotState == 1)
+		if (upgrade.upgradelevel >= kMaxLevel || upgrade.slotState == (int)SlotState.researching)
 			return false;
 		return cCoinLab.PlayerHasItems(cData.GetRecipeForUpgrade(type, id, upgrade.upgradelevel));
 	}
