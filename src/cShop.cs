@@ -246,19 +246,19 @@ public static class cShop
         //Updating Coins Tabs
         for (int i = 0; i < refs.coinsTabs.Length; i += 1)
         {
-            float oldPrice = refs.coinsTabs[i].price;
+            float shownPrice = refs.coinsTabs[i].price;
             NGUITools.SetActive(refs.coinsTabs[i].cutPrice, false);
 
             if (refs.coinsTabs[i].isSaleEnabled)
             {
-                oldPrice -= oldPrice / 100 * 20;
+                shownPrice -= shownPrice / 100 * 20;
                 NGUITools.SetActive(refs.coinsTabs[i].cutPrice, true);
             }
 
             NGUITools.SetActive(refs.coinsTabs[i].saleBanner, refs.coinsTabs[i].isSaleEnabled);
-            refs.coinsTabs[i].priceLbl.text = "$" + oldPrice.ToString("F2");
+            refs.coinsTabs[i].priceLbl.text = "$" + shownPrice.ToString("F2");
 
-            float baseQuantity = 50 * Mathf.Ceil(oldPrice);
+            float baseQuantity = 50 * Mathf.Ceil(shownPrice);
             float extraQuantity = refs.coinsTabs[i].Qunatity - baseQuantity;
             float extraPercent = (extraQuantity / baseQuantity) * 100;
             refs.coinsTabs[i].percentageExtraLabel.text = (((int)extraPercent).ToString()) + "% Extra";
@@ -269,18 +269,18 @@ public static class cShop
         for (int i = 0; i < refs.bucksTabs.Length; i += 1)
         {
 
-            float oldPrice = refs.bucksTabs[i].price;
+            float shownPrice = refs.bucksTabs[i].price;
             NGUITools.SetActive(refs.bucksTabs[i].cutPrice, false);
             if (refs.bucksTabs[i].isSaleEnabled)
             {
-                oldPrice -= oldPrice / 100 * 20;
+                shownPrice -= shownPrice / 100 * 20;
                 NGUITools.SetActive(refs.bucksTabs[i].cutPrice, true);
             }
 
             NGUITools.SetActive(refs.bucksTabs[i].saleBanner, refs.bucksTabs[i].isSaleEnabled);
-            refs.bucksTabs[i].priceLbl.text = "$" + oldPrice.ToString("F2");
+            refs.bucksTabs[i].priceLbl.text = "$" + shownPrice.ToString("F2");
 
-            float baseQuantity = 5 * Mathf.Ceil(oldPrice);
+            float baseQuantity = 5 * Mathf.Ceil(shownPrice);
             float extraQuantity = refs.bucksTabs[i].Qunatity - baseQuantity;
             float extraPercent = (extraQuantity / baseQuantity) * 100;
             refs.bucksTabs[i].percentageExtraLabel.text = (((int)extraPercent).ToString()) + "% Extra";
@@ -291,18 +291,18 @@ public static class cShop
         for (int i = 0; i < refs.TokensTabs.Length; i += 1)
         {
 
-            float oldPrice = refs.TokensTabs[i].price;
+            float shownPrice = refs.TokensTabs[i].price;
             NGUITools.SetActive(refs.TokensTabs[i].cutPrice, false);
             if (refs.TokensTabs[i].isSaleEnabled)
             {
-                oldPrice -= oldPrice / 100 * 20;
+                shownPrice -= shownPrice / 100 * 20;
                 NGUITools.SetActive(refs.TokensTabs[i].cutPrice, true);
             }
 
             NGUITools.SetActive(refs.TokensTabs[i].saleBanner, refs.TokensTabs[i].isSaleEnabled);
-            refs.TokensTabs[i].priceLbl.text = "$" + oldPrice.ToString("F2");
+            refs.TokensTabs[i].priceLbl.text = "$" + shownPrice.ToString("F2");
 
-            float baseQuantity = 3 * Mathf.Ceil(oldPrice);
+            float baseQuantity = 3 * Mathf.Ceil(shownPrice);
             float extraQuantity = refs.TokensTabs[i].Qunatity - baseQuantity;
             float extraPercent = (extraQuantity / baseQuantity) * 100;
             refs.TokensTabs[i].percentageExtraLabel.text = (((int)extraPercent).ToString()) + "% Extra";
@@ -312,19 +312,19 @@ public static class cShop
         //Upadting Potion Tabs
         for (int i = 0; i < refs.potionsTabs.Length; i += 1)
         {
-            float oldPrice = refs.potionsTabs[i].price;
+            float shownPrice = refs.potionsTabs[i].price;
             NGUITools.SetActive(refs.potionsTabs[i].cutPrice, false);
             if (refs.potionsTabs[i].isSaleEnabled)
             {
-                oldPrice -= oldPrice / 100 * 20;
+                shownPrice -= shownPrice / 100 * 20;
                 NGUITools.SetActive(refs.potionsTabs[i].cutPrice, true);
             }
 
             NGUITools.SetActive(refs.potionsTabs[i].saleBanner, refs.potionsTabs[i].isSaleEnabled);
-            refs.potionsTabs[i].priceLbl.text = "$" + oldPrice.ToString("F2");
+            refs.potionsTabs[i].priceLbl.text = "$" + shownPrice.ToString("F2");
 
 
-            float baseQuantity = (1 * Mathf.Ceil(oldPrice));
+            float baseQuantity = (1 * Mathf.Ceil(shownPrice));
             float extraQuantity = refs.potionsTabs[i].Qunatity - baseQuantity;
 
             float extraPercent = (extraQuantity / baseQuantity) * 100;
@@ -338,18 +338,18 @@ public static class cShop
         for (int i = 0; i < refs.goldBarsTabs.Length; i += 1)
         {
 
-            float oldPrice = refs.goldBarsTabs[i].price;
+            float shownPrice = refs.goldBarsTabs[i].price;
             NGUITools.SetActive(refs.goldBarsTabs[i].cutPrice, false);
             if (refs.goldBarsTabs[i].isSaleEnabled)
             {
-                oldPrice -= oldPrice / 100 * 20;
+                shownPrice -= shownPrice / 100 * 20;
                 NGUITools.SetActive(refs.goldBarsTabs[i].cutPrice, true);
             }
 
             NGUITools.SetActive(refs.goldBarsTabs[i].saleBanner, refs.goldBarsTabs[i].isSaleEnabled);
-            refs.goldBarsTabs[i].priceLbl.text = "$" + oldPrice.ToString("F2");
+            refs.goldBarsTabs[i].priceLbl.text = "$" + shownPrice.ToString("F2");
 
-            float baseQuantity = 30 * Mathf.Ceil(oldPrice);
+            float baseQuantity = 30 * Mathf.Ceil(shownPrice);
             float extraQuantity = refs.goldBarsTabs[i].Qunatity - baseQuantity;
             float extraPercent = (extraQuantity / baseQuantity) *100;
             refs.goldBarsTabs[i].percentageExtraLabel.text = (((int)extraPercent).ToString()) + "% Extra";
