@@ -96,7 +96,6 @@ public static class cQuestCard
 		
 		cAudio.PlaySound(cAudio.Sound.islandOpen);
 
-		cellsList = new List<GameObject>();
 		cellsList = refs.cellsList;
 		remainingCellsCount = 0;
 
